@@ -1,0 +1,13 @@
+namespace b2cWeb.user
+{
+    public partial class ChangeEmail
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+        protected global::b2cWeb.UserControl.top top1;
+        protected global::b2cWeb.UserControl.UserLeft UserLeft1;
+        protected global::System.Web.UI.WebControls.TextBox txtNewPwd1;
+        protected global::System.Web.UI.WebControls.TextBox txtnewEmail;
+        protected global::System.Web.UI.WebControls.Label Label1;
+        protected global::System.Web.UI.WebControls.LinkButton linbtnEditEmail;
+    }
+}

@@ -1,0 +1,33 @@
+using System;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using b2cWebBLL;
+namespace b2cWeb
+{
+    public partial class UserRegistSuccess : System.Web.UI.Page
+    {
+        string email = "";
+        public string emailUrl = "";
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            email = Request.QueryString["email"].ToString();
+            int charIndex = email.LastIndexOf('.')-email.IndexOf('@');
+            string webSide = email.Substring(email.IndexOf('@') + 1, charIndex - 1);
+            if (webSide == "gmail" || webSide == "hotmail")
+            {
+                emailUrl = @"http://www." + webSide + ".com";
+            }
+            else if (webSide == "evdevan" || webSide == "lanlenex")
+            {
+                emailUrl = @"http://mail." + webSide + ".com:6080";
+            }
+            else
+            {
+                emailUrl = @"http://mail." + webSide + ".com";
+            }
+            
+
+          
+        }
+    }
+}

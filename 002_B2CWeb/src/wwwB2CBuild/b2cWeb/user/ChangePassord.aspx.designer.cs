@@ -1,0 +1,14 @@
+namespace b2cWeb.user
+{
+    public partial class ChangePassord
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+        protected global::b2cWeb.UserControl.top top1;
+        protected global::b2cWeb.UserControl.UserLeft UserLeft2;
+        protected global::System.Web.UI.WebControls.TextBox txtoldPwd;
+        protected global::System.Web.UI.WebControls.TextBox txtNewPwd1;
+        protected global::System.Web.UI.WebControls.TextBox txtNewPwd2;
+        protected global::System.Web.UI.WebControls.Label Label1;
+        protected global::System.Web.UI.WebControls.LinkButton linbtnEditPwd;
+    }
+}
