@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using TORTEVIK.XMLOpeation;
 using System.Windows.Forms;
 using System.Web;
 
