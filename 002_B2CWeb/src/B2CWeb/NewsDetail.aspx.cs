@@ -39,7 +39,7 @@ namespace b2cWeb
             string checkOut = "";
 
             StringBuilder sb = new StringBuilder();
-            checkOut = myGoodsInfoBL.GetHotGoodsList(0, 6, ref goodList);
+            checkOut = myGoodsInfoBL.GetHotGoodsList(0, 6, out goodList);
 
             if (checkOut.Equals(def.SUCCESS))
             {
@@ -72,7 +72,7 @@ namespace b2cWeb
             string checkOut = "";
 
             StringBuilder sb = new StringBuilder();
-            checkOut = articleBL.GetArticleInfoList(10, ref hotArticle);
+            checkOut = articleBL.GetArticleInfoList(10, out hotArticle);
 
             if (checkOut.Equals(def.SUCCESS))
             {
@@ -116,7 +116,7 @@ namespace b2cWeb
         /// </summary>
         private void ArticleDes()
         {
-            string result = articleBL.GetArticleInfoById(articleId, ref articleInfo);
+            string result = articleBL.GetArticleInfoById(articleId, out articleInfo);
             this.lblTitile.Text = articleInfo.Title;
             this.lblbrief.Text = articleInfo.Brief;
             this.lblArticleContent.Text = articleInfo.ArticleContent;

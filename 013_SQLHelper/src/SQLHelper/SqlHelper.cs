@@ -898,6 +898,7 @@ namespace SiteCommon
 				builder.Append("(select top " + indexNum + " " + keyField + " from" + tableName + condition + group + having + sort + ")");
 				builder.Append(" and " + keyField + " IN ");
 				builder.Append("(select top " + endNum + " " + keyField + " from" + tableName + condition + group + having + sort + ")");
+				builder.Append(group + having + sort);
 			}
 
 			//执行批量操作并获取数据

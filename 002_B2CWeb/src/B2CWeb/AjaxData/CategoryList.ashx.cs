@@ -27,7 +27,7 @@ namespace b2cWeb.AjaxData
 
             List<GoodsCategory> _list = null;
 
-            string flag = categoryBL.GetAllChildCategory(0, false, ref _list);
+            string flag = categoryBL.GetAllChildCategory(0, false, out _list);
             if (flag.Equals(def.SUCCESS))
             {
                 sb.Append("[");

@@ -31,7 +31,7 @@ namespace b2cWeb.AjaxData
             int count = 0;
             List<UserComment> userComment = null;
 	
-            string result = userBL.GetUserCommentByGoodsId(currentPageIndex, pageSize,GoodsId, ref count, ref userComment);
+            string result = userBL.GetUserCommentByGoodsId(currentPageIndex, pageSize,GoodsId, out count, out userComment);
             if (result.Equals(def.SUCCESS))
             {
                 StringBuilder sbCount = new StringBuilder();

@@ -11,7 +11,7 @@ namespace b2cWeb.user
     {
         protected void Page_Load(object sender, EventArgs e)
         {
-            UserInfo userinfo = new UserInfo();
+            b2cModel.UserInfo userinfo = new b2cModel.UserInfo();
             UserInfoBL bl = new UserInfoBL();
             int userid = UserLoginBL.Instance.UserId;
             string str = "";

@@ -29,7 +29,7 @@ namespace b2cWeb.user
             OrderInfo orderInfo = new OrderInfo();
             string check = "";
 
-            check = myOrderInfoBL.GetOrderById(orderId, ref orderInfo);
+            check = myOrderInfoBL.GetOrderById(orderId, out orderInfo);
             if (check.Equals(def.SUCCESS))
             {
                 this.lblname.Text = orderInfo.ReceiverName;

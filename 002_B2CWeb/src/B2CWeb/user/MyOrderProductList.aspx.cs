@@ -36,7 +36,7 @@ namespace b2cWeb.user
             List<OrderGoodsInfo> orderGoodsList = new List<OrderGoodsInfo>();
             int count = 0;
             string res = "";
-            res = orderGoodsInfoBL.GetPagingGoodsList(this.AspNetPager1.CurrentPageIndex, this.AspNetPager1.PageSize, ref count, ref orderGoodsList);
+            res = orderGoodsInfoBL.GetPagingGoodsList(this.AspNetPager1.CurrentPageIndex, this.AspNetPager1.PageSize, out count, out orderGoodsList);
             if (res.Equals(b2cCommon.def.SUCCESS))
             {
                 if (orderGoodsList.Count != 0)

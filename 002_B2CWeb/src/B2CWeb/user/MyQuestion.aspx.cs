@@ -30,7 +30,7 @@ namespace b2cWeb.user
             UserMessageBL userMessageBL = new UserMessageBL();
             string res = "";
             int count = 0;
-            res = userMessageBL.GetPagingMessage(this.AspNetPager1.CurrentPageIndex, this.AspNetPager1.PageSize, userId, ref count, ref messageList);
+            res = userMessageBL.GetPagingMessage(this.AspNetPager1.CurrentPageIndex, this.AspNetPager1.PageSize, userId, out count, out messageList);
             if (res.Equals(b2cCommon.def.SUCCESS))
             {
                 

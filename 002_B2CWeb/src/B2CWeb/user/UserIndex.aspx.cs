@@ -33,7 +33,7 @@ namespace b2cWeb.user
             string checkOut = "";
             GoodsCollectionBL goodsC = new GoodsCollectionBL();
             List<GoodsInfo> goodsList = new List<GoodsInfo>();
-            checkOut = goodsC.GetGoodsByOOS(ref goodsList);
+            checkOut = goodsC.GetGoodsByOOS(out goodsList);
             if (checkOut.Equals(def.SUCCESS))
             {
                 if (goodsList.Count != 0)
@@ -51,7 +51,7 @@ namespace b2cWeb.user
             string checkOut = "";
             List<ActivityInfo> activityList = new List<ActivityInfo>();
             ActivityInfoBL activityinfobl = new ActivityInfoBL();
-            checkOut = activityinfobl.GetActivityList(ref activityList);
+            checkOut = activityinfobl.GetActivityList(out activityList);
             if (checkOut.Equals(def.SUCCESS))
             {
                 if (activityList.Count != 0)
@@ -73,7 +73,7 @@ namespace b2cWeb.user
             UserCommentBL userComment = new UserCommentBL();
             string res = "";
             List<UserComment> listComment = new List<UserComment>();
-            res = userComment.GetNewComment(userId, 3, ref listComment);
+            res = userComment.GetNewComment(userId, 3, out listComment);
             if (res.Equals(def.SUCCESS))
             {
                 this.repGoodsComment.DataSource = listComment;
@@ -89,7 +89,7 @@ namespace b2cWeb.user
 
             UserMessageBL usermessageBL = new UserMessageBL();
             string res = "";
-            res = usermessageBL.GetNewMessage(userId, ref messageList);
+            res = usermessageBL.GetNewMessage(userId, out messageList);
             if (res.Equals(def.SUCCESS))
             {
                 this.repGoodsQuestion.DataSource = messageList;

@@ -9,7 +9,6 @@ using System.Collections.Generic;
 using b2cModel;
 using SiteCommon;
 using b2cWebDAL;
-using RALRAREX.DAL;
 using b2cCommon;
 
 namespace b2cWebBLL

@@ -69,7 +69,7 @@ namespace b2cWebBLL
         /// <returns>拼凑好的错误信息</returns>
         public string DeleteByGoodsId(int goodsId)
         {
-            return _mCollectionDA.Delete(_userId, goodsId);
+            return _mCollectionDA.DeleteByGoodsId(_userId, goodsId);
         }
 
         /// <summary>

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Data.Common;
-using RALRAREX.DAL;
 using b2cModel;
 using b2cWebDAL;
 

@@ -150,7 +150,7 @@ namespace b2cWebDAL
             SqlDataReader dr = null;
             myList = new List<UserMessage>(10);
              string strSQL = "select top 3 * from  dbo.UserMessage where UserId=" + userId + "and ShowFlag=1  order by addtime desc";
-             string strRtn = SqlManager.MySqlHelper.ExecReaderSql(strSQL, ref dr);
+             string strRtn = SqlManager.MySqlHelper.ExecReaderSql(strSQL, out dr);
             if (strRtn.Equals(def.SUCCESS))
              {
                  while (dr.Read())

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Text;
 using System.Data.SqlClient;
 using b2cCommon;
-using SqlManager;
+using static b2cWebDAL.SqlManager;
 using System.Data;
 using b2cModel;
 using b2cWebDAL.Procedure;

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using b2cCommon;
-using SqlManager;
+using static b2cWebDAL.SqlManager;
 using System.Data;
 using b2cModel;
 

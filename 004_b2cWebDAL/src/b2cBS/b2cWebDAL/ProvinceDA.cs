@@ -4,7 +4,7 @@ using b2cModel;
 using b2cCommon;
 using System.Data;
 using SiteCommon;
-using SqlManager;
+using static b2cWebDAL.SqlManager;
 
 namespace b2cWebDAL
 {

@@ -1,6 +1,6 @@
 using System;
 using System.Data.SqlClient;
-using SqlManager;
+using static b2cWebDAL.SqlManager;
 using b2cCommon;
 using SiteCommon;
 

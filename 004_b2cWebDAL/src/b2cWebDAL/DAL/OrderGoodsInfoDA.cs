@@ -5,7 +5,7 @@ using System.Collections.Generic;
 using b2cModel;
 using b2cCommon;
 using b2cWebDAL;
-using SqlManager;
+using static b2cWebDAL.SqlManager;
 using b2cWebDAL.Procedure;
 using SiteCommon;
 
@@ -18,7 +18,7 @@ namespace b2cWebDAL
             DataSet ds = null;
             goodsList = null;
             string sql = "select G.GoodsId, G.GoodsNo, G.GoodsName, G.GoodsNameExt, G.Picture1, G.Picture2, G.Picture3, G.OriginalPicture, GU.CommentCount from GoodsInfo G inner join GoodsInfoUpdate GU on G.GoodsId = GU.GoodsId inner join OrderGoodsInfo OG on G.GoodsId = OG.GoodsId where OG.UserId = " + userId + " and G.GiftFlag = 0 and G.PublishFlag = 1 and G.DeleteFlag = 0 order by OG.OrderGoodsId DESC";
-            string result = MySqlHelper.ExecDatasetSql(sql, ref ds);
+            string result = MySqlHelper.ExecDatasetSql(sql, out ds);
 
             if (!result.Equals(def.SUCCESS))
             {
@@ -50,7 +50,7 @@ namespace b2cWebDAL
             string index = "OG.OrderGoodsId";
             string sort = "DESC";
             string criteria = "OG.UserId = " + userId + " and G.GiftFlag = 0 and G.PublishFlag = 1 and G.DeleteFlag = 0";
-            string result = MySqlHelper.GetPagingRecordIndex(pageIndex, pageSize, fields, columns, criteria, index, sort, ref recordCount, ref dt);
+            string result = MySqlHelper.GetPagingRecordIndex(pageIndex, pageSize, fields, columns, criteria, index, sort, out recordCount, out dt);
             if (!result.Equals(def.SUCCESS))
             {
                 return result;
@@ -86,7 +86,7 @@ namespace b2cWebDAL
             DataSet ds = null;
             orderGoodsList = null;
             string sql = "select OG.*, G.GoodsNo, G.GoodsName, G.GoodsNameExt from OrderGoodsInfo OG inner join GoodsInfo G on OG.GoodsId = G.GoodsId where OG.OrderId = " + orderId + " and OG.UserId = " + userId + " order by OG.OrderId ASC";
-            string result = MySqlHelper.ExecDatasetSql(sql, ref ds);
+            string result = MySqlHelper.ExecDatasetSql(sql, out ds);
 
             if (!result.Equals(def.SUCCESS))
             {
@@ -111,7 +111,7 @@ namespace b2cWebDAL
         {
             string sql = "select 1 from OrderGoodsInfo where GoodsId = " + goodsId + " and UserId = " + userId;
             DataSet ds = null;
-            string result = MySqlHelper.ExecDatasetSql(sql, ref ds);
+            string result = MySqlHelper.ExecDatasetSql(sql, out ds);
             if (!result.Equals(def.SUCCESS))
             {
                 return false;
@@ -184,7 +184,7 @@ namespace b2cWebDAL
             goodsNameList = null;
             string safeOrderNo = (orderNo ?? string.Empty).Replace("'", "''");
             string sql = "select G.GoodsName from OrderGoodsInfo OG inner join GoodsInfo G on OG.GoodsId = G.GoodsId where OG.OrderNo = '" + safeOrderNo + "' and OG.UserId = " + userId;
-            string result = MySqlHelper.ExecDatasetSql(sql, ref ds);
+            string result = MySqlHelper.ExecDatasetSql(sql, out ds);
 
             if (result == def.SUCCESS)
             {

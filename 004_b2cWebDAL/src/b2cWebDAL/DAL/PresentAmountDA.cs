@@ -4,7 +4,7 @@ using System.Data.SqlClient;
 using b2cModel;
 using b2cCommon;
 using b2cWebDAL;
-using SqlManager;
+using static b2cWebDAL.SqlManager;
 using b2cWebDAL.Procedure;
 using SiteCommon;
 
@@ -18,7 +18,7 @@ namespace b2cWebDAL
             decimal presentAmout = 0;
             string scalar = null;
             string sql = "select PresentAmountNum from PresentAmount where MinAmount <= " + amount + " and MaxAmount >= " + amount + " and enabled = 1";
-            string result = MySqlHelper.ExecScalarSql(sql, ref scalar);
+            string result = MySqlHelper.ExecScalarSql(sql, out scalar);
             if (result.Equals(def.SUCCESS))
             {
                 presentAmout = Common.GetDecimal(scalar, 0);

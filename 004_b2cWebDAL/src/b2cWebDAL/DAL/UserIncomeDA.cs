@@ -5,7 +5,7 @@ using System.Collections.Generic;
 using b2cModel;
 using b2cCommon;
 using b2cWebDAL;
-using SqlManager;
+using static b2cWebDAL.SqlManager;
 using b2cWebDAL.Procedure;
 using SiteCommon;
 
@@ -18,7 +18,7 @@ namespace b2cWebDAL
             string sql = "select * from UserIncome order by IncomeId ASC";
             DataSet ds = null;
             List<UserIncome> incomeList = null;
-            string result = MySqlHelper.ExecDatasetSql(sql, ref ds);
+            string result = MySqlHelper.ExecDatasetSql(sql, out ds);
             if (!result.Equals(def.SUCCESS))
             {
                 return incomeList;
@@ -39,7 +39,7 @@ namespace b2cWebDAL
             UserIncome income = null;
             DataSet ds = null;
             string sql = "select * from UserIncome where IncomeId = " + incomeId;
-            string result = MySqlHelper.ExecDatasetSql(sql, ref ds);
+            string result = MySqlHelper.ExecDatasetSql(sql, out ds);
             if (result.Equals(def.SUCCESS))
             {
                 if (ds.Tables[0].Rows.Count > 0)

@@ -1,5 +1,5 @@
 using System.Data.SqlClient;
-using SqlManager;
+using static b2cWebDAL.SqlManager;
 using b2cCommon;
 
 namespace b2cWebDAL.Procedure

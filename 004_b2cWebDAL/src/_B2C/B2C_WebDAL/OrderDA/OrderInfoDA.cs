@@ -185,7 +185,7 @@ namespace b2cWebDAL
                 new SqlParameter("@OrderId",    feedback.OrderId),
                 new SqlParameter("@OrderNo",    feedback.OrderNo),
                 new SqlParameter("@UserId",    feedback.UserId),
-                new SqlParameter("@ReceivingTime",    feedback.ReceivingTime),
+                new SqlParameter("@ReceivingTime",    feedback.BackTime),
                 new SqlParameter("@BackMessage",    feedback.BackMessage),
                 oSpRet
             };

@@ -1,5 +1,5 @@
 using System.Data.SqlClient;
-using SqlManager;
+using static b2cWebDAL.SqlManager;
 
 namespace b2cWebDAL.Procedure
 {

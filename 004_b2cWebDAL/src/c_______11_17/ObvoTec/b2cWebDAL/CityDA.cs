@@ -15,7 +15,7 @@ namespace b2cWebDAL
             DataSet ds = null;
             string sql = "select * from City where ProvinceId = " + provinceId + " order by SortOrder ASC";
             List<City> cityList = null;
-            string ret = SqlManager.MySqlHelper.ExecDatasetSql(sql, ref ds);
+            string ret = SqlManager.MySqlHelper.ExecDatasetSql(sql, out ds);
             if (ret.Equals(def.SUCCESS))
             {
                 cityList = new List<City>(ds.Tables[0].Rows.Count);
@@ -34,7 +34,7 @@ namespace b2cWebDAL
             DataSet ds = null;
             string sql = "select * from City where CityId = " + cityId;
             City city = null;
-            string ret = SqlManager.MySqlHelper.ExecDatasetSql(sql, ref ds);
+            string ret = SqlManager.MySqlHelper.ExecDatasetSql(sql, out ds);
             if (ret.Equals((def.SUCCESS)))
             { 
                 if (ds.Tables[0].Rows.Count > 0)

@@ -15,7 +15,7 @@ namespace b2cWebDAL
             DataSet ds = null;
             string sql = "select * from OrderPayment where PaymentId = " + paymentId;
             payment = null;
-            string ret = SqlManager.MySqlHelper.ExecDatasetSql(sql, ref ds);
+            string ret = SqlManager.MySqlHelper.ExecDatasetSql(sql, out ds);
             if (ret.Equals(def.SUCCESS))
             {
                 if (ds.Tables[0].Rows.Count > 0)
@@ -37,7 +37,7 @@ namespace b2cWebDAL
             DataSet ds = null;
             paymentList = null;
             string sql = "select * from OrderPayment";
-            string ret = SqlManager.MySqlHelper.ExecDatasetSql(sql, ref ds);
+            string ret = SqlManager.MySqlHelper.ExecDatasetSql(sql, out ds);
             if (ret.Equals(def.SUCCESS))
             {
                 paymentList = new List<OrderPayment>(ds.Tables[0].Rows.Count);

@@ -16,7 +16,7 @@ namespace b2cWebDAL
             DataSet ds = null;
             List<OrderStatus> aList = null;
             string sql = "select * from OrderStatus";
-            string ret = SqlManager.MySqlHelper.ExecDatasetSql(sql,ref ds);
+            string ret = SqlManager.MySqlHelper.ExecDatasetSql(sql,out ds);
             if (ret.Equals(def.SUCCESS))
             {
                 aList = new List<OrderStatus>(ds.Tables[0].Rows.Count);
@@ -37,7 +37,7 @@ namespace b2cWebDAL
             OrderStatus status = null;
             string sql = "select * from OrderStatus where StatusId = " + statusId;
             DataSet ds = null;
-            string ret = SqlManager.MySqlHelper.ExecDatasetSql(sql, ref ds);
+            string ret = SqlManager.MySqlHelper.ExecDatasetSql(sql, out ds);
             if (ret.Equals(def.SUCCESS))
             {
                 if (ds.Tables[0].Rows.Count > 0)

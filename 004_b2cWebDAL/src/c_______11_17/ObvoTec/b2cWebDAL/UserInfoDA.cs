@@ -24,7 +24,7 @@ namespace b2cWebDAL
             };
             int RowsAffected = 0;
             string sql = UserInfoSP.UserActivity;
-            string errMsg = SqlManager.MySqlHelper.ExecNonSP(sql, paraArray, ref RowsAffected);
+            string errMsg = SqlManager.MySqlHelper.ExecNonSP(sql, paraArray, out RowsAffected);
             if (errMsg.Equals(def.SUCCESS))
             {
                 return Common.GetString(ret.Value);
@@ -48,7 +48,7 @@ namespace b2cWebDAL
             };
             int RowsAffected = 0;
             string sql = UserInfoSP.UserChangeEmail;
-            string errMsg = SqlManager.MySqlHelper.ExecNonSP(sql, paraArray, ref RowsAffected);
+            string errMsg = SqlManager.MySqlHelper.ExecNonSP(sql, paraArray, out RowsAffected);
             if (errMsg.Equals(def.SUCCESS))
             {
                 errMsg = Common.GetString(ret.Value);
@@ -72,7 +72,7 @@ namespace b2cWebDAL
             };
             int RowsAffected = 0;
             string sql = UserInfoSP.UserChangePassword;
-            string errMsg = SqlManager.MySqlHelper.ExecNonSP(sql, paraArray, ref RowsAffected);
+            string errMsg = SqlManager.MySqlHelper.ExecNonSP(sql, paraArray, out RowsAffected);
             if (errMsg.Equals(def.SUCCESS))
             {
                 return Common.GetString(ret.Value);
@@ -92,7 +92,7 @@ namespace b2cWebDAL
             };
             int RowsAffected = 0;
             string sql = UserInfoSP.UserChangePasswordAtForget;
-            string errMsg = SqlManager.MySqlHelper.ExecNonSP(sql, paraArray, ref RowsAffected);
+            string errMsg = SqlManager.MySqlHelper.ExecNonSP(sql, paraArray, out RowsAffected);
             if (errMsg.Equals(def.SUCCESS))
             {
                 return Common.GetString(ret.Value);
@@ -126,7 +126,7 @@ namespace b2cWebDAL
             };
             int RowsAffected = 0;
             string sql = UserInfoSP.UserEditInfo;
-            return SqlManager.MySqlHelper.ExecNonSP(sql, paraArray, ref RowsAffected);
+            return SqlManager.MySqlHelper.ExecNonSP(sql, paraArray, out RowsAffected);
         }
 
         private string UserExistsManage(int action, string username, string email, out bool flag)
@@ -142,7 +142,7 @@ namespace b2cWebDAL
             };
             int RowsAffected = 0;
             string sql = UserInfoSP.UserExistsCheckAtRegister;
-            string errMsg = SqlManager.MySqlHelper.ExecNonSP(sql, paraArray, ref RowsAffected);
+            string errMsg = SqlManager.MySqlHelper.ExecNonSP(sql, paraArray, out RowsAffected);
             if (errMsg.Equals(def.SUCCESS))
             {
                 flag = Common.GetInt(ret.Value) == 1 ? true : false;
@@ -174,7 +174,7 @@ namespace b2cWebDAL
             };
             int RowsAffected = 0;
             string sql = UserInfoSP.UserGetActivationCodeAgain;
-            string errMsg = SqlManager.MySqlHelper.ExecNonSP(sql, paraArray, ref RowsAffected);
+            string errMsg = SqlManager.MySqlHelper.ExecNonSP(sql, paraArray, out RowsAffected);
             if (errMsg.Equals(def.SUCCESS))
             {
                 errMsg = Common.GetString(ret.Value);
@@ -199,7 +199,7 @@ namespace b2cWebDAL
             };
             string sql = UserInfoSP.UserLogin;
             DataSet ds = null;
-            string errMsg = SqlManager.MySqlHelper.ExecDatasetSP(sql, paraArray, ref ds); //从存储过程中批量获取服务器数据
+            string errMsg = SqlManager.MySqlHelper.ExecDatasetSP(sql, paraArray, out ds); //从存储过程中批量获取服务器数据
             if (errMsg.Equals(def.SUCCESS))
             {
                 errMsg = Common.GetString(ret.Value);
@@ -229,7 +229,7 @@ namespace b2cWebDAL
             };
             int RowsAffected = 0;
             string sql = UserInfoSP.UserRegister;
-            string errMsg = SqlManager.MySqlHelper.ExecNonSP(sql, paraArray, ref RowsAffected);
+            string errMsg = SqlManager.MySqlHelper.ExecNonSP(sql, paraArray, out RowsAffected);
             if (errMsg.Equals(def.SUCCESS))
             {
                 errMsg = Common.GetString(ret.Value);
@@ -255,7 +255,7 @@ namespace b2cWebDAL
             };
             int RowsAffected = 0;
             string sql = UserInfoSP.UserFindPassword;
-            string errMsg = SqlManager.MySqlHelper.ExecNonSP(sql, paraArray, ref RowsAffected);
+            string errMsg = SqlManager.MySqlHelper.ExecNonSP(sql, paraArray, out RowsAffected);
             if (errMsg.Equals(def.SUCCESS))
             {
                 errMsg = Common.GetString(ret.Value);
@@ -272,7 +272,7 @@ namespace b2cWebDAL
             user = null;
             DataSet ds = null;
             string sql = "select U.Email, U.NickName, U.RealName, U.Integral, R.RankName, R.Discount from UserInfo U left join UserRank R on U.RankId = R.RankId where U.UserId = " + userId;
-            string ret = SqlManager.MySqlHelper.ExecDatasetSql(sql, ref ds);
+            string ret = SqlManager.MySqlHelper.ExecDatasetSql(sql, out ds);
             if (ret.Equals(def.SUCCESS))
             {
                 if (ds.Tables[0].Rows.Count > 0)
@@ -297,7 +297,7 @@ namespace b2cWebDAL
             DataSet ds = null;
             user = null;
             string sql = "select * from UserInfo where UserId = " + userId + ";select * from UserInterestRelation where UserId = " + userId + ";";
-            string ret = SqlManager.MySqlHelper.ExecDatasetSql(sql, ref ds);
+            string ret = SqlManager.MySqlHelper.ExecDatasetSql(sql, out ds);
             if (ret.Equals(def.SUCCESS))
             {
                 if (ds.Tables[0].Rows.Count > 0)
@@ -328,7 +328,7 @@ namespace b2cWebDAL
             };
             int RowsAffected = 0;
             string sql = UserInfoSP.UserUpdateIntegral;
-            return SqlManager.MySqlHelper.ExecNonSP(sql, paraArray, ref RowsAffected);
+            return SqlManager.MySqlHelper.ExecNonSP(sql, paraArray, out RowsAffected);
         }
     }
 }

@@ -41,7 +41,7 @@ namespace b2cWebDAL
             };
             int RowsAffected = 0;
             string sql = UserInfoSP.UserReceivingAddressManage;
-            string errMsg = SqlManager.MySqlHelper.ExecNonSP(sql, paraArray, ref RowsAffected);
+            string errMsg = SqlManager.MySqlHelper.ExecNonSP(sql, paraArray, out RowsAffected);
             if (errMsg.Equals(def.SUCCESS))
             {
                 errMsg = Common.GetString(ret.Value);
@@ -73,7 +73,7 @@ namespace b2cWebDAL
             };
             int RowsAffected = 0;
             string sql = UserInfoSP.UserReceivingAddressSetDefault;
-            return SqlManager.MySqlHelper.ExecNonSP(sql, paraArray, ref RowsAffected);
+            return SqlManager.MySqlHelper.ExecNonSP(sql, paraArray, out RowsAffected);
         }
 
         public string GetUserAddressList(int userId, out List<UserReceivingAddress> addressList)
@@ -81,7 +81,7 @@ namespace b2cWebDAL
             DataSet ds = null;
             addressList = null;
             string sql = "select A.*, C.CountryName, P.ProvinceName, CT.CityName, R.RegionName from UserReceivingAddress A left join Country C on A.CountryId = C.CountryId left join Province P on A.ProvinceId = P.ProvinceId left join City CT on A.CityId = CT.CityId left join Region R on A.RegionId = R.RegionId where UserId = " + userId + " order by DefaultFlag DESC, ReceivingAddressId ASC";
-            string ret = SqlManager.MySqlHelper.ExecDatasetSql(sql, ref ds);
+            string ret = SqlManager.MySqlHelper.ExecDatasetSql(sql, out ds);
             if (ret.Equals(def.SUCCESS))
             {
                 addressList = new List<UserReceivingAddress>(ds.Tables[0].Rows.Count);
@@ -100,7 +100,7 @@ namespace b2cWebDAL
             address = null;
             string sql = "select * from UserReceivingAddress where ReceivingAddressId = " + receivingAddressId;
             DataSet ds = null;
-            string ret = SqlManager.MySqlHelper.ExecDatasetSql(sql, ref ds);
+            string ret = SqlManager.MySqlHelper.ExecDatasetSql(sql, out ds);
             if (ret.Equals(def.SUCCESS))
             {
                 if (ds.Tables[0].Rows.Count > 0)
@@ -122,7 +122,7 @@ namespace b2cWebDAL
             address = null;
             string sql = "select top 1 * from UserReceivingAddress where UserId = " + userId + " order by DefaultFlag DESC, ReceivingAddressId DESC";
             DataSet ds = null;
-            string ret = SqlManager.MySqlHelper.ExecDatasetSql(sql, ref ds);
+            string ret = SqlManager.MySqlHelper.ExecDatasetSql(sql, out ds);
             if (ret.Equals(def.SUCCESS))
             {
                 if (ds.Tables[0].Rows.Count > 0)

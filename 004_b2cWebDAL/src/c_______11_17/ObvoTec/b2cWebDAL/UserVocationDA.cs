@@ -16,7 +16,7 @@ namespace b2cWebDAL
             DataSet ds = null;
             List<UserVocation> aList = null;
             string sql = "select * from UserVocation order by VocationId ASC";
-            string ret = SqlManager.MySqlHelper.ExecDatasetSql(sql, ref ds);
+            string ret = SqlManager.MySqlHelper.ExecDatasetSql(sql, out ds);
             if (ret.Equals(def.SUCCESS))
             {
                 aList = new List<UserVocation>(ds.Tables[0].Rows.Count);
@@ -38,7 +38,7 @@ namespace b2cWebDAL
             UserVocation vocation = null;
             DataSet ds = null;
             string sql = "select * from UserVocation where VocationId = " + vocationId;
-            string ret = SqlManager.MySqlHelper.ExecDatasetSql(sql, ref ds);
+            string ret = SqlManager.MySqlHelper.ExecDatasetSql(sql, out ds);
             if (ret.Equals(def.SUCCESS))
             {
                 if (ds.Tables[0].Rows.Count > 0)

@@ -281,7 +281,7 @@ namespace SiteCommon
             Table table = new Table();
             table.CssClass = CssClass;
             table.Width = Unit.Parse("100%");
-            TableRow row = new TableRow();
+            PageRow row = new PageRow();
             row.Width = Unit.Parse("100%");
             row.HorizontalAlign = HorizontalAlign.Center;
             int i = 0;
@@ -702,6 +702,23 @@ namespace SiteCommon
                 return dv;
             }
         }       
+        #region 分页行
+        /// <summary>
+        /// 分页行：Cells.Add 返回新单元格的下标(Mono 的 TableCellCollection.Add 返回的是单元格数)
+        /// </summary>
+        private class PageRow : TableRow
+        {
+            public new PageCells Cells { get { return new PageCells(base.Cells); } }
+        }
+        private class PageCells
+        {
+            private TableCellCollection _cells;
+            public PageCells(TableCellCollection cells) { _cells = cells; }
+            public int Add(TableCell cell) { _cells.Add(cell); return _cells.Count - 1; }
+            public TableCell this[int index] { get { return _cells[index]; } }
+            public int Count { get { return _cells.Count; } }
+        }
+        #endregion
         /// <summary>
         /// page的点击操作（未选择pageindex时）
         /// </summary>

@@ -1,0 +1,1 @@
+<%@ WebHandler Language="C#" CodeBehind="GoodsCollectionHandler.ashx.cs" Class="b2cWeb.AjaxData.GoodsCollectionHandler" %>

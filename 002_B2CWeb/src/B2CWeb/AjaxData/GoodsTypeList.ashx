@@ -1,0 +1,1 @@
+<%@ WebHandler Language="C#" CodeBehind="GoodsTypeList.ashx.cs" Class="b2cWeb.AjaxData.GoodsTypeList" %>

@@ -1,0 +1,1 @@
+<%@ WebHandler Language="C#" CodeBehind="ShoppingCartAjax.ashx.cs" Class="b2cWeb.AjaxData.ShoppingCartAjax" %>

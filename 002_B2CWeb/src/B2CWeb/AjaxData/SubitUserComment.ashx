@@ -1,0 +1,1 @@
+<%@ WebHandler Language="C#" CodeBehind="SubitUserComment.ashx.cs" Class="b2cWeb.AjaxData.SubitUserComment" %>

@@ -1,0 +1,1 @@
+<%@ WebHandler Language="C#" CodeBehind="UserCommentHandler.ashx.cs" Class="b2cWeb.AjaxData.UserCommentHandler" %>

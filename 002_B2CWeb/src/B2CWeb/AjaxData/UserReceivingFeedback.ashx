@@ -1,0 +1,1 @@
+<%@ WebHandler Language="C#" CodeBehind="UserReceivingFeedback.ashx.cs" Class="b2cWeb.AjaxData.UserReceivingFeedback" %>

@@ -1,0 +1,1 @@
+<%@ WebHandler Language="C#" CodeBehind="test.ashx.cs" Class="b2cWeb.AjaxData.test" %>
