@@ -7,7 +7,6 @@ using System.Web;
 using Model;
 using SQLServerDAL;
 using DBUtility;
-using Common;
 
 namespace BLL
 {

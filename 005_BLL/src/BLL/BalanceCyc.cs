@@ -7,7 +7,6 @@ using DALFactory;
 using Model;
 using IDAL;
 using System.Security.Cryptography;
-using Common;
 using SQLServerDAL;
 
 namespace BLL

@@ -5,7 +5,6 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 using Maticsoft.Common;
-using Maticsoft.Model;
 using System.Web.Caching;
 using CacheDependencyFactory;
 

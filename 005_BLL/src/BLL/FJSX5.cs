@@ -8,7 +8,7 @@ using Model;
 namespace BLL
 {
     //FJSX5
-    public class FJSX5 : Model.RemoveCaches
+    public class FJSX5 : RemoveCaches
     {
         private readonly IDAL.IFJSX5 dal = DALFactory.DataAccess.CreateFJSX5();
         public FJSX5() : base("FJSX5_") { }

@@ -15,7 +15,7 @@ namespace BLL
        /// </summary>
        /// <param name="goodsList"></param>
        /// <returns></returns>
-        public string GetRecommendGoodsList( out List<SHANGPIN> goodsList)
+        public string GetRecommendGoodsList( out List<Model.SHANGPIN> goodsList)
         {
             goodsList = null;
             return dal.GetRecommendGoodsList(out goodsList);
@@ -26,7 +26,7 @@ namespace BLL
         /// </summary>
         /// <param name="goodsList"></param>
         /// <returns></returns>
-        public string getRecordTodayGoodsList(out List<SHANGPIN> goodsList)
+        public string getRecordTodayGoodsList(out List<Model.SHANGPIN> goodsList)
         {
             goodsList = null;
             return dal.getRecordTodayGoodsList(out goodsList);
@@ -37,7 +37,7 @@ namespace BLL
         /// </summary>
         /// <param name="goodsList"></param>
         /// <returns></returns>
-        public string getBestGoodsList(out List<SHANGPIN> goodsList)
+        public string getBestGoodsList(out List<Model.SHANGPIN> goodsList)
         {
             goodsList = null;
             return dal.getBestGoodsList(out goodsList);
@@ -48,7 +48,7 @@ namespace BLL
         /// </summary>
         /// <param name="goodsList"></param>
         /// <returns></returns>
-        public string getNewGoodsList(out List<SHANGPIN> goodsList)
+        public string getNewGoodsList(out List<Model.SHANGPIN> goodsList)
         {
             goodsList = null;
             return dal.getNewGoodsList(out goodsList);
@@ -59,7 +59,7 @@ namespace BLL
         /// </summary>
         /// <param name="goodsList"></param>
         /// <returns></returns>
-        public string getNewSollGoodsList(out List<SHANGPIN> goodsList) {
+        public string getNewSollGoodsList(out List<Model.SHANGPIN> goodsList) {
             goodsList = null;
             return dal.getNewSollGoodsList(out goodsList);
         }
@@ -69,7 +69,7 @@ namespace BLL
         /// </summary>
         /// <param name="goodsList"></param>
         /// <returns></returns>
-        public string getGiftGoodsList(out List<SHANGPIN> goodsList)
+        public string getGiftGoodsList(out List<Model.SHANGPIN> goodsList)
         {
             goodsList = null;
             return dal.getGiftGoodsList(out goodsList);
@@ -81,9 +81,9 @@ namespace BLL
         /// </summary>
         /// <param name="goodsList"></param>
         /// <returns></returns>
-        public string getPointsExcaGoodsList(out List<SHANGPIN> goodsList)
+        public string getPointsExcaGoodsList(out List<Model.SHANGPIN> goodsList)
         {
-            goodsList = new List<SHANGPIN>(5);
+            goodsList = new List<Model.SHANGPIN>(5);
             return dal.getPointsExcaGoodsList(out goodsList);
         }
 
@@ -101,7 +101,7 @@ namespace BLL
         /// </summary>
         /// <param name="goodsList"></param>
         /// <returns></returns>
-        public string getHotCommentGoodsList(out List<SHANGPIN> goodsList){
+        public string getHotCommentGoodsList(out List<Model.SHANGPIN> goodsList){
             goodsList = null;
             return dal.getHotCommentGoodsList(out goodsList);
         }
@@ -110,7 +110,7 @@ namespace BLL
       /// </summary>
       /// <param name="newsList"></param>
       /// <returns></returns>
-        public string getNews(out List<NEWS> newsList)
+        public string getNews(out List<Model.NEWS> newsList)
         {
             newsList = null;
             return dal.getNews(out newsList);

@@ -4,7 +4,6 @@ using System.Web.Caching;
 
 using Model;
 using DBUtility;
-using BLL.Caches;
 using DALFactory;
 using System.Transactions;
 using System.Data.SqlClient;

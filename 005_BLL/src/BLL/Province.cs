@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using IDAL;
 using DALFactory;
 using Model;
-using Common;
 using System.Web;
 using System.Web.Caching;
 using CacheDependencyFactory;

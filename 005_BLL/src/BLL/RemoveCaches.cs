@@ -11,6 +11,14 @@ namespace BLL
             this.basicKey = basicKey;
         }
 
+        /// <summary>
+        /// 是否启用缓存(同Caches.EnableCache)
+        /// </summary>
+        protected static bool EnableCache
+        {
+            get { return Caches.EnableCache; }
+        }
+
         protected void RemoveMaxCache()
         {
             Caches.TryRemoveCache(basicKey + "Max");

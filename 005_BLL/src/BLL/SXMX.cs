@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq.Expressions;
-using Common;
 namespace BLL
 {
     /// <summary>

@@ -1,6 +1,5 @@
 using System;
 using SQLServerDAL.CustomerServiceDA;
-using IDAL.CustomerServiceIDA;
 using Model;
 
 namespace BLL
@@ -19,7 +18,7 @@ namespace BLL
         /// </summary>
         /// <param name="tel">电话</param>
         /// <returns>100000，查询成功,100001，查询失败,100002输入参数不能为空，100003,输入格式错误</returns>
-        public string GetUserByTel(out V_CUSTOMER user, String tel)
+        public string GetUserByTel(out Model.V_CUSTOMER user, String tel)
         {
             user = null;
             if (tel == null || tel.Trim() == "")
@@ -37,7 +36,7 @@ namespace BLL
         /// </summary>
         /// <param name="mobilePhone">手机</param>
         /// <returns>100000，查询成功,100001，查询失败,100002输入参数不能为空，100003,输入格式错误</returns>
-        public string GetUserByMobilePhone(out V_CUSTOMER user, String mobilePhone)
+        public string GetUserByMobilePhone(out Model.V_CUSTOMER user, String mobilePhone)
         {
             user = null;
             if (mobilePhone == null || mobilePhone.Trim() == "")
@@ -55,7 +54,7 @@ namespace BLL
         /// </summary>
         /// <param name="callPhone">电话或手机</param>
         /// <returns>100000，查询成功,100001，查询失败,100002输入参数不能为空，100003,输入格式错误</returns>
-        public string GetUserByCallPhone(String callPhone, out V_CUSTOMER user)
+        public string GetUserByCallPhone(String callPhone, out Model.V_CUSTOMER user)
         {
             user = null;
             if (callPhone == null || callPhone.Trim() == "")

@@ -1,7 +1,7 @@
 namespace SQLServerDAL
 {
     using SiteCommon;
-    using SqlManager;
+    using static SqlManager;
     using System;
     using System.Collections.Generic;
     using System.Data;
@@ -22,7 +22,7 @@ namespace SQLServerDAL
             SqlParameter[] arParms = new SqlParameter[] {
                 new SqlParameter("@UserId", userMessage.UserId), new SqlParameter("@Title", userMessage.Title), new SqlParameter("@MessageContent", userMessage.MessageContent), new SqlParameter("@GoodsId", userMessage.GoodsId), new SqlParameter("@UserIP", userMessage.UserIP), new SqlParameter("@ShowFlag", userMessage.ShowFlag), new SqlParameter("@BackContent", userMessage.BackContent), new SqlParameter("@AddTime", userMessage.AddTime), new SqlParameter("@RP_Datetime", userMessage.RP_Datetime), new SqlParameter("@AddJF", userMessage.AddJF), new SqlParameter("@BYZD1", userMessage.BYZD1), new SqlParameter("@BYZD2", userMessage.BYZD2), new SqlParameter("@BYZD3", userMessage.BYZD3), new SqlParameter("@BYZD4", userMessage.BYZD4), parameter
              };
-            string strRet = SqlManager.MySqlHelper.ExecNonSP("UserMessageAdd", arParms, ref rows);
+            string strRet = SqlManager.MySqlHelper.ExecNonSP("UserMessageAdd", arParms, out rows);
             if (strRet.Equals("000000"))
             {
                 return parameter.Value.ToString();
@@ -44,7 +44,7 @@ namespace SQLServerDAL
             }
             string orderByField = "U.MessageId";
             string orderByType = "ASC";
-            string strRet = SqlManager.MySqlHelper.GetPagingRecordIndex(pageIndex, pageSize, tableNames, fieldNames, strWhere, orderByField, orderByType, ref recordCount, ref dtb);
+            string strRet = SqlManager.MySqlHelper.GetPagingRecordIndex(pageIndex, pageSize, tableNames, fieldNames, strWhere, orderByField, orderByType, out recordCount, out dtb);
             if (strRet.Equals("000000"))
             {
                 messageList = new List<Model.UserMessage>(dtb.Rows.Count);
@@ -81,7 +81,7 @@ namespace SQLServerDAL
             }
             string orderByField = "U.MessageId";
             string orderByType = "desc";
-            string strRet = SqlManager.MySqlHelper.GetPagingRecordIndex(pageIndex, pageSize, tableNames, fieldNames, strWhere, orderByField, orderByType, ref recordCount, ref dtb);
+            string strRet = SqlManager.MySqlHelper.GetPagingRecordIndex(pageIndex, pageSize, tableNames, fieldNames, strWhere, orderByField, orderByType, out recordCount, out dtb);
             if (strRet.Equals("000000"))
             {
                 messageList = new List<Model.UserMessage>(dtb.Rows.Count);
@@ -120,7 +120,7 @@ namespace SQLServerDAL
             string strWhere = "";
             string orderByField = "U.MessageId";
             string orderByType = "DESC";
-            string strRet = SqlManager.MySqlHelper.GetPagingRecordIndex(pageIndex, pageSize, tableNames, fieldNames, strWhere, orderByField, orderByType, ref recordCount, ref dtb);
+            string strRet = SqlManager.MySqlHelper.GetPagingRecordIndex(pageIndex, pageSize, tableNames, fieldNames, strWhere, orderByField, orderByType, out recordCount, out dtb);
             if (strRet.Equals("000000"))
             {
                 messageList = new List<Model.UserMessage>(dtb.Rows.Count);
@@ -152,7 +152,7 @@ namespace SQLServerDAL
             DataSet ds = null;
             myUserMessage = new Model.UserMessage();
             string sql = "select * from  userMessage where messageId=" + Common.GetInt(messageId);
-            string strRet = SqlManager.MySqlHelper.ExecDatasetSql(sql, ref ds);
+            string strRet = SqlManager.MySqlHelper.ExecDatasetSql(sql, out ds);
             if (strRet.Equals("000000"))
             {
                 foreach (DataRow dr in ds.Tables[0].Rows)
@@ -186,7 +186,7 @@ namespace SQLServerDAL
         {
             rows = 0;
             string sql = "Update userMessage set ShowFlag=" + showflag + " where MessageId=" + messageId;
-            return SqlManager.MySqlHelper.ExecNonSql(sql, ref rows);
+            return SqlManager.MySqlHelper.ExecNonSql(sql, out rows);
         }
     }
 }

@@ -31,7 +31,7 @@ namespace SQLServerDAL
 			parameters[2].Value = model.AreaName;
 			parameters[3].Value = model.IsDel;
 
-			DataSet ds = SqlHelper.RunProcedure(SqlHelper.LocalSqlServer, "sp_Area_ADD", parameters, out result);
+			SqlHelper.RunProcedure(SqlHelper.LocalSqlServer, "sp_Area_ADD", parameters, out result);
 			if (result > 0)
 				return model.CityId;
 			else
@@ -53,7 +53,7 @@ namespace SQLServerDAL
 			parameters[2].Value = model.AreaName;
 			parameters[3].Value = model.IsDel;
 
-			DataSet ds = SqlHelper.RunProcedure(SqlHelper.LocalSqlServer, "sp_Area_Update", parameters, out result);
+			SqlHelper.RunProcedure(SqlHelper.LocalSqlServer, "sp_Area_Update", parameters, out result);
 			return result > 0;
 		}
 
@@ -66,7 +66,7 @@ namespace SQLServerDAL
 			SqlParameter[] parameters = { new SqlParameter("@CityId", SqlDbType.Char, 6) };
 			parameters[0].Value = CityId;
 
-			DataSet ds = SqlHelper.RunProcedure(SqlHelper.LocalSqlServer, "sp_Area_Delete", parameters, out result);
+			SqlHelper.RunProcedure(SqlHelper.LocalSqlServer, "sp_Area_Delete", parameters, out result);
 			return result > 0;
 		}
 

@@ -6,7 +6,7 @@ using System.Linq;
 using System.Text;
 using Model;
 using SiteCommon;
-using SqlManager;
+using static SQLServerDAL.SqlManager;
 
 
 namespace SQLServerDAL
@@ -19,7 +19,7 @@ namespace SQLServerDAL
         /// <summary>
         /// 获取推荐商品列表
         /// </summary>
-        public string GetRecommendGoodsList(out List<SHANGPIN> goodsList)
+        public string GetRecommendGoodsList(out List<Model.SHANGPIN> goodsList)
         {
             DataSet ds;
             goodsList = null;
@@ -30,10 +30,10 @@ namespace SQLServerDAL
             string result = SqlManager.MySqlHelper.ExecDatasetSql(sql, out ds);
             if (result.Equals("000000"))
             {
-                goodsList = new List<SHANGPIN>(ds.Tables[0].Rows.Count);
+                goodsList = new List<Model.SHANGPIN>(ds.Tables[0].Rows.Count);
                 foreach (DataRow row in ds.Tables[0].Rows)
                 {
-                    SHANGPIN shangpin = new SHANGPIN();
+                    Model.SHANGPIN shangpin = new Model.SHANGPIN();
                     shangpin.SPDM = row["SPDM"].ToString();
                     shangpin.SPMC = row["SPMC"].ToString();
                     shangpin.BZSJ = Common.GetDecimal(row["BZSJ"]);
@@ -49,7 +49,7 @@ namespace SQLServerDAL
         /// <summary>
         /// 获取推荐今日商品列表
         /// </summary>
-        public string getRecordTodayGoodsList(out List<SHANGPIN> goodsList)
+        public string getRecordTodayGoodsList(out List<Model.SHANGPIN> goodsList)
         {
             DataSet ds;
             goodsList = null;
@@ -61,10 +61,10 @@ namespace SQLServerDAL
             string result = SqlManager.MySqlHelper.ExecDatasetSql(sql, out ds);
             if (result.Equals("000000"))
             {
-                goodsList = new List<SHANGPIN>(ds.Tables[0].Rows.Count);
+                goodsList = new List<Model.SHANGPIN>(ds.Tables[0].Rows.Count);
                 foreach (DataRow row in ds.Tables[0].Rows)
                 {
-                    SHANGPIN shangpin = new SHANGPIN();
+                    Model.SHANGPIN shangpin = new Model.SHANGPIN();
                     shangpin.SPDM = row["SPDM"].ToString();
                     shangpin.SPMC = row["SPMC"].ToString();
                     shangpin.BZSJ = Common.GetDecimal(row["BZSJ"]);
@@ -78,7 +78,7 @@ namespace SQLServerDAL
         /// <summary>
         /// 获取最佳商品列表
         /// </summary>
-        public string getBestGoodsList(out List<SHANGPIN> goodsList)
+        public string getBestGoodsList(out List<Model.SHANGPIN> goodsList)
         {
             DataSet ds;
             goodsList = null;
@@ -90,10 +90,10 @@ namespace SQLServerDAL
             string result = SqlManager.MySqlHelper.ExecDatasetSql(sql, out ds);
             if (result.Equals("000000"))
             {
-                goodsList = new List<SHANGPIN>(ds.Tables[0].Rows.Count);
+                goodsList = new List<Model.SHANGPIN>(ds.Tables[0].Rows.Count);
                 foreach (DataRow row in ds.Tables[0].Rows)
                 {
-                    SHANGPIN shangpin = new SHANGPIN();
+                    Model.SHANGPIN shangpin = new Model.SHANGPIN();
                     shangpin.SPDM = row["SPDM"].ToString();
                     shangpin.SPMC = row["SPMC"].ToString();
                     shangpin.BZSJ = Common.GetDecimal(row["BZSJ"]);
@@ -107,7 +107,7 @@ namespace SQLServerDAL
         /// <summary>
         /// 获取新品商品列表
         /// </summary>
-        public string getNewGoodsList(out List<SHANGPIN> goodsList)
+        public string getNewGoodsList(out List<Model.SHANGPIN> goodsList)
         {
             DataSet ds;
             goodsList = null;
@@ -119,10 +119,10 @@ namespace SQLServerDAL
             string result = SqlManager.MySqlHelper.ExecDatasetSql(sql, out ds);
             if (result.Equals("000000"))
             {
-                goodsList = new List<SHANGPIN>(ds.Tables[0].Rows.Count);
+                goodsList = new List<Model.SHANGPIN>(ds.Tables[0].Rows.Count);
                 foreach (DataRow row in ds.Tables[0].Rows)
                 {
-                    SHANGPIN shangpin = new SHANGPIN();
+                    Model.SHANGPIN shangpin = new Model.SHANGPIN();
                     shangpin.SPDM = row["SPDM"].ToString();
                     shangpin.SPMC = row["SPMC"].ToString();
                     shangpin.BZSJ = Common.GetDecimal(row["BZSJ"]);
@@ -137,7 +137,7 @@ namespace SQLServerDAL
         /// <summary>
         /// 获取最新上架商品列表
         /// </summary>
-        public string getNewSollGoodsList(out List<SHANGPIN> goodsList)
+        public string getNewSollGoodsList(out List<Model.SHANGPIN> goodsList)
         {
             DataSet ds;
             goodsList = null;
@@ -149,10 +149,10 @@ namespace SQLServerDAL
             string result = SqlManager.MySqlHelper.ExecDatasetSql(sql, out ds);
             if (result.Equals("000000"))
             {
-                goodsList = new List<SHANGPIN>(ds.Tables[0].Rows.Count);
+                goodsList = new List<Model.SHANGPIN>(ds.Tables[0].Rows.Count);
                 foreach (DataRow row in ds.Tables[0].Rows)
                 {
-                    SHANGPIN shangpin = new SHANGPIN();
+                    Model.SHANGPIN shangpin = new Model.SHANGPIN();
                     shangpin.SPDM = row["SPDM"].ToString();
                     shangpin.SPMC = row["SPMC"].ToString();
                     shangpin.BZSJ = Common.GetDecimal(row["BZSJ"]);
@@ -165,7 +165,7 @@ namespace SQLServerDAL
         /// <summary>
         /// 获取赠品专区商品列表
         /// </summary>
-        public string getGiftGoodsList(out List<SHANGPIN> goodsList)
+        public string getGiftGoodsList(out List<Model.SHANGPIN> goodsList)
         {
             DataSet ds;
             goodsList = null;
@@ -177,10 +177,10 @@ namespace SQLServerDAL
             string result = SqlManager.MySqlHelper.ExecDatasetSql(sql, out ds);
             if (result.Equals("000000"))
             {
-                goodsList = new List<SHANGPIN>(ds.Tables[0].Rows.Count);
+                goodsList = new List<Model.SHANGPIN>(ds.Tables[0].Rows.Count);
                 foreach (DataRow row in ds.Tables[0].Rows)
                 {
-                    SHANGPIN shangpin = new SHANGPIN();
+                    Model.SHANGPIN shangpin = new Model.SHANGPIN();
                     shangpin.SPDM = row["SPDM"].ToString();
                     shangpin.SPMC = row["SPMC"].ToString();
                     shangpin.BZSJ = Common.GetDecimal(row["BZSJ"]);
@@ -193,7 +193,7 @@ namespace SQLServerDAL
         /// <summary>
         /// 获取积分兑换商品列表
         /// </summary>
-        public string getPointsExcaGoodsList(out List<SHANGPIN> goodsList)
+        public string getPointsExcaGoodsList(out List<Model.SHANGPIN> goodsList)
         {
             DataSet ds;
             goodsList = null;
@@ -205,10 +205,10 @@ namespace SQLServerDAL
             string result = SqlManager.MySqlHelper.ExecDatasetSql(sql, out ds);
             if (result.Equals("000000"))
             {
-                goodsList = new List<SHANGPIN>(ds.Tables[0].Rows.Count);
+                goodsList = new List<Model.SHANGPIN>(ds.Tables[0].Rows.Count);
                 foreach (DataRow row in ds.Tables[0].Rows)
                 {
-                    SHANGPIN shangpin = new SHANGPIN();
+                    Model.SHANGPIN shangpin = new Model.SHANGPIN();
                     shangpin.SPDM = row["SPDM"].ToString();
                     shangpin.SPMC = row["SPMC"].ToString();
                     shangpin.BZSJ = Common.GetDecimal(row["BZSJ"]);
@@ -246,7 +246,7 @@ namespace SQLServerDAL
         /// <summary>
         /// 获取热评商品列表
         /// </summary>
-        public string getHotCommentGoodsList(out List<SHANGPIN> goodsList)
+        public string getHotCommentGoodsList(out List<Model.SHANGPIN> goodsList)
         {
             DataSet ds;
             goodsList = null;
@@ -257,10 +257,10 @@ namespace SQLServerDAL
             string result = SqlManager.MySqlHelper.ExecDatasetSql(sql, out ds);
             if (result.Equals("000000"))
             {
-                goodsList = new List<SHANGPIN>(ds.Tables[0].Rows.Count);
+                goodsList = new List<Model.SHANGPIN>(ds.Tables[0].Rows.Count);
                 foreach (DataRow row in ds.Tables[0].Rows)
                 {
-                    SHANGPIN shangpin = new SHANGPIN();
+                    Model.SHANGPIN shangpin = new Model.SHANGPIN();
                     shangpin.SPDM = row["SPDM"].ToString();
                     shangpin.SPMC = row["SPMC"].ToString();
 
@@ -272,7 +272,7 @@ namespace SQLServerDAL
         /// <summary>
         /// 获取资讯
         /// </summary>
-        public string getNews(out List<NEWS> newsList)
+        public string getNews(out List<Model.NEWS> newsList)
         {
             DataSet ds;
             newsList = null;
@@ -281,10 +281,10 @@ namespace SQLServerDAL
             string result = SqlManager.MySqlHelper.ExecDatasetSql(sql, out ds);
             if (result.Equals("000000"))
             {
-                newsList = new List<NEWS>(ds.Tables[0].Rows.Count);
+                newsList = new List<Model.NEWS>(ds.Tables[0].Rows.Count);
                 foreach (DataRow row in ds.Tables[0].Rows)
                 {
-                    NEWS news = new NEWS();
+                    Model.NEWS news = new Model.NEWS();
                     news.NEW_ID = Common.GetInt(row["new_id"]);
                     news.NEW_TITLE = Common.GetString(row["new_Title"]);
                     newsList.Add(news);

@@ -125,7 +125,7 @@ namespace SQLServerDAL
 				parameters[25].Value = DBNull.Value;
 			parameters[26].Value = model.XEZK;
 
-			DataSet ds = SqlHelper.RunProcedure(SqlHelper.LocalSqlServer, "sp_V_CARSET_ADD", parameters, out result);
+			SqlHelper.RunProcedure(SqlHelper.LocalSqlServer, "sp_V_CARSET_ADD", parameters, out result);
 			if (result > 0)
 				return model.DM;
 			else
@@ -245,7 +245,7 @@ namespace SQLServerDAL
 				parameters[27].Value = DBNull.Value;
 			parameters[28].Value = model.XEZK;
 
-			DataSet ds = SqlHelper.RunProcedure(SqlHelper.LocalSqlServer, "sp_V_CARSET_Update", parameters, out result);
+			SqlHelper.RunProcedure(SqlHelper.LocalSqlServer, "sp_V_CARSET_Update", parameters, out result);
 			return result > 0;
 		}
 
@@ -258,7 +258,7 @@ namespace SQLServerDAL
 			SqlParameter[] parameters = { new SqlParameter("@DM", SqlDbType.VarChar, 6) };
 			parameters[0].Value = DM;
 
-			DataSet ds = SqlHelper.RunProcedure(SqlHelper.LocalSqlServer, "sp_V_CARSET_Delete", parameters, out result);
+			SqlHelper.RunProcedure(SqlHelper.LocalSqlServer, "sp_V_CARSET_Delete", parameters, out result);
 			return result > 0;
 		}
 

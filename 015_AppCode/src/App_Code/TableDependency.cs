@@ -1412,4 +1412,44 @@ namespace TableCacheDependency
         {
         }
     }
+    /// <summary>
+    /// Ad表缓存依赖项(广告)
+    /// </summary>
+    public class Ad : TableDependency
+    {
+        public Ad()
+            : base(ConfigurationManager.AppSettings["shopdb"], "Ad")
+        {
+        }
+    }
+    /// <summary>
+    /// CMDDOWNDETAIL表缓存依赖项(商品下架单明细)
+    /// </summary>
+    public class CMDDOWNDETAIL : TableDependency
+    {
+        public CMDDOWNDETAIL()
+            : base(ConfigurationManager.AppSettings["shopdb"], "CMDDOWNDETAIL")
+        {
+        }
+    }
+    /// <summary>
+    /// IntergalTypeSet表缓存依赖项(积分类型设置)
+    /// </summary>
+    public class IntergalTypeSet : TableDependency
+    {
+        public IntergalTypeSet()
+            : base(ConfigurationManager.AppSettings["shopdb"], "IntergalTypeSet")
+        {
+        }
+    }
+    /// <summary>
+    /// ProductUpDown表缓存依赖项(商品上下架)
+    /// </summary>
+    public class ProductUpDown : TableDependency
+    {
+        public ProductUpDown()
+            : base(ConfigurationManager.AppSettings["shopdb"], "ProductUpDown")
+        {
+        }
+    }
 }

@@ -4,7 +4,6 @@ using System.Web;
 using System.Web.Caching;
 using DBUtility;
 using System.Data.SqlClient;
-using Common;
 using Model;
 using IDAL.TaoBao;
 

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Common;
 using System.Web;
 using System.Web.Caching;
 using BLL;

@@ -129,7 +129,7 @@ namespace BLL.TaoBao
 			}
 			bool v=  dal.Exists(MID);
 			AggregateCacheDependency cacheDependency = CacheDependencyFactory.DependencyFacade.GetTaoBaoTB_XSJRD_PSCacheDependency();
-			base.Caches.TryAddCache(key,v,cacheDependency,Cache.NoAbsoluteExpiration,TimeSpan.FromMinutes(20),CacheItemPriority.Normal,null); 
+			Caches.TryAddCache(key,v,cacheDependency,Cache.NoAbsoluteExpiration,TimeSpan.FromMinutes(20),CacheItemPriority.Normal,null); 
 			return v;
 		}
 		/// <summary>

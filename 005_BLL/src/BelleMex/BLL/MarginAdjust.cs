@@ -2,7 +2,6 @@ using System;
 using System.Text;
 using System.Data;
 using System.Collections.Generic;
-using Common;
 using Model;
 using System.Web;
 using System.Web.Caching;

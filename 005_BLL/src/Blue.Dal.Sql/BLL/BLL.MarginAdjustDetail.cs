@@ -3,7 +3,6 @@ using System.Data;
 using System.Collections.Generic;
 using DALFactory;
 using CacheDependencyFactory;
-using Common;
 using Model;
 
 namespace BLL

@@ -10,7 +10,7 @@ namespace BLL
         /// <summary>
         /// 获取分页商品数据。
         /// </summary>
-        public string GetPagingGoodsList(int pageIndex, int pageSize, string userId, out int recordCount, out List<SHANGPIN> orderGoodsList)
+        public string GetPagingGoodsList(int pageIndex, int pageSize, string userId, out int recordCount, out List<Model.SHANGPIN> orderGoodsList)
         {
             return dal.GetPagingGoodsList(pageIndex, pageSize, userId,out recordCount, out orderGoodsList);
         }

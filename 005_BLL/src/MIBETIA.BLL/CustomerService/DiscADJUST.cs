@@ -6,7 +6,6 @@ using System.Collections.Generic;
 using System.Web;
 using IDAL;
 using DBUtility;//Please add references
-using Common;
 
 namespace BLL
 {

@@ -13,7 +13,7 @@ namespace BLL
         /// 来电记录添加
         /// </summary>
         /// <param name="record">来电记录对象</param>
-        public string Add(PhoneRecord record,bool flag, out int recordId)
+        public string Add(Model.PhoneRecord record,bool flag, out int recordId)
         {
             recordId = 0;
             if (record.RD_TYPE == 0)
@@ -93,7 +93,7 @@ namespace BLL
         /// <param name="callPhone">来电号码</param>
         /// <param name="recordList">来电记录信息</param>
         /// <param name="recordCount">返回总记录数</param>
-        public string GetPagingRecordList(int pageIndex, int pageSize, string callPhone, out List<PhoneRecord> recordList, out int recordCount)
+        public string GetPagingRecordList(int pageIndex, int pageSize, string callPhone, out List<Model.PhoneRecord> recordList, out int recordCount)
         {
             recordCount = 0;
             recordList = null;
@@ -113,7 +113,7 @@ namespace BLL
         /// <param name="condition">检索条件</param>
         /// <param name="recordList">来电记录信息</param>
         /// <param name="recordCount">返回总记录数</param>
-        public string GetPagingRecordSearchList(int pageIndex, int pageSize, string condition, out List<PhoneRecord> recordList, out int recordCount)
+        public string GetPagingRecordSearchList(int pageIndex, int pageSize, string condition, out List<Model.PhoneRecord> recordList, out int recordCount)
         {
             recordCount = 0;
             recordList = null;

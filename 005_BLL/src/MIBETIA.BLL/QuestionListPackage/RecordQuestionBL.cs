@@ -13,7 +13,7 @@ namespace BLL
         /// 问题单添加
         /// </summary>
         /// <param name="question">问题单实体类</param>
-        public string Add(RECORDQUESTION question)
+        public string Add(Model.RECORDQUESTION question)
         {
             if (question.Question.Trim() == "")
             {
@@ -34,7 +34,7 @@ namespace BLL
         /// <param name="callPhone">来电号码</param>
         /// <param name="questionList">问题单列表</param>
         /// <param name="recordCount">返回总记录数</param>
-        public string GetQuestionList(int pageIndex, int pageSize, string callPhone, out List<RECORDQUESTION> questionList, out int recordCount)
+        public string GetQuestionList(int pageIndex, int pageSize, string callPhone, out List<Model.RECORDQUESTION> questionList, out int recordCount)
         {
             questionList = null;
             recordCount = 0;

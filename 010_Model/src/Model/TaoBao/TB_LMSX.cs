@@ -6,11 +6,10 @@ namespace Model.TaoBao
 	/// TB_LMSX实体类
 	/// </summary>
 	[Serializable]
-    public class TB_LMSX
+    public partial class TB_LMSX
     {
 	    #region Model
 		
-		private int _tb_id;
         private string _tb_name;
         private string _tb_desc;
         private string _tb_patitle;
@@ -18,15 +17,6 @@ namespace Model.TaoBao
         private string _tb_type;
         private string _tb_code;
         private int _tb_order;
-        /// <summary>
-        /// 获取或设置 TB_ID
-        /// </summary>
-        public int TB_ID
-        {
-            get { return _tb_id; }
-            set { _tb_id = value; }
-        }
-
         /// <summary>
         /// 获取或设置 TB_NAME
         /// </summary>

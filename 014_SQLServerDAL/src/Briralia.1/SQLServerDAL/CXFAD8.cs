@@ -4,7 +4,6 @@ using System.Data;
 using System.Data.SqlClient;
 using IDAL;
 using DBUtility;
-using Common;
 
 namespace SQLServerDAL
 {

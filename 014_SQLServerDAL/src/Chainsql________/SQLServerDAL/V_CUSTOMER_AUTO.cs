@@ -332,7 +332,7 @@ namespace SQLServerDAL
         {
             DataSet ds1 = null;
             string safeNickname = nickname == null ? null : nickname.Replace("'", "''");
-            string code = SqlManager.MySqlHelper.ExecDatasetSql("select * from v_customer where byzd5='" + safeNickname + "'", ref ds1);
+            string code = SqlManager.MySqlHelper.ExecDatasetSql("select * from v_customer where byzd5='" + safeNickname + "'", out ds1);
             if (ds1.Tables[0].Rows.Count > 0)
             {
                 SqlParameter[] parameters = {

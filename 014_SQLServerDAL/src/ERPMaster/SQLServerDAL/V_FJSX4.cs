@@ -4,7 +4,6 @@ using System.Data.SqlClient;
 using System.Collections;
 using System.Collections.Generic;
 using System.CodeDom;
-using Common ;
 using DBUtility;//Please add references
 using IDAL;
 using Model;

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Data;
 using Model;
-using SqlManager;
+using static SQLServerDAL.SqlManager;
 using SiteCommon;
 
 namespace SQLServerDAL.CustomerServiceDA
@@ -31,7 +31,7 @@ namespace SQLServerDAL.CustomerServiceDA
                 + product.GG1 + "','" + product.GG2 + "','" + product.GGDes + "')";
 
             int recordcount = 0;
-            return MySqlHelper.ExecNonSql(Sql, ref recordcount);
+            return MySqlHelper.ExecNonSql(Sql, out recordcount);
         }
         #endregion
 
@@ -55,7 +55,7 @@ namespace SQLServerDAL.CustomerServiceDA
                 whereSql += " and R.CallPhone = '" + callPhone + "'";
             }
 
-            string result = SqlManager.MySqlHelper.GetPagingRecordIndex(pageIndex, pageSize, joinSql, selectSql, whereSql, sort, sortDirection, ref recordCount, ref dataTable);
+            string result = SqlManager.MySqlHelper.GetPagingRecordIndex(pageIndex, pageSize, joinSql, selectSql, whereSql, sort, sortDirection, out recordCount, out dataTable);
             if (result.Equals("000000"))
             {
                 productList = new List<RECORDSHANGPIN>(dataTable.Rows.Count);

@@ -2,12 +2,13 @@ using System.Linq;
 using System.Text;
 using System.Data;
 using Model;
-using SqlManager;
+using static SQLServerDAL.SqlManager;
 using SiteCommon;
 using System.Configuration;
 
 namespace SQLServerDAL.CustomerServiceDA
 {
+    using V_CUSTOMER = Model.V_CUSTOMER;
     /// <summary>
     /// 用户管理
     /// </summary>
@@ -23,7 +24,7 @@ namespace SQLServerDAL.CustomerServiceDA
             tel = Common.SqlReplace(tel);
             string selectSql = "select top 1 DM, GKMC, EMAIL, DH, SJ, DZ from V_Customer where REPLACE(DH,'-','') = '" + tel + "' or REPLACE(DH,'-','')='"+ConfigurationSettings.AppSettings["QuHao"].ToString()+tel+"'";
             DataSet dataSet = null;
-            string result = MySqlHelper.ExecDatasetSql(selectSql, ref dataSet);
+            string result = MySqlHelper.ExecDatasetSql(selectSql, out dataSet);
             if (result == "000000")
             {
                 if (dataSet.Tables[0].Rows.Count > 0)
@@ -57,7 +58,7 @@ namespace SQLServerDAL.CustomerServiceDA
             mobilePhone = Common.SqlReplace(mobilePhone);
             string selectSql = "select top 1 DM, GKMC, EMAIL, DH, SJ, DZ from V_Customer where SJ = '" + mobilePhone + "'";
             DataSet dataSet = null;
-            string result = MySqlHelper.ExecDatasetSql(selectSql, ref dataSet);
+            string result = MySqlHelper.ExecDatasetSql(selectSql, out dataSet);
             if (result == "000000")
             {
                 if (dataSet.Tables[0].Rows.Count > 0)
@@ -89,7 +90,7 @@ namespace SQLServerDAL.CustomerServiceDA
         {
             string userName = "";
             string selectSql = "select top 1 DM from V_Customer where " + where;
-            MySqlHelper.ExecScalarSql(selectSql, ref userName);
+            MySqlHelper.ExecScalarSql(selectSql, out userName);
             return userName == null ? "" : userName;
         }
         #endregion

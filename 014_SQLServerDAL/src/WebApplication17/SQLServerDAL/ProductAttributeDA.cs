@@ -1,6 +1,6 @@
 using System;
 using System.Data;
-using SqlManager;
+using static SQLServerDAL.SqlManager;
 namespace SQLServerDAL
 {
     /// <summary>
@@ -30,7 +30,7 @@ namespace SQLServerDAL
                 + "left join AUTOPROP5 P5 on P.CA_AUTOPROP5 = P5.AP5_CODE AND P.CA_AUTOPROP5 <> '000' "
                 + "left join AUTOPROP6 P6 on P.CA_AUTOPROP6 = P6.AP6_CODE AND P.CA_AUTOPROP6 <> '000' ";
             strSql += " WHERE P.SPDM = '" + (productCode ?? "").Replace("'", "''") + "'";
-            return MySqlHelper.ExecDatasetSql(strSql, ref ds);
+            return MySqlHelper.ExecDatasetSql(strSql, out ds);
         }
 
         public string GetProductAttrName(string productCode,out DataSet ds)
@@ -39,7 +39,7 @@ namespace SQLServerDAL
             string strSql = "select A.SX_MC as AttrName,A.SX_TABLE as AttrTable from TYLX_SHANGPIN PT inner join TYLX_SHUXING TA on PT.LX_ID = PT.LXID "
                 + "inner join SHUXING A on TA.SXID = A.SX_ID"
                 + " where PT.SPDM = '" + (productCode ?? "").Replace("'", "''") + "'";
-            return MySqlHelper.ExecDatasetSql(strSql, ref ds);
+            return MySqlHelper.ExecDatasetSql(strSql, out ds);
         }
     }
 }

@@ -2,7 +2,7 @@ using System;
 using System.Data;
 using System.Text;
 using System.Data.SqlClient;
-using SqlManager;
+using static SQLServerDAL.SqlManager;
 using IDAL;
 using DBUtility;
 using System.Collections.Generic;

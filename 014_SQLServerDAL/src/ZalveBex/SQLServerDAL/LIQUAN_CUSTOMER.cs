@@ -2,7 +2,7 @@ using System;
 using System.Data;
 using System.Text;
 using System.Data.SqlClient;
-using SqlManager;
+using static SQLServerDAL.SqlManager;
 using IDAL;
 using DBUtility;
 using System.Collections.Generic;
@@ -279,7 +279,7 @@ namespace SQLServerDAL
                                                     left join CZKZCDMX on CZKBH=CouponCode
                                                     left join CZKZCD on CZKZCDMX.DJBH=CZKZCD.DJBH
                                                     where GETDATE() BETWEEN YXRQ_S AND YXRQ_E AND ACTIVE=1 and  Frozen=0 and  CustomerCode='" + (UserCode ?? string.Empty).Replace("'", "''") + "'";
-            MySqlHelper.ExecDatasetSql(strSQL, ref ds);
+            MySqlHelper.ExecDatasetSql(strSQL, out ds);
             return GetList(ds);
         }
 

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Data.SqlClient;
 using System.Collections.Generic;
-using Common;
 using Model;
 using IDAL;
 using DBUtility;

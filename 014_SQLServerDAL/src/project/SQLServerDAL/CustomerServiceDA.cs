@@ -1,12 +1,13 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using SqlManager;
+using static SQLServerDAL.SqlManager;
 using SiteCommon;
 using Model;
 
 namespace SQLServerDAL.CustomerServiceDA
 {
+    using RECORDQUESTION = Model.RECORDQUESTION;
     public class RecordQuestionDA
     {
         public string Add(RECORDQUESTION question)
@@ -18,7 +19,7 @@ namespace SQLServerDAL.CustomerServiceDA
                             + "values('" + question.Title + "','" + question.Question
                                             + "','" + question.Answer + "',"+question.CallRecordId+")";
             int affectRowCount = 0;
-            return MySqlHelper.ExecNonSql(sql, ref affectRowCount);
+            return MySqlHelper.ExecNonSql(sql, out affectRowCount);
         }
         public string GetQuestionList(int pageIndex
                                         , int pageSize
@@ -46,8 +47,8 @@ namespace SQLServerDAL.CustomerServiceDA
                                                             , where
                                                             , orderBy
                                                             , sort
-                                                            , ref recordCount
-                                                            , ref dt);
+                                                            , out recordCount
+                                                            , out dt);
             if (state == "000000")
             {
                 questionList = new List<RECORDQUESTION>(dt.Rows.Count);

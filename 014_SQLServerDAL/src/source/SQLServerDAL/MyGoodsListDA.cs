@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using SqlManager;
+using static SQLServerDAL.SqlManager;
 using System.Data;
 namespace SQLServerDAL
 {
@@ -19,7 +19,7 @@ namespace SQLServerDAL
              keyName = "SHANGPIN.[SPDM]";
              where = "[ORDER_CUSTOMERCODE]='" + (userId ?? string.Empty).Replace("'", "''") + "'";
              orderBy = "DESC";
-             string result = MySqlHelper.GetPagingRecordIndex(pageIndex, pageSize, tableName, groupName, where, keyName, orderBy, ref recordCount, ref dt);
+             string result = MySqlHelper.GetPagingRecordIndex(pageIndex, pageSize, tableName, groupName, where, keyName, orderBy, out recordCount, out dt);
 
              if (result.Equals("000000"))
              {

@@ -5,6 +5,7 @@ using System.Data.SqlClient;
 using IDAL;
 using DBUtility;//Please add references
 using SiteCommon;
+using SqlHelper = DBUtility.SqlHelper;
 namespace SQLServerDAL
 {
 	/// <summary>

@@ -7,7 +7,6 @@ using IDAL;
 using DALFactory;
 using System.Web;
 using System.Web.Caching;
-using Common;
 
 namespace BLL 
 {

@@ -8,7 +8,7 @@ namespace BLL
 	{
 		private UserCommentDA dal = new UserCommentDA();
 
-		public string Add(COMMODITY_EVAL _Eval)
+		public string Add(Model.COMMODITY_EVAL _Eval)
 		{
 			return dal.Add(_Eval);
 		}
@@ -21,21 +21,21 @@ namespace BLL
 		#endregion
 
 		#region 查询某商品的用户评论
-		public string GetUserCommentByGoodsId(int pageIndex, int pageSize,string goodsId, out int recordCount, out List<COMMODITY_EVAL> commentList)
+		public string GetUserCommentByGoodsId(int pageIndex, int pageSize,string goodsId, out int recordCount, out List<Model.COMMODITY_EVAL> commentList)
 		{
 			return dal.GetUserCommentByGoodsId(pageIndex, pageSize, goodsId, out recordCount, out commentList);
 		}
 		#endregion
 
 		#region 查询某用户的(分页)评论
-		public string GetUserCommentByUserIdAndTypeId(int pageIndex, int pageSize,string userId, out int recordCount, out List<COMMODITY_EVAL> commentList)
+		public string GetUserCommentByUserIdAndTypeId(int pageIndex, int pageSize,string userId, out int recordCount, out List<Model.COMMODITY_EVAL> commentList)
 		{
 			return dal.GetUserCommentByUserIdAndTypeId(pageIndex, pageSize, userId, out recordCount, out commentList);
 		}
 		#endregion
 
 		#region 查询所有评论
-		public string GetAllComment(int pageIndex, int pageSize, out int recordCount, out List<COMMODITY_EVAL> commentList)
+		public string GetAllComment(int pageIndex, int pageSize, out int recordCount, out List<Model.COMMODITY_EVAL> commentList)
 		{
 			return dal.GetAllComment(pageIndex, pageSize, out recordCount, out commentList);
 		}
@@ -49,7 +49,7 @@ namespace BLL
 		#endregion
 
 		#region 根据评论Id获得评论实体
-		public string getUserCommentById(int commentId ,out COMMODITY_EVAL myUserComment)
+		public string getUserCommentById(int commentId ,out Model.COMMODITY_EVAL myUserComment)
 		{
 			return dal.getUserCommentById(commentId,out myUserComment);
 		}

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Web;
 using DBUtility;
 using System.Data.SqlClient;
-using Common;
 using Model;
 using DALFactory;
 using IDAL;

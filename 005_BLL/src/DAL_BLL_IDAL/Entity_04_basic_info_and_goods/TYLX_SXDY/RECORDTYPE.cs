@@ -4,7 +4,6 @@ using System.Data;
 using System.Web;
 using DBUtility;
 using System.Data.SqlClient;
-using Common;
 using Model;
 using DALFactory;
 using IDAL;

@@ -3,7 +3,6 @@ using System.Data;
 using System.Collections.Generic;
 using System.Web;
 using System.Web.Caching;
-using Common;
 using Model;
 using DBUtility;
 

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Web;
 using System.Web.Caching;
-using Common;
 using Model;
 using DBUtility;
 

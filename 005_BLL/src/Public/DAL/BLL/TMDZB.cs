@@ -6,7 +6,6 @@ using System.Data.SqlClient;
 using IDAL;
 using Model;
 using DBUtility;
-using Common;
 
 using System.Web;
 using System.Web.Caching;

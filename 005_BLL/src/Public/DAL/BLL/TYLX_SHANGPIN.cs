@@ -5,7 +5,6 @@ using System.Data.SqlClient;
 using IDAL;
 using Model;
 using DBUtility;
-using Common;
 
 namespace BLL
 {

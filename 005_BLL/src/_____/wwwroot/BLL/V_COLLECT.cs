@@ -1,6 +1,5 @@
 using System.Data;
 using System.Collections.Generic;
-using Common;
 using Model;
 
 namespace BLL

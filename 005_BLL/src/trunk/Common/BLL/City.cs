@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.Collections.Generic;
-using Common;
 using Model;
 using DALFactory;
 using System.Web.Caching;

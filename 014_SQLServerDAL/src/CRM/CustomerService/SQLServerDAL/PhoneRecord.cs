@@ -4,8 +4,7 @@ using System.Text;
 using System.Data.SqlClient;
 using SiteCommon;
 using System.Data;
-using TextParameterRes;
-using SqlManager;
+using static SQLServerDAL.SqlManager;
 
 namespace SQLServerDAL.CustomerServiceDA
 {
@@ -41,7 +40,7 @@ namespace SQLServerDAL.CustomerServiceDA
             };
             Paras[20].Direction=ParameterDirection.Output;
             int totalCount = 0;
-            string returnInfo = MySqlHelper.ExecNonSP(CustomerSP.PhoneRecordAdd, Paras, ref totalCount);
+            string returnInfo = MySqlHelper.ExecNonSP(CustomerSP.PhoneRecordAdd, Paras, out totalCount);
             if (returnInfo == "000000")
             { recordId = Common.GetInt(Paras[20].Value); }
             return returnInfo;
@@ -72,7 +71,7 @@ namespace SQLServerDAL.CustomerServiceDA
             {
                 whereStr = callPhone;
             }
-            string str = MySqlHelper.GetPagingRecordIndex(pageIndex, pageSize, tableName, fieldsToSelect, whereStr, orderString, orderType, ref recordCount, ref dt);
+            string str = MySqlHelper.GetPagingRecordIndex(pageIndex, pageSize, tableName, fieldsToSelect, whereStr, orderString, orderType, out recordCount, out dt);
             if (str == "000000")
             {
                 recordList = new List<Model.PhoneRecord>(dt.Rows.Count);
@@ -106,7 +105,7 @@ namespace SQLServerDAL.CustomerServiceDA
 			parameters[0].Value = id;
 			parameters[1].Value = time;
 			int count = 0;
-			string str = MySqlHelper.ExecNonSP(CustomerSP.sp_PhoneRecord_Status , parameters, ref count);
+			string str = MySqlHelper.ExecNonSP(CustomerSP.sp_PhoneRecord_Status , parameters, out count);
 			return str;
 		}
 

@@ -1,12 +1,13 @@
 using System;
 using System.Collections.Generic;
 
-using SqlManager;
+using static SQLServerDAL.SqlManager;
 using Model;
 using System.Data;
 
 namespace SQLServerDAL.CustomerServiceDA
 {
+    using RECORDTYPE = Model.RECORDTYPE;
     public class RecordTypeDA
     {
 

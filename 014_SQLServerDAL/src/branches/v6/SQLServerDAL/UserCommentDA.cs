@@ -16,7 +16,7 @@ namespace SQLServerDAL
         {
             string CMDString = " SELECT  1  FROM ORDERDOC  AS I  INNER JOIN ORDERDETAIL AS G  ON I.order_id=G.OD_id  WHERE I.ORDER_CUSTOMERCODE='" + SqlEscape(userId) + " 'AND G.OD_CMDCODE='" + SqlEscape(goodsId) + "'";
             DataSet ds = null;
-            string result = SqlManager.MySqlHelper.ExecDatasetSql(CMDString, ref ds);
+            string result = SqlManager.MySqlHelper.ExecDatasetSql(CMDString, out ds);
             if (!result.Equals("000000"))
             {
                 return false;
@@ -48,7 +48,7 @@ namespace SQLServerDAL
                 new SqlParameter("@CommentContent",Eval.CE_EVAL),
                 rs
             };
-            string result = SqlManager.MySqlHelper.ExecNonSP("UserCommentAdd", paras, ref recordCount);
+            string result = SqlManager.MySqlHelper.ExecNonSP("UserCommentAdd", paras, out recordCount);
             if (result.Equals("000000"))
             {
                 return rs.Value.ToString();
@@ -73,7 +73,7 @@ namespace SQLServerDAL
             }
             string OrderfldName = "C.CE_ID";
             string OrderType = "DESC";
-            string result = SqlManager.MySqlHelper.GetPagingRecordIndex(pageIndex, pageSize, CMDTables, Fields, Filter, OrderfldName, OrderType, ref recordCount, ref dt);
+            string result = SqlManager.MySqlHelper.GetPagingRecordIndex(pageIndex, pageSize, CMDTables, Fields, Filter, OrderfldName, OrderType, out recordCount, out dt);
             if (result.Equals("000000"))
             {
                 {
@@ -114,7 +114,7 @@ namespace SQLServerDAL
             }
             string OrderfldName = "C.CE_ID";
             string OrderType = "DESC";
-            string result = SqlManager.MySqlHelper.GetPagingRecordIndex(pageIndex, pageSize, CMDTables, Fields, Filter, OrderfldName, OrderType, ref recordCount, ref dt);
+            string result = SqlManager.MySqlHelper.GetPagingRecordIndex(pageIndex, pageSize, CMDTables, Fields, Filter, OrderfldName, OrderType, out recordCount, out dt);
             if (result.Equals("000000"))
             {
                 {
@@ -154,7 +154,7 @@ namespace SQLServerDAL
             string Filter = "";
             string OrderfldName = "CE_ID";
             string OrderType = "DESC";
-            string result = SqlManager.MySqlHelper.GetPagingRecordIndex(pageIndex, pageSize, CMDTables, Fields, Filter, OrderfldName, OrderType, ref recordCount, ref dt);
+            string result = SqlManager.MySqlHelper.GetPagingRecordIndex(pageIndex, pageSize, CMDTables, Fields, Filter, OrderfldName, OrderType, out recordCount, out dt);
             if (result.Equals("000000"))
             {
                 {
@@ -200,7 +200,7 @@ namespace SQLServerDAL
             DataSet ds = null;
             myUserComment = new Model.COMMODITY_EVAL();
             string cmdString = "select * from  COMMODITY_EVAL where CE_ID=" + Common.GetInt(commentId);
-            string result = SqlManager.MySqlHelper.ExecDatasetSql(cmdString, ref ds);
+            string result = SqlManager.MySqlHelper.ExecDatasetSql(cmdString, out ds);
             if (result.Equals("000000"))
             {
                 foreach (DataRow dr in ds.Tables[0].Rows)

@@ -6,6 +6,7 @@ using System.Data.SqlClient;
 using IDAL.TaoBao;
 using DBUtility;//Please add references
 using SiteCommon;
+using SqlHelper = DBUtility.SqlHelper;
 namespace SQLServerDAL.TaoBao
 {
 	/// <summary>

@@ -5,7 +5,7 @@ namespace Model.TaoBao
     /// <summary>
     /// Model:TB_LMSX
     /// </summary>
-    public class TB_LMSX
+    public partial class TB_LMSX
     {
         #region Model
         private int _mid;

@@ -1,0 +1,48 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Data.SqlClient;
+
+namespace IDAL
+{
+    /// <summary>
+    /// 接口层AUTOPROP2
+    /// </summary>
+    public interface IAUTOPROP2
+    {
+        #region  成员方法
+        /// <summary>
+        /// 增加一条数据
+        /// </summary>
+        string Add(Model.AUTOPROP2 model);
+        /// <summary>
+        /// 更新一条数据
+        /// </summary>
+        bool Update(Model.AUTOPROP2 model);
+        /// <summary>
+        /// 删除一条数据
+        /// </summary>
+        bool Delete(string AP2_CODE);
+        /// <summary>
+        /// 是否存在该记录
+        /// </summary>
+        bool Exists(string AP2_CODE);
+        /// <summary>
+        /// 得到一个对象实体
+        /// </summary>
+        Model.AUTOPROP2 GetModel(string AP2_CODE);
+        /// <summary>
+        /// 获得数据列表
+        /// </summary>
+        IList<Model.AUTOPROP2> GetList();
+        /// <summary>
+        /// 分页获取数据列表
+        /// </summary>
+        IList<Model.AUTOPROP2> GetList(int pageSize, int pageIndex, string fldSort, bool sort, string strCondition, out int pageCount, out int count);
+        /// <summary>
+        /// 分页获取数据列表
+        /// </summary>
+        IList<Model.AUTOPROP2> GetList(int pageSize, int pageIndex, string TableName, string FieldName, string fldSort, bool sort, string strCondition, out int pageCount, out int count);
+        #endregion  成员方法
+    }
+}

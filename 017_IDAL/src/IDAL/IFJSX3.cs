@@ -1,0 +1,45 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Data.SqlClient;
+
+namespace IDAL
+{
+    /// <summary>
+    /// 接口层FJSX3
+    /// </summary>
+    public interface IFJSX3
+    {
+        #region  成员方法
+        /// <summary>
+        /// 增加一条数据
+        /// </summary>
+        string Add(Model.FJSX3 model);
+        /// <summary>
+        /// 更新一条数据
+        /// </summary>
+        bool Update(Model.FJSX3 model);
+        /// <summary>
+        /// 删除一条数据
+        /// </summary>
+        bool Delete(string SXDM);
+        /// <summary>
+        /// 是否存在该记录
+        /// </summary>
+        bool Exists(string SXDM);
+        /// <summary>
+        /// 得到一个对象实体
+        /// </summary>
+        Model.FJSX3 GetModel(string SXDM);
+        /// <summary>
+        /// 获得数据列表
+        /// </summary>
+        IList<Model.FJSX3> GetList();
+        /// <summary>
+        /// 分页获得数据列表
+        /// </summary>
+        IList<Model.FJSX3> GetList(int pageSize, int pageIndex, string fldSort, bool sort, string strCondition, out int pageCount, out int count);
+        IList<Model.FJSX3> GetList(int pageSize, int pageIndex, string TableName, string FieldName, string fldSort, bool sort, string strCondition, out int pageCount, out int count);
+        #endregion  成员方法
+    }
+}

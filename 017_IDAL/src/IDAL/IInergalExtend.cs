@@ -1,0 +1,56 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Data.SqlClient;
+
+namespace IDAL
+{
+    /// <summary>
+    /// 接口层InergalExtend
+    /// </summary>
+    public interface IInergalExtend
+    {
+        #region  成员方法
+        /// <summary>
+        /// 增加一条数据
+        /// </summary>
+        string Add(Model.InergalExtend model);
+        /// <summary>
+        /// 更新一条数据
+        /// </summary>
+        bool Update(Model.InergalExtend model);
+        /// <summary>
+        /// 删除一条数据
+        /// </summary>
+        bool Delete(string InergalCarId);
+        /// <summary>
+        /// 是否存在该记录
+        /// </summary>
+        bool Exists(string InergalCarId);
+        /// <summary>
+        /// 得到一个对象实体
+        /// </summary>
+        Model.InergalExtend GetModel(string InergalCarId);
+        /// <summary>
+        /// 获得数据列表
+        /// </summary>
+        DataSet GetDataSet(string strSql);
+        /// <summary>
+        /// 获得数据列表
+        /// </summary>
+        IList<Model.InergalExtend> GetList(string strSql);
+        /// <summary>
+        /// 获得数据列表
+        /// </summary>
+        DataSet GetDataSet(string strWhat,string strWhere,string strOrderby);
+        /// <summary>
+        /// 获得数据列表
+        /// </summary>
+        IList<Model.InergalExtend> GetList(string strWhat,string strWhere,string strOrderby);
+        /// <summary>
+        /// 分页获取数据列表
+        /// </summary>
+        IList<Model.InergalExtend> GetList(int pageSize,int pageIndex,string fldSort,bool sort,string strCondition,out int pageCount,out int count);
+        #endregion  成员方法
+    }
+}

@@ -1,0 +1,61 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Data.SqlClient;
+
+namespace IDAL
+{
+    /// <summary>
+    /// 接口层V_COLLECT
+    /// </summary>
+    public interface IV_COLLECT
+    {
+        #region  成员方法
+        /// <summary>
+        /// 增加一条数据
+        /// </summary>
+        int Add(Model.V_COLLECT model);
+        /// <summary>
+        /// 更新一条数据
+        /// </summary>
+        bool Update(Model.V_COLLECT model);
+        /// <summary>
+        /// 删除一条数据
+        /// </summary>
+        bool Delete(int ID);
+        /// <summary>
+        /// 获得表的最大ID
+        /// </summary>
+        /// <returns></returns>
+        int GetMaxId();
+        /// <summary>
+        /// 是否存在该记录
+        /// </summary>
+        bool Exists(int ID);
+        /// <summary>
+        /// 得到一个对象实体
+        /// </summary>
+        Model.V_COLLECT GetModel(int ID);
+        /// <summary>
+        /// 获得数据列表
+        /// </summary>
+        IList<Model.V_COLLECT> GetList();
+        /// <summary>
+        /// 分页获取数据列表
+        /// </summary>
+        /// <param name="pageSize">每页记录数</param>
+        /// <param name="pageIndex">当前页索引，索引值从0开始</param>
+        /// <param name="fldSort">排序的字段名称</param>
+        /// <param name="sort">false 降序，true 升序</param>
+        /// <param name="strCondition">过滤条件，以"Where..."形式</param>
+        /// <param name="pageCount">输出参数：总页数</param>
+        /// <param name="count">输出参数：总记录数</param>
+        /// <returns></returns>
+        IList<Model.V_COLLECT> GetList(int pageSize,int pageIndex, string fldSort,bool sort,string strCondition,out int pageCount,out int count);
+        /// <summary>
+        /// 获取个人收藏的产品数据集
+        /// </summary>
+        System.Data.DataSet GetUserCollect(string tablename, string fieldName, int pageSize, int pageIndex, string fldSort, bool sort, string strCondition, out int pageCount, out int count);
+        #endregion  成员方法
+    }
+}

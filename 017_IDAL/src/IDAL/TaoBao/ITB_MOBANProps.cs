@@ -1,0 +1,48 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Data.SqlClient;
+
+namespace IDAL.TaoBao
+{
+    /// <summary>
+    /// 接口层TB_MOBANProps
+    /// </summary>
+    public interface ITB_MOBANProps
+    {
+        #region  成员方法
+        /// <summary>
+        /// 增加一条数据
+        /// </summary>
+        int Add(Model.TaoBao.TB_MOBANProps model);
+        /// <summary>
+        /// 更新一条数据
+        /// </summary>
+        bool Update(Model.TaoBao.TB_MOBANProps model);
+        /// <summary>
+        /// 删除一条数据
+        /// </summary>
+        bool Delete(int MID);
+        /// <summary>
+        /// 得到最大ID
+        /// </summary>
+        int GetMaxId();
+        /// <summary>
+        /// 是否存在该记录
+        /// </summary>
+        bool Exists(int MID);
+        /// <summary>
+        /// 得到一个对象实体
+        /// </summary>
+        Model.TaoBao.TB_MOBANProps GetModel(int MID);
+        /// <summary>
+        /// 获得数据列表
+        /// </summary>
+        System.Collections.Generic.IList<Model.TaoBao.TB_MOBANProps> GetList();
+        /// <summary>
+        /// 获得前几行数据
+        /// </summary>
+        System.Collections.Generic.IList<Model.TaoBao.TB_MOBANProps> GetList(int pageSize, int pageIndex, string fldSort, bool sort, string strCondition, out int pageCount, out int count);
+        #endregion  成员方法
+    }
+}
