@@ -1,5 +1,33 @@
 <%@ Page Language="C#" AutoEventWireup="true" CodeBehind="CheckOut.aspx.cs" Inherits="b2cWeb.Shopping_CheckOut" %>
 <%@ Register Src="~/UserControl/top.ascx" TagName="top" TagPrefix="uc" %>
+<%@ Import Namespace="System.Collections.Generic" %>
+<%@ Import Namespace="b2cWebBLL" %>
+<%@ Import Namespace="b2cModel" %>
+<script runat="server">
+    //国家、省、市、区下拉框的选项：编号,'名称',…
+    List<string>[] areas;
+    string Areas(int level)
+    {
+        if (areas == null)
+        {
+            areas = new[] { new List<string>(), new List<string>(), new List<string>(), new List<string>() };
+            foreach (Country c in new CountryBL().GetCountryList())
+            {
+                areas[0].Add(c.CountryId + ",'" + c.CountryName + "'");
+                foreach (Province p in new ProvinceBL().GetProvinceList(c.CountryId))
+                {
+                    areas[1].Add(p.ProvinceId + ",'" + p.ProvinceName + "'");
+                    foreach (City t in new CityBL().GetCityList(p.ProvinceId))
+                    {
+                        areas[2].Add(t.CityId + ",'" + t.CityName + "'");
+                        foreach (Region r in new RegionBL().GetRegionByCity(t.CityId)) areas[3].Add(r.RegionId + ",'" + r.RegionName + "'");
+                    }
+                }
+            }
+        }
+        return string.Join(",", areas[level]);
+    }
+</script>
 <!DOCTYPE html>
 <html>
 <head><meta charset="utf-8" /><title>填写核对订单 - 示例商城</title></head>
@@ -17,7 +45,7 @@
 </table>
 <table id="tbEditReceiverInfo" runat="server">
 <tr><td>收货人</td><td><asp:TextBox ID="txtFullName" runat="server" /></td></tr>
-<tr><td>国家/省/市/区编号</td><td><input type="text" id="CountryId" size="3" /><input type="text" id="ProvinceId" size="3" /><input type="text" id="CityId" size="3" /><input type="text" id="RegionId" size="3" /></td></tr>
+<tr><td>国家/省/市/区</td><td><select id="CountryId"></select><select id="ProvinceId"></select><select id="CityId"></select><select id="RegionId"></select></td></tr>
 <tr><td>地址</td><td><asp:TextBox ID="txtAddress" runat="server" /></td></tr>
 <tr><td>邮编</td><td><asp:TextBox ID="txtPostalCode" runat="server" /></td></tr>
 <tr><td>电话</td><td><asp:TextBox ID="txtTel" runat="server" /></td></tr>
@@ -68,17 +96,22 @@
     //提交订单
     function submitOrder() {
         var d = receiver();
-        d.Tel = d.tel; d.type = 6; d.PaymentId = radio("radPayment"); d.ShippingId = radio("radShipping"); d.ArriveTimeId = arriveTime();
+        d.Tel = d.tel; delete d.tel; d.type = 6; d.PaymentId = radio("radPayment"); d.ShippingId = radio("radShipping"); d.ArriveTimeId = arriveTime();
         d.OrderNote = val("txtOrderNote"); d.InvoiceName = val("txtInvoiceName"); d.GoodsTypeId = val("ddlGoodsType"); d.CheckCode = val("CheckCode");
         ajaxPost("/AjaxData/ShippingCheckOutAjax.ashx", d, function (r) {
             if (r.indexOf("000000|") == 0) { alert("订单已提交，订单号：" + r.substring(7)); location.href = "/user/UserIndex.aspx#orders"; }
             else alert(r);
         });
     }
-    document.getElementById("CountryId").value = "<%= _countryId %>";
-    document.getElementById("ProvinceId").value = "<%= _provinceId %>";
-    document.getElementById("CityId").value = "<%= _cityId %>";
-    document.getElementById("RegionId").value = "<%= _regionId %>";
+    function fill(id, list, value) {
+        var s = document.getElementById(id);
+        for (var i = 0; i < list.length; i += 2) s.options.add(new Option(list[i + 1], list[i]));
+        if (value != 0) s.value = value;
+    }
+    fill("CountryId", [<%= Areas(0) %>], <%= _countryId %>);
+    fill("ProvinceId", [<%= Areas(1) %>], <%= _provinceId %>);
+    fill("CityId", [<%= Areas(2) %>], <%= _cityId %>);
+    fill("RegionId", [<%= Areas(3) %>], <%= _regionId %>);
 </script>
 </form>
 </body>

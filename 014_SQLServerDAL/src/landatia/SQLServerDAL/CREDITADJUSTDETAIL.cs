@@ -25,7 +25,7 @@ namespace SQLServerDAL
                     new SqlParameter("@CAD_CUSTOMERCODE",SqlDbType.VarChar,20),
                     new SqlParameter("@CAD_NOTE",SqlDbType.VarChar,200),
                     new SqlParameter("@CAD_FIELD1",SqlDbType.VarChar,20),
-                    new SqlParameter("@CAD_FIELD2",SqlDbType.VarBinary)};
+                    new SqlParameter("@CAD_FIELD2",SqlDbType.TinyInt)};
 
             parameters[0].Value = model.CAD_ID;
             parameters[1].Value = model.CAD_DETAILCODE;
@@ -62,7 +62,7 @@ namespace SQLServerDAL
                     new SqlParameter("@CAD_AMT",SqlDbType.Decimal),
                     new SqlParameter("@CAD_NOTE",SqlDbType.VarChar,200),
                     new SqlParameter("@CAD_FIELD1",SqlDbType.VarChar,20),
-                    new SqlParameter("@CAD_FIELD2",SqlDbType.VarBinary)};
+                    new SqlParameter("@CAD_FIELD2",SqlDbType.TinyInt)};
 
             parameters[0].Value = model.CAD_ID;
             parameters[1].Value = model.CAD_DETAILCODE;

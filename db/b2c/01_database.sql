@@ -1,0 +1,5 @@
+-- B2C 商城数据库
+CREATE DATABASE B2C
+GO
+USE B2C
+GO

@@ -1,0 +1,5 @@
+-- 商城(ERP)数据库
+CREATE DATABASE shop
+GO
+USE shop
+GO
