@@ -372,11 +372,11 @@ GO
 CREATE TABLE COSTCITY (
     CC_TRANERCODE varchar(20) NOT NULL,
     CC_DETAILCODE varchar(20) NOT NULL,
-    CC_CITYCODE varchar(20) NULL,
+    CC_CITYCODE varchar(20) NOT NULL,
     CC_NOTE varchar(200) NULL,
     CC_FIELD1 varchar(20) NULL,
     CC_FIELD2 varchar(20) NULL,
-    PRIMARY KEY (CC_TRANERCODE, CC_DETAILCODE)
+    PRIMARY KEY (CC_TRANERCODE, CC_DETAILCODE, CC_CITYCODE)
 )
 GO
 
@@ -1481,15 +1481,15 @@ GO
 
 CREATE TABLE ProductUpDown (
     SPDM nvarchar(50) NOT NULL,
-    GG1DM nvarchar(50) NULL,
-    GG2DM nvarchar(50) NULL,
+    GG1DM nvarchar(50) NOT NULL DEFAULT '',
+    GG2DM nvarchar(50) NOT NULL DEFAULT '',
     BYZD1 varchar(50) NULL,
     BYZD2 varchar(50) NULL,
     BYZD3 varchar(50) NULL,
     BYZD4 varchar(50) NULL,
     ISUP int NULL,
     ISReplenishment int NULL,
-    PRIMARY KEY (SPDM)
+    PRIMARY KEY (SPDM, GG1DM, GG2DM)
 )
 GO
 
@@ -1869,13 +1869,14 @@ GO
 
 CREATE TABLE SubStance (
     TRANER_CODE varchar(20) NOT NULL,
+    Template_ID varchar(20) NOT NULL DEFAULT '',
     STANCE_Name varchar(20) NOT NULL,
     [Top] decimal(18,2) NULL,
     [Left] decimal(18,2) NULL,
     Width decimal(18,2) NULL,
     Heigth decimal(18,2) NULL,
     [Text] varchar(200) NULL,
-    PRIMARY KEY (TRANER_CODE, STANCE_Name)
+    PRIMARY KEY (TRANER_CODE, Template_ID, STANCE_Name)
 )
 GO
 
@@ -3137,7 +3138,7 @@ CREATE TABLE RECORDTYPE (
     BYZD3 varchar(1) NULL,
     BYZD4 varchar(1) NULL,
     RT_CREATETIME datetime NULL DEFAULT GETDATE(),
-    ISDEL int NULL,
+    ISDEL int NULL DEFAULT 0,
     RT_ID int IDENTITY(1,1) NOT NULL,
     PRIMARY KEY (RT_ID)
 )

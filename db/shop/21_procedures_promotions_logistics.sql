@@ -6,10 +6,6 @@
 USE shop
 GO
 
--- 面单字段所属的面单模板(SaveSubStance、SP_SubStance_DeleteByTranerId 的 @Template_ID 需要)
-ALTER TABLE SubStance ADD Template_ID varchar(20) NULL
-GO
-
 /* ===================== 促销方案 ===================== */
 
 -- 按条件取促销方案(前200条)：@TABLE 为 CXFAD8 或 CXFAD7(空为 CXFAD8)，@STATUS 0 未审批、1 已审批、空为全部，日期按单据日期 RQ

@@ -73,6 +73,9 @@ namespace SqlServerStandIn
         {
             var c = new SqliteConnection("Data Source=" + FileOf(db) + ";Default Timeout=30;Pooling=False");
             c.Open();
+            // an unknown "name" is an error as on SQL Server, not a string literal
+            SQLitePCL.raw.sqlite3_db_config(c.Handle, SQLitePCL.raw.SQLITE_DBCONFIG_DQS_DML, 0, out _);
+            SQLitePCL.raw.sqlite3_db_config(c.Handle, SQLitePCL.raw.SQLITE_DBCONFIG_DQS_DDL, 0, out _);
             EngineFunctions.Register(c);
             using (var cmd = c.CreateCommand())
             {

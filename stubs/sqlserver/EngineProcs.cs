@@ -28,7 +28,18 @@ namespace SqlServerStandIn
                         var table = Translator.TableName(at.SchemaObjectName);
                         var tr = new Translator(this, f);
                         foreach (var cd in at.Definition.ColumnDefinitions)
-                            NonQuery("ALTER TABLE " + Translator.Q(table) + " ADD COLUMN " + ColumnSql(cd, tr, new List<string>(), null, out _), null);
+                        {
+                            var col = ColumnSql(cd, tr, new List<string>(), null, out var ident);
+                            if (ident || col.EndsWith(" NOT NULL")) Rebuild(table, x => ident ? x.Replace("PRIMARY KEY (", "UNIQUE (") : x, col);
+                            else NonQuery("ALTER TABLE " + Translator.Q(table) + " ADD COLUMN " + col, null);
+                        }
+                        // ADD CONSTRAINT ... DEFAULT x FOR col: the column's declaration gets the default
+                        foreach (var d in at.Definition.TableConstraints.OfType<DefaultConstraintDefinition>())
+                        {
+                            var head = Translator.Q(d.Column.Value) + " ";
+                            if (Columns(table)?.ContainsKey(d.Column.Value) != true) throw new EngineException(1752, "Column '" + d.Column.Value + "' in table '" + table + "' is invalid for creating a default constraint.");
+                            Rebuild(table, x => x.StartsWith(head, StringComparison.OrdinalIgnoreCase) ? x + " DEFAULT (" + tr.Expr(d.Expression) + ")" : x, null);
+                        }
                         foreach (var c in at.Definition.TableConstraints.OfType<UniqueConstraintDefinition>())
                             NonQuery("CREATE UNIQUE INDEX " + Translator.Q(table + "_" + (c.ConstraintIdentifier?.Value ?? Guid.NewGuid().ToString("N"))) + " ON " + Translator.Q(table)
                                 + " (" + string.Join(", ", c.Columns.Select(x => Translator.Q(x.Column.MultiPartIdentifier.Identifiers.Last().Value))) + ")", null);
@@ -109,6 +120,44 @@ namespace SqlServerStandIn
                 default:
                     throw new EngineException(102, "The stand-in does not support " + st.GetType().Name.Replace("Statement", "") + " statements.");
             }
+            ClearCaches();
+        }
+
+        /// <summary>
+        /// ALTER TABLE that SQLite cannot do in place (a column with IDENTITY or NOT NULL without a default, a DEFAULT
+        /// constraint): the table is built anew from its definitions changed by edit, with the new column after the
+        /// others, its rows copied (an IDENTITY numbers them in order) and its indexes remade.
+        /// </summary>
+        void Rebuild(string table, Func<string, string> edit, string colSql)
+        {
+            var sql = Convert.ToString(Scalar("SELECT sql FROM main.sqlite_master WHERE type = 'table' AND name = @n COLLATE NOCASE", null, null, ("@n", table)));
+            var indexes = new List<string>();
+            using (var c = Conn.CreateCommand())
+            {
+                c.CommandText = "SELECT sql FROM main.sqlite_master WHERE type = 'index' AND sql IS NOT NULL AND tbl_name = @n COLLATE NOCASE";
+                c.Parameters.AddWithValue("@n", table);
+                using (var r = c.ExecuteReader()) while (r.Read()) indexes.Add(r.GetString(0) + ";");
+            }
+            // the column definitions and table constraints of the CREATE TABLE text, split at its top-level commas
+            var items = new List<string>();
+            int depth = 0, start = sql.IndexOf('(') + 1;
+            char quote = '\0';
+            for (int i = start; i < sql.Length; i++)
+            {
+                char ch = sql[i];
+                if (quote != '\0') { if (ch == quote) quote = '\0'; }
+                else if (ch == '\'' || ch == '"') quote = ch;
+                else if (ch == '(') depth++;
+                else if ((ch == ',' && depth == 0) || (ch == ')' && depth-- == 0)) { items.Add(sql.Substring(start, i - start).Trim()); start = i + 1; }
+            }
+            var cols = items.Where(x => x.StartsWith("\"")).Select(edit).ToList();
+            if (colSql != null) cols.Add(colSql);
+            var cons = items.Where(x => !x.StartsWith("\"")).Select(edit);
+            var names = string.Join(", ", Columns(table).Keys.Select(Translator.Q));
+            NonQuery("PRAGMA legacy_alter_table = ON; CREATE TABLE \"__rebuild\" (" + string.Join(", ", cols.Concat(cons)) + ");"
+                + " INSERT INTO \"__rebuild\" (" + names + ") SELECT " + names + " FROM " + Translator.Q(table) + " ORDER BY rowid;"
+                + " DROP TABLE " + Translator.Q(table) + "; ALTER TABLE \"__rebuild\" RENAME TO " + Translator.Q(table) + "; PRAGMA legacy_alter_table = OFF; "
+                + string.Concat(indexes), null);
             ClearCaches();
         }
 
@@ -328,9 +377,10 @@ namespace SqlServerStandIn
             Bind(fn.Item2.Parameters, a.Skip(1).Select(x => new Arg { Value = x ?? DBNull.Value }).ToList(), f, Convert.ToString(a[0]));
             var saved = cur;
             cur = new ExecResult();
+            inFunction++;
             try { ExecList(fn.Item2.StatementList, f); }
             catch (ReturnSignal r) { return EngineTypes.ToSqlite(EngineTypes.To(r.Result, fn.Item1)); }
-            finally { cur = saved; DropTables(f); }
+            finally { cur = saved; DropTables(f); inFunction--; }
             return DBNull.Value;
         }
 

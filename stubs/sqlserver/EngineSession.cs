@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
+using System.Runtime.InteropServices;
 using System.Text.RegularExpressions;
 using Microsoft.Data.Sqlite;
 using Microsoft.SqlServer.TransactSql.ScriptDom;
@@ -140,12 +141,30 @@ CREATE TEMP VIEW information_schema_routines AS SELECT name AS ROUTINE_NAME, CAS
         /// <summary>Whether SQLite still holds the transaction (it may have rolled it back itself after an error).</summary>
         bool Open() => SQLitePCL.raw.sqlite3_get_autocommit(Conn.Handle) == 0;
 
+        [DllImport("e_sqlite3")]
+        static extern int sqlite3_txn_state(IntPtr db, [MarshalAs(UnmanagedType.LPUTF8Str)] string schema);
+
+        /// <summary>
+        /// READ COMMITTED as on SQL Server: a transaction that has only read so far starts each command on a fresh
+        /// snapshot, so that a write committed meanwhile by another connection does not make its own later write fail.
+        /// Not inside a user function, whose caller's statement is still running.
+        /// </summary>
+        void Refresh()
+        {
+            if (tranCount == 0 || savepoints.Count > 0 || inFunction > 0 || !Open()) return;
+            var h = Conn.Handle.DangerousGetHandle();
+            if (sqlite3_txn_state(h, null) == 1)   // read, and written to no database (temp tables included)
+                using (var c = Conn.CreateCommand()) { c.CommandText = "ROLLBACK; BEGIN"; c.ExecuteNonQuery(); }
+        }
+
+        internal int inFunction;
+
         public void Reset()
         {
             if (tranCount > 0) { tranCount = 1; RollbackTransaction(null); }
             using (var cmd = Conn.CreateCommand())
             {
-                cmd.CommandText = "SELECT name FROM sqlite_temp_master WHERE type = 'table'";
+                cmd.CommandText = "SELECT name FROM sqlite_temp_master WHERE type = 'table' AND name NOT LIKE 'sqlite%'";
                 var names = new List<string>();
                 using (var r = cmd.ExecuteReader()) while (r.Read()) names.Add(r.GetString(0));
                 foreach (var n in names) NonQuery("DROP TABLE temp." + Translator.Q(n), null);
@@ -159,6 +178,7 @@ CREATE TEMP VIEW information_schema_routines AS SELECT name AS ROUTINE_NAME, CAS
         /// <summary>A command with the translator's variables bound.</summary>
         SqliteCommand Cmd(string sql, Translator tr, Frame f)
         {
+            Refresh();
             var c = Conn.CreateCommand();
             c.CommandText = sql;
             if (tr != null)
@@ -207,7 +227,7 @@ CREATE TEMP VIEW information_schema_routines AS SELECT name AS ROUTINE_NAME, CAS
             var msg = m.Success ? m.Groups[1].Value : e.Message;
             Match x;
             if ((x = Regex.Match(msg, @"^no such table: (?:\w+\.)?(.+)$")).Success) return new EngineException(208, "Invalid object name '" + x.Groups[1].Value + "'.");
-            if ((x = Regex.Match(msg, @"^no such column: (?:.*\.)?(.+)$")).Success) return new EngineException(207, "Invalid column name '" + x.Groups[1].Value + "'.");
+            if ((x = Regex.Match(msg, @"^no such column: (?:.*\.)?""?(.+?)""?(?: - should this be .*)?$")).Success) return new EngineException(207, "Invalid column name '" + x.Groups[1].Value + "'.");
             if ((x = Regex.Match(msg, @"^ambiguous column name: (?:.*\.)?(.+)$")).Success) return new EngineException(209, "Ambiguous column name '" + x.Groups[1].Value + "'.");
             if ((x = Regex.Match(msg, @"^UNIQUE constraint failed: (\w+)\.")).Success)
                 return new EngineException(2627, "Violation of PRIMARY KEY constraint 'PK_" + x.Groups[1].Value + "'. Cannot insert duplicate key in object 'dbo." + x.Groups[1].Value + "'.", 14);

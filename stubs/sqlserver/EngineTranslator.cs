@@ -361,10 +361,10 @@ namespace SqlServerStandIn
             switch (f.FunctionName.Value.ToLowerInvariant())
             {
                 case "len": case "charindex": case "datediff": case "datepart": case "year": case "month": case "day": case "count":
-                case "row_number": case "rank": case "dense_rank": case "ntile": case "isnumeric": case "isdate": case "object_id": case "db_id":
+                case "isnumeric": case "isdate": case "object_id": case "db_id":
                 case "ascii": case "unicode": case "error_number": case "error_severity": case "error_state": case "error_line": case "datalength": case "objectproperty":
                     return "int";
-                case "count_big": return "bigint";
+                case "count_big": case "row_number": case "rank": case "dense_rank": case "ntile": return "bigint";
                 case "getdate": case "sysdatetime": case "getutcdate": case "sysutcdatetime": case "current_timestamp": case "dateadd": return "datetime";
                 case "newid": return "uniqueidentifier";
                 case "scope_identity": case "ident_current": return "decimal_38_0";
@@ -712,7 +712,15 @@ namespace SqlServerStandIn
         {
             var x = Expr(e);
             if (EngineTypes.IsDate(t) && !EngineTypes.IsDate(Type(e))) return "t_date(" + x + ")";
-            if (EngineTypes.Base(t) == "bit" && e is StringLiteral) return "t_tobit(" + x + ")";
+            if (EngineTypes.Base(t) == "bit" && EngineTypes.IsStr(Type(e))) return "t_tobit(" + x + ")";
+            // '' or '12' into an int column: 0, 12; varbinary: its big-endian value
+            if (EngineTypes.IsInt(t) && (EngineTypes.IsStr(Type(e)) || EngineTypes.Clr(Type(e), out _) == typeof(byte[]))) return "t_toint(" + x + ")";
+            // a decimal column keeps its scale (the sum 0.1 + 0.2 is stored as 0.30, equal to the literal 0.3)
+            if (EngineTypes.IsNum(t) && !EngineTypes.IsInt(t) && EngineTypes.Base(t) != "float" && EngineTypes.Base(t) != "real" && !(e is NullLiteral) && !(e is IntegerLiteral))
+            {
+                EngineTypes.Clr(t, out int scale);
+                return "t_todec(" + x + ", " + scale + ")";
+            }
             return x;
         }
 

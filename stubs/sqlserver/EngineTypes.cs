@@ -101,7 +101,7 @@ namespace SqlServerStandIn
             {
                 if (clr == typeof(string))
                 {
-                    string s = v is DateTime d ? d.ToString("yyyy-MM-dd HH:mm:ss", Inv) : v is byte[] b ? Convert.ToBase64String(b)
+                    string s = v is DateTime d ? d.ToString("yyyy-MM-dd HH:mm:ss", Inv) : v is byte[] b ? System.Text.Encoding.UTF8.GetString(b)
                         : v is bool bo ? (bo ? "1" : "0") : v is double db ? db.ToString("R", Inv) : Convert.ToString(v, Inv);
                     int len = Arg(t, 0, -1);
                     return len > 0 && s.Length > len ? s.Substring(0, len) : s;
@@ -112,7 +112,16 @@ namespace SqlServerStandIn
                     return Base(t) == "date" ? d.Date : d;
                 }
                 if (clr == typeof(Guid)) return v is Guid ? v : v is byte[] gb ? new Guid(gb) : Guid.Parse(v.ToString());
-                if (clr == typeof(byte[])) return v is byte[] ? v : v is string bs ? System.Text.Encoding.UTF8.GetBytes(bs) : BitConverter.GetBytes(Convert.ToInt64(v));
+                if (clr == typeof(byte[]))
+                {
+                    if (v is byte[] || v is string) return v is string bs ? System.Text.Encoding.UTF8.GetBytes(bs) : v;
+                    // a number to varbinary: big-endian, as wide as its type (tinyint 1 byte, smallint 2, int 4, bigint 8)
+                    long x = Convert.ToInt64(v);
+                    int width = v is byte ? 1 : v is short ? 2 : v is int ? 4 : 8;
+                    var bytes = new byte[width];
+                    for (int i = width - 1; i >= 0; i--, x >>= 8) bytes[i] = (byte)x;
+                    return bytes;
+                }
                 if (clr == typeof(bool))
                 {
                     if (v is string bs2) { bs2 = bs2.Trim(); if (bs2.Equals("true", StringComparison.OrdinalIgnoreCase)) return true; if (bs2.Equals("false", StringComparison.OrdinalIgnoreCase)) return false; }
@@ -141,6 +150,11 @@ namespace SqlServerStandIn
                 case double db: return (decimal)db;
                 case float f: return (decimal)f;
                 case bool b: return b ? 1 : 0;
+                case byte[] bin:
+                    // varbinary to a number: its bytes read as a big-endian integer, as SQL Server converts them
+                    long x = 0;
+                    foreach (var by in bin) x = x << 8 | by;
+                    return x;
                 case DateTime dt: return (decimal)(dt - new DateTime(1900, 1, 1)).TotalDays;
                 case string s:
                     if (s.Trim().Length == 0) return 0;

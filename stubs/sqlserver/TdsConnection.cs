@@ -45,11 +45,11 @@ namespace SqlServerStandIn
                     else if (type == 0x06) Send(Done(new TdsWriter(), DONE, DONE_ATTN, 0, 0));
                     else
                     {
-                        if ((status & 0x08) != 0) Reset();
                         bool wasInTran = session.InTransaction;
                         var w = new TdsWriter();
                         try
                         {
+                            if ((status & 0x08) != 0) { Reset(); wasInTran = false; }
                             if (type == 0x01) Batch(w, data, wasInTran);
                             else if (type == 0x03) Rpc(w, data, wasInTran);
                             else if (type == 0x0E) TransactionRequest(w, data, wasInTran);
@@ -194,6 +194,7 @@ namespace SqlServerStandIn
             r.SkipAllHeaders();
             string sql = r.Unicode((data.Length - r.Pos) / 2);
             var res = Run(() => session.ExecuteBatch(sql));
+            Log(res, sql);
             Environment(w, wasInTran, res);
             if (!WriteItems(w, res.Items, DONE, null)) Done(w, DONE, 0, 0, 0);
         }
@@ -221,6 +222,7 @@ namespace SqlServerStandIn
                 bool more = !r.Eof;
                 if (more) r.Byte();
                 var res = Run(() => session.ExecuteProcedure(name, ps));
+                Log(res, name == "sp_executesql" && ps.Count > 0 ? Convert.ToString(ps[0].Value) : "EXEC " + name);
                 Environment(w, wasInTran, res);
                 wasInTran = session.InTransaction;
                 bool error = res.Items.Exists(i => i is EngineError e && e.Severity > 10);
@@ -280,6 +282,16 @@ namespace SqlServerStandIn
                 return res;
             }
         }
+
+        /// <summary>The errors a request ends with, on the console as the script errors are (what the client was refused).</summary>
+        void Log(ExecResult res, string request)
+        {
+            foreach (var e in res.Items)
+                if (e is EngineError err && err.Severity > 10)
+                    Console.Error.WriteLine("Msg " + err.Number + " (" + session.Database + "): " + err.Message + "\n  in: " + Shorten(string.Join(" ", request.Split((char[])null, StringSplitOptions.RemoveEmptyEntries))));
+        }
+
+        static string Shorten(string s) => s.Length > 500 ? s.Substring(0, 500) + " ..." : s;
 
         /// <summary>ENVCHANGE for a database switched by USE and for a transaction begun or ended by the request.</summary>
         void Environment(TdsWriter w, bool wasInTran, ExecResult res)

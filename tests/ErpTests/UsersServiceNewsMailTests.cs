@@ -59,18 +59,19 @@ public class UsersServiceNewsMailTests
             Func<string, string> to = r => mails.Single(m => Regex.IsMatch(m, "^To: .*" + r, RegexOptions.Multiline));
             Assert.Equal(7, mails.Length);
             Assert.Contains("ActivationCode=123456", Body(to("a@example.com")));
-            Assert.Equal("重新设置密码", Subject(to("b@example.com")));
+            Assert.Equal(ConfigurationManager.AppSettings["FindPasswordSubject"], Subject(to("b@example.com")));
             Assert.Contains("UserToken=T0K3N", Body(to("b@example.com")));
             Assert.Contains("来自你朋友:小明的推荐", Body(to("c@example.com")));
-            Assert.Contains("成功注册为示例商城的会员", Body(to("d@example.com")));
+            Assert.Contains("成功注册为" + ConfigurationManager.AppSettings["WebSiteName"] + "的会员", Body(to("d@example.com")));
             Assert.Contains("订单编号是DD0001", Body(to("e@example.com")));
             Assert.Contains("订单DD0002已支付成功", Body(to("f@example.com")));
-            Assert.Equal("订单已发货", Subject(to("g@example.com")));
+            Assert.Equal(ConfigurationManager.AppSettings["DeliverySubject"], Subject(to("g@example.com")));
             Assert.Contains("订单DD0003已发货", Body(to("g@example.com")));
         }
         finally
         {
-            sink.Kill();
+            if (!sink.HasExited) sink.Kill();
+            if (Directory.Exists(box)) Directory.Delete(box, true);
         }
     }
 }

@@ -131,6 +131,11 @@ public class UsersServiceNewsTests
         List<Model.RECORDCATEGORY> categories;
         Assert.Equal("000000", new BLL.RecordCategoryBL().GetCustomerAttentionCategoryList(1, 10, "02150001111", out categories, out count));
         Assert.Equal("女装", Assert.Single(categories).CategoryName);
+
+        Assert.Equal("000000", new BLL.RecordShangPinBL().Add(new Model.RECORDSHANGPIN { RDID = id, SPDM = "SP01", ProductName = "连衣裙", GG1 = "红", GG2 = "M" }));
+        List<Model.RECORDSHANGPIN> products;
+        Assert.Equal("000000", new BLL.RecordShangPinBL().GetPagingCustomerAttentionProductList(1, 10, "02150001111", out products, out count));
+        Assert.Equal("红|M", Assert.Single(products).GGDes);
     }
 
     [Fact]

@@ -272,7 +272,7 @@ namespace BLL
         public bool UpdateUserPassword(string userId, string newPassword)
         {
             SQLServerDAL.USERS sqldal = new SQLServerDAL.USERS();
-            bool result = sqldal.UpdateUserPassword(userId, newPassword);
+            bool result = sqldal.UpdateUserPassword(userId, FormsAuthentication.HashPasswordForStoringInConfigFile(newPassword, "MD5"));
             return result;
         }
         /// <summary>
