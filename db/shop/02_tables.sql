@@ -84,6 +84,8 @@ CREATE TABLE BADETAIL (
     BAD_NOTE varchar(200) NULL,
     BAD_FIELD1 varchar(20) NULL,
     BAD_FIELD2 varchar(20) NULL,
+    -- 调整后余额(BLL.BALANCEADJUST.InsertNew/Save 的 INSERT INTO BADETAIL(...,BAD_BALANCE,...) 需要)
+    BAD_BALANCE decimal(18,2) NULL,
     PRIMARY KEY (BAD_ID, BAD_DETAILCODE)
 )
 GO
@@ -158,6 +160,10 @@ CREATE TABLE BUYPOCKETDETAIL (
     BPD_ITG decimal(18,2) NULL,
     BPD_WEIGHT decimal(18,2) NULL,
     BPD_ID int IDENTITY(1,1) NOT NULL,
+    -- 放入购物袋时的商品名称与颜色、尺码名称(sp_BUYPOCKETDETAIL_ADD 写入；SQLServerDAL.BUYPOCKETDETAIL.GetList(pageSize, ...) 分页读 [BUYPOCKETDETAIL] 时映射 COMMNAME、BPD_COMMCOLORMC、BPD_COMMSIZEMC)
+    COMMNAME varchar(100) NULL,
+    BPD_COMMCOLORMC varchar(50) NULL,
+    BPD_COMMSIZEMC varchar(50) NULL,
     PRIMARY KEY (BPD_ID)
 )
 GO
@@ -258,6 +264,10 @@ CREATE TABLE CMDDOWNDETAIL (
     CDD_NOTE varchar(200) NULL,
     CDD_FIELD1 varchar(20) NULL,
     CDD_FIELD2 varchar(20) NULL,
+    -- 数量、仓库、库位(P_CMDDOWN_Save 的明细串带数量，审核按它出库)
+    CDD_QTY decimal(18,2) NULL,
+    CDD_CKDM varchar(6) NULL,
+    CDD_KWDM varchar(20) NULL,
     PRIMARY KEY (CDD_ID, CDD_DETAILID)
 )
 GO
@@ -286,6 +296,10 @@ CREATE TABLE CMDUPDETAIL (
     CUD_NOTE varchar(200) NULL,
     CUD_FIELD1 varchar(20) NULL,
     CUD_FIELD2 varchar(20) NULL,
+    -- 数量、仓库、库位(P_CMDUP_Save 的明细串带数量，审核按它入库)
+    CUD_QTY decimal(18,2) NULL,
+    CUD_CKDM varchar(6) NULL,
+    CUD_KWDM varchar(20) NULL,
     PRIMARY KEY (CUD_ID, CUD_DETAILID)
 )
 GO
@@ -355,6 +369,10 @@ CREATE TABLE COMMODITY_EVAL (
     CE_EVAL text NULL,
     CE_FIELD1 varchar(20) NULL,
     CE_FIELD20 varchar(20) NULL,
+    -- 评论的显示、赠送积分、已处理标记(SQLServerDAL.UserCommentDA 的查询与 UserCommentEdit 需要)
+    Show int NULL,
+    AddJF decimal(18,2) NULL,
+    BYZD1 int NULL,
     PRIMARY KEY (CE_ID)
 )
 GO
@@ -663,6 +681,10 @@ GO
 
 CREATE TABLE CZKZCD (
     DJBH varchar(20) NOT NULL,
+    -- 有效期(SQLServerDAL.LIQUAN_CUSTOMER.GetList 的 YXRQ_S、YXRQ_E 需要)与面额(SP_czkzcdmx_GetCouponCodeByAmount 需要)
+    YXRQ_S datetime NULL,
+    YXRQ_E datetime NULL,
+    JE decimal(18,2) NULL,
     PRIMARY KEY (DJBH)
 )
 GO
@@ -919,6 +941,8 @@ CREATE TABLE GUIGE1 (
     BYZD2 varchar(20) NULL,
     BYZD3 int NULL,
     BYZD4 decimal(18,2) NULL,
+    -- 颜色的图片路径(GUIGE1.InsertColorPic 保存，P_GUIGE1_INSERTIMG 需要)
+    GGIMG varchar(200) NULL,
     PRIMARY KEY (GGDM)
 )
 GO
@@ -1208,6 +1232,13 @@ CREATE TABLE ORDERDOC (
     ORDER_BYZD3 varchar(200) NULL,
     ORDER_BYZD19 varchar(200) NULL,
     ORDER_BYZD26 decimal(18,2) NULL,
+    -- 发货时间(BLL.ORDERDOC.Deliver 的 UPDATE ORDERDOC ... BYZD9= 写入，Cylatec_OrderDA 按它取可赠积分的订单)
+    BYZD9 datetime NULL,
+    -- 日结分摊的标记与时间(BLL.BalanceCyc.DayEnd 的 UPDATE ORDERDOC SET ORDER_SendAmt=1,ORDER_AmtSendTime=... 需要)
+    ORDER_SendAmt int NULL,
+    ORDER_AmtSendTime datetime NULL,
+    -- 已赠送积分的标记(SQLServerDAL.Cylatec_OrderDA.JudgyJFfengcheng 的 ORDER_SendJF=0 or ORDER_SendJF is null 需要)
+    ORDER_SendJF int NULL,
     PRIMARY KEY (ORDER_ID)
 )
 GO
@@ -1520,6 +1551,8 @@ CREATE TABLE RECORDCATEGORY (
     ID int IDENTITY(1,1) NOT NULL,
     RDID int NULL,
     SPTYPE int NULL,
+    -- 来电关注的商品分类名称(SQLServerDAL.CustomerServiceDA.RecordCategoryDA.Add 需要)
+    CategoryName varchar(100) NULL,
     PRIMARY KEY (ID)
 )
 GO
@@ -1545,6 +1578,10 @@ CREATE TABLE RECORDQUESTION (
     BYZD2 int NULL,
     BYZD3 varchar(50) NULL,
     BYZD4 varchar(50) NULL,
+    -- 问题单的标题、答复与来电记录(SQLServerDAL.CustomerServiceDA.RecordQuestionDA 需要)
+    Title varchar(100) NULL,
+    Answer varchar(2000) NULL,
+    CallRecordId int NULL,
     PRIMARY KEY (ID)
 )
 GO
@@ -3127,7 +3164,9 @@ CREATE TABLE RecordShangPin (
     ProductName varchar(50) NULL,
     GG1 varchar(50) NULL,
     GG2 varchar(50) NULL,
-    GGDes varchar(50) NULL
+    GGDes varchar(50) NULL,
+    -- 关注商品的编号(SQLServerDAL.CustomerServiceDA.RecordShangPinDA 按 P.ID 分页)
+    ID int IDENTITY(1,1) NOT NULL
 )
 GO
 
@@ -3268,5 +3307,83 @@ GO
 -- 规格1(颜色)的关联表：GUIGE1 按 CA_CODE 左连接
 CREATE TABLE COLORAUTO (
     CA_CODE varchar(6) NOT NULL PRIMARY KEY
+)
+GO
+
+-- 单据流水号：每个功能代码(单据类型)当天已用到的流水号；GETDM 读取、ADDLSH 推进(FUNCTIONS.GetDM/ADDLSH、各单据的 GetNewID 使用)
+CREATE TABLE FUNCLSH (
+    FUNC_CODE varchar(20) NOT NULL,
+    LSH_DATE varchar(8) NOT NULL,
+    LSH int NOT NULL,
+    PRIMARY KEY (FUNC_CODE)
+)
+GO
+
+-- 会员资金流水(BLL.InergalManage 分摊佣金写入，SQLServerDAL.ReportDA.BalanceAccount 与 GetBalanceAccount、P_BalanceStatistics 读取)
+CREATE TABLE BankRollDayToDayAccount (
+    BDDA_ID int IDENTITY(1,1) NOT NULL,
+    BDDA_QISHU varchar(50) NULL,
+    BDDA_USERCODE varchar(50) NULL,
+    BDDA_BankRoll decimal(18,2) NULL,
+    BDDA_ShareDate datetime NULL,
+    BDDA_BillID varchar(50) NULL,
+    PRIMARY KEY (BDDA_ID)
+)
+GO
+
+-- 商品类别树(SHANGPIN/SHANGPINme 的 P_COMMODITY_TYPE_* 需要)
+CREATE TABLE COMMODITY_TYPE (
+    CT_CODE int IDENTITY(1,1) NOT NULL,
+    CT_FCODE int NOT NULL,
+    CT_NAME varchar(100) NULL,
+    CT_NOTE varchar(200) NULL,
+    CT_FIELD1 varchar(10) NULL,
+    PRIMARY KEY (CT_CODE)
+)
+GO
+
+-- 商品留言(SQLServerDAL.UserMessageDA 的 UserMessageAdd 与各查询需要)
+CREATE TABLE UserMessage (
+    MessageId int IDENTITY(1,1) NOT NULL,
+    UserId varchar(20) NULL,
+    Title nvarchar(100) NULL,
+    MessageContent nvarchar(1000) NULL,
+    GoodsId varchar(20) NULL,
+    UserIP varchar(50) NULL,
+    ShowFlag int NULL,
+    BackContent nvarchar(1000) NULL,
+    AddTime datetime NULL,
+    RP_Datetime datetime NULL,
+    AddJF decimal(18,2) NULL,
+    ReplayUser varchar(20) NULL,
+    BYZD1 varchar(50) NULL,
+    BYZD2 varchar(50) NULL,
+    BYZD3 int NULL,
+    BYZD4 int NULL,
+    PRIMARY KEY (MessageId)
+)
+GO
+
+-- 商品可选的规格1(颜色)：SQLServerDAL.SHANGPIN.GetSPGG1 按 spgg1.spdm 取 guige1 的 ggdm、ggmc
+CREATE TABLE SPGG1 (
+    SPDM varchar(20) NOT NULL,
+    GGDM varchar(6) NOT NULL,
+    PRIMARY KEY (SPDM, GGDM)
+)
+GO
+
+-- 商品可选的规格2(尺码)：SQLServerDAL.SHANGPIN.GetSPGG2、GoodsInfo.getGroupNameAndOtherInfo 按 spgg2.spdm 取 guige2
+CREATE TABLE SPGG2 (
+    SPDM varchar(20) NOT NULL,
+    GGDM varchar(6) NOT NULL,
+    PRIMARY KEY (SPDM, GGDM)
+)
+GO
+
+-- 规格2(尺码)所属的尺码组：SQLServerDAL.GoodsInfo.getGroupNameAndOtherInfo 经 gpgg2.gpdm 取 group2.gpmc
+CREATE TABLE GPGG2 (
+    GPDM varchar(6) NOT NULL,
+    GGDM varchar(6) NOT NULL,
+    PRIMARY KEY (GPDM, GGDM)
 )
 GO

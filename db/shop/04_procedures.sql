@@ -28,6 +28,33 @@ DELETE FROM BUYPOCKETDETAIL WHERE BPD_ID = @ID
 SET @Result = CAST(@@ROWCOUNT AS varchar(10))
 GO
 
+-- 购物袋：修改各行数量。@UpList 的格式代码中看不出(没有调用方)，取最直接的做法："行号,数量;行号,数量;..."，
+-- 按新数量重算原价金额与实价金额；@Result 返回修改的行数
+CREATE PROCEDURE sp_BUYPOCKETDETAIL_Update
+    @UpList varchar(8000),
+    @Result varchar(8000) OUTPUT
+AS
+DECLARE @List varchar(8000), @Item varchar(100), @Pos int, @Comma int, @Rows int, @Qty decimal(18,2)
+SET @List = @UpList + ';'
+SET @Rows = 0
+SET @Pos = CHARINDEX(';', @List)
+WHILE @Pos > 0
+BEGIN
+    SET @Item = LEFT(@List, @Pos - 1)
+    SET @Comma = CHARINDEX(',', @Item)
+    IF @Comma > 1
+    BEGIN
+        SET @Qty = CAST(SUBSTRING(@Item, @Comma + 1, 100) AS decimal(18,2))
+        UPDATE BUYPOCKETDETAIL SET BPD_QTY = @Qty, BPD_SAMT = BPD_SPRICE * @Qty, BPD_AAMT = BPD_APRICE * @Qty
+        WHERE BPD_ID = CAST(LEFT(@Item, @Comma - 1) AS int)
+        SET @Rows = @Rows + @@ROWCOUNT
+    END
+    SET @List = SUBSTRING(@List, @Pos + 1, 8000)
+    SET @Pos = CHARINDEX(';', @List)
+END
+SET @Result = CAST(@Rows AS varchar(10))
+GO
+
 -- 会员卡：按顾客代码取一张
 CREATE PROCEDURE sp_V_VIPSET_GetModelByGKDM
     @GKDM varchar(20)

@@ -3,11 +3,6 @@
 USE shop
 GO
 
--- 订单日结分摊的标记与时间(BLL.BalanceCyc.DayEnd 的 UPDATE ORDERDOC SET ORDER_SendAmt=1,ORDER_AmtSendTime=... 需要)
-IF NOT EXISTS (SELECT 1 FROM INFORMATION_SCHEMA.COLUMNS WHERE TABLE_NAME = 'ORDERDOC' AND COLUMN_NAME = 'ORDER_SendAmt')
-    ALTER TABLE ORDERDOC ADD ORDER_SendAmt int NULL, ORDER_AmtSendTime datetime NULL
-GO
-
 -- 订单增加一条支付明细(明细号为该订单已有最大明细号+1)
 CREATE PROCEDURE sp_PAYDETAIL_ADDMX
     @PD_ID varchar(20),

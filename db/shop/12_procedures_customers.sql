@@ -4,29 +4,6 @@
 USE shop
 GO
 
--- 余额调整明细的调整后余额(BLL.BALANCEADJUST.InsertNew/Save 的 INSERT INTO BADETAIL(...,BAD_BALANCE,...) 需要)
-IF NOT EXISTS (SELECT 1 FROM INFORMATION_SCHEMA.COLUMNS WHERE TABLE_NAME = 'BADETAIL' AND COLUMN_NAME = 'BAD_BALANCE')
-    ALTER TABLE BADETAIL ADD BAD_BALANCE decimal(18,2) NULL
-GO
-
--- 优惠券制卡单的有效期(SQLServerDAL.LIQUAN_CUSTOMER.GetList 的 YXRQ_S、YXRQ_E 需要)与面额(SP_czkzcdmx_GetCouponCodeByAmount 需要)
-IF NOT EXISTS (SELECT 1 FROM INFORMATION_SCHEMA.COLUMNS WHERE TABLE_NAME = 'CZKZCD' AND COLUMN_NAME = 'YXRQ_S')
-    ALTER TABLE CZKZCD ADD YXRQ_S datetime NULL, YXRQ_E datetime NULL, JE decimal(18,2) NULL
-GO
-
--- 会员资金流水(BLL.InergalManage 分摊佣金写入，SQLServerDAL.ReportDA.BalanceAccount 与 GetBalanceAccount、P_BalanceStatistics 读取)
-IF OBJECT_ID('BankRollDayToDayAccount') IS NULL
-CREATE TABLE BankRollDayToDayAccount (
-    BDDA_ID int IDENTITY(1,1) NOT NULL,
-    BDDA_QISHU varchar(50) NULL,
-    BDDA_USERCODE varchar(50) NULL,
-    BDDA_BankRoll decimal(18,2) NULL,
-    BDDA_ShareDate datetime NULL,
-    BDDA_BillID varchar(50) NULL,
-    PRIMARY KEY (BDDA_ID)
-)
-GO
-
 -- ==================== 余额调整 ====================
 
 -- 余额调整单明细(附会员名称)

@@ -4,33 +4,6 @@
 USE shop
 GO
 
--- 商品类别树(SHANGPIN/SHANGPINme 的 P_COMMODITY_TYPE_* 需要；02_tables.sql 中没有)
-CREATE TABLE COMMODITY_TYPE (
-    CT_CODE int IDENTITY(1,1) NOT NULL,
-    CT_FCODE int NOT NULL,
-    CT_NAME varchar(100) NULL,
-    CT_NOTE varchar(200) NULL,
-    CT_FIELD1 varchar(10) NULL,
-    PRIMARY KEY (CT_CODE)
-)
-GO
-
--- 上架单明细的数量(P_CMDUP_Save 的明细串带数量，审核按它入库)
-ALTER TABLE CMDUPDETAIL ADD CUD_QTY decimal(18,2) NULL
-GO
-ALTER TABLE CMDUPDETAIL ADD CUD_CKDM varchar(6) NULL
-GO
-ALTER TABLE CMDUPDETAIL ADD CUD_KWDM varchar(20) NULL
-GO
-
--- 下架单明细的数量(P_CMDDOWN_Save 的明细串带数量，审核按它出库)
-ALTER TABLE CMDDOWNDETAIL ADD CDD_QTY decimal(18,2) NULL
-GO
-ALTER TABLE CMDDOWNDETAIL ADD CDD_CKDM varchar(6) NULL
-GO
-ALTER TABLE CMDDOWNDETAIL ADD CDD_KWDM varchar(20) NULL
-GO
-
 /* ===================== 商品类别树 ===================== */
 
 -- 某类别的下级类别(@CT_CODE=0 为顶级)，按代码排列
@@ -414,10 +387,6 @@ CREATE PROCEDURE SP_GUIGE2_GetMc
     @dm varchar(6)
 AS
 SELECT GGMC FROM GUIGE2 WHERE GGDM = @dm
-GO
-
--- 颜色的图片路径(GUIGE1.InsertColorPic 保存，P_GUIGE1_INSERTIMG 需要)
-ALTER TABLE GUIGE1 ADD GGIMG varchar(200) NULL
 GO
 
 -- 记下颜色的图片路径，返回修改的行数

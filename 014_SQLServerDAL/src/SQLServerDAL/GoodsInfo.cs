@@ -241,7 +241,7 @@ namespace SQLServerDAL
                 + "where" +
                 "  R.RD_CUSTOMERCODE ='" + (userId ?? "").Replace("'", "''") + "'";
 
-            return SqlManager.MySqlHelper.ExecDatasetSP(sql, out ds);
+            return SqlManager.MySqlHelper.ExecDatasetSql(sql, out ds);
         }
         /// <summary>
         /// 获取热评商品列表

@@ -23,12 +23,12 @@ namespace SQLServerDAL
                 + "left join FJSX4 A4 on P.FJSX4 = A4.SXDM and P.FJSX4 <> '000' "
                 + "left join FJSX5 A5 on P.FJSX5 = A5.SXDM and P.FJSX5 <> '000' "
                 + "left join FJSX6 A6 on P.FJSX6 = A6.SXDM and P.FJSX6 <> '000' "
-                + "left join AUTOPROP1 P1 on P.CA_AUTOPROP1 = P1.AP1_CODE AND P.CA_AUTOPROP1 <> '000' "
-                + "left join AUTOPROP2 P2 on P.CA_AUTOPROP2 = P2.AP2_CODE AND P.CA_AUTOPROP2 <> '000' "
-                + "left join AUTOPROP3 P3 on P.CA_AUTOPROP3 = P3.AP3_CODE AND P.CA_AUTOPROP3 <> '000' "
-                + "left join AUTOPROP4 P4 on P.CA_AUTOPROP4 = P4.AP4_CODE AND P.CA_AUTOPROP4 <> '000' "
-                + "left join AUTOPROP5 P5 on P.CA_AUTOPROP5 = P5.AP5_CODE AND P.CA_AUTOPROP5 <> '000' "
-                + "left join AUTOPROP6 P6 on P.CA_AUTOPROP6 = P6.AP6_CODE AND P.CA_AUTOPROP6 <> '000' ";
+                + "left join AUTOPROP1 P1 on PE.CA_AUTOPROP1 = P1.AP1_CODE AND PE.CA_AUTOPROP1 <> '000' "
+                + "left join AUTOPROP2 P2 on PE.CA_AUTOPROP2 = P2.AP2_CODE AND PE.CA_AUTOPROP2 <> '000' "
+                + "left join AUTOPROP3 P3 on PE.CA_AUTOPROP3 = P3.AP3_CODE AND PE.CA_AUTOPROP3 <> '000' "
+                + "left join AUTOPROP4 P4 on PE.CA_AUTOPROP4 = P4.AP4_CODE AND PE.CA_AUTOPROP4 <> '000' "
+                + "left join AUTOPROP5 P5 on PE.CA_AUTOPROP5 = P5.AP5_CODE AND PE.CA_AUTOPROP5 <> '000' "
+                + "left join AUTOPROP6 P6 on PE.CA_AUTOPROP6 = P6.AP6_CODE AND PE.CA_AUTOPROP6 <> '000' ";
             strSql += " WHERE P.SPDM = '" + (productCode ?? "").Replace("'", "''") + "'";
             return MySqlHelper.ExecDatasetSql(strSql, out ds);
         }
@@ -36,7 +36,7 @@ namespace SQLServerDAL
         public string GetProductAttrName(string productCode,out DataSet ds)
         {
             ds = null;
-            string strSql = "select A.SX_MC as AttrName,A.SX_TABLE as AttrTable from TYLX_SHANGPIN PT inner join TYLX_SHUXING TA on PT.LX_ID = PT.LXID "
+            string strSql = "select A.SX_MC as AttrName,A.SX_TABLE as AttrTable from TYLX_SHANGPIN PT inner join TYLX_SHUXING TA on TA.LXID = PT.LXID "
                 + "inner join SHUXING A on TA.SXID = A.SX_ID"
                 + " where PT.SPDM = '" + (productCode ?? "").Replace("'", "''") + "'";
             return MySqlHelper.ExecDatasetSql(strSql, out ds);

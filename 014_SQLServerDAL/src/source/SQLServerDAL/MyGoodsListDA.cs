@@ -16,7 +16,7 @@ namespace SQLServerDAL
              string tableName, keyName, groupName, where, orderBy;
              tableName = "[ORDERDETAIL] LEFT JOIN [ORDERDOC] ON [ORDERDETAIL].[OD_ID]=[ORDERDOC].[ORDER_ID] ";
              groupName = "[ORDERDETAIL].[OD_ID],[OD_CMDCODE], SPMC=(SELECT CASE WHEN LEN([COMMODITY_AUTO].[CA_NAME])>1 THEN COMMODITY_AUTO.CA_NAME ELSE SHANGPIN.[SPMC] END FROM [SHANGPIN] LEFT JOIN [COMMODITY_AUTO] ON SHANGPIN.[SPDM]=COMMODITY_AUTO.[CA_CODE] WHERE SHANGPIN.[SPDM]=[ORDERDETAIL].[OD_CMDCODE]),[ORDERDOC].[ORDER_CREATEDATE],[ORDERDOC].[ORDER_CUSTOMERCODE]";
-             keyName = "SHANGPIN.[SPDM]";
+             keyName = "[ORDERDETAIL].[OD_CMDCODE]";
              where = "[ORDER_CUSTOMERCODE]='" + (userId ?? string.Empty).Replace("'", "''") + "'";
              orderBy = "DESC";
              string result = MySqlHelper.GetPagingRecordIndex(pageIndex, pageSize, tableName, groupName, where, keyName, orderBy, out recordCount, out dt);
