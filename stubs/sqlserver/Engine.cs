@@ -77,6 +77,8 @@ namespace SqlServerStandIn
             SQLitePCL.raw.sqlite3_db_config(c.Handle, SQLitePCL.raw.SQLITE_DBCONFIG_DQS_DML, 0, out _);
             SQLitePCL.raw.sqlite3_db_config(c.Handle, SQLitePCL.raw.SQLITE_DBCONFIG_DQS_DDL, 0, out _);
             EngineFunctions.Register(c);
+            // Chinese_PRC_CI_AS compares as NOCASE and, like SQL Server's =, ignores trailing spaces
+            c.CreateCollation("NOCASE", EngineFunctions.CompareCi);
             using (var cmd = c.CreateCommand())
             {
                 cmd.CommandText = "SELECT count(*) FROM sqlite_master WHERE name='__procs'";

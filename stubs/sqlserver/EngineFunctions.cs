@@ -13,7 +13,7 @@ namespace SqlServerStandIn
         static readonly CultureInfo Inv = CultureInfo.InvariantCulture;
 
         static bool N(object o) => o == null || o is DBNull;
-        static string S(object o) => o is double d ? d.ToString("R", Inv) : Convert.ToString(o, Inv);
+        static string S(object o) => o is double d ? d.ToString("R", Inv) : o is byte[] b ? System.Text.Encoding.UTF8.GetString(b) : Convert.ToString(o, Inv);
         static int I(object o) => (int)Math.Truncate(EngineTypes.Num(o));
         static object D(DateTime? d) => d.HasValue ? (object)d.Value.ToString(EngineTypes.DateFormat, Inv) : DBNull.Value;
         static DateTime Dt(object o) => EngineTypes.Date(o) ?? throw new FormatException("Conversion failed when converting date and/or time from character string.");
@@ -54,9 +54,27 @@ namespace SqlServerStandIn
             F(c, "t_fmtdate", a => N(a[0]) ? DBNull.Value : (object)Cut(FormatDate(Dt(a[0]), N(a[1]) ? 0 : I(a[1])), I(a[2])));
             F(c, "t_reverse", a => N(a[0]) ? DBNull.Value : (object)new string(S(a[0]).Reverse().ToArray()));
             F(c, "t_add", a => Add(a[0], a[1]));
+            F(c, "t_single", a => I(a[1]) > 1 ? throw new InvalidOperationException("Subquery returned more than 1 value. This is not permitted when the subquery follows =, !=, <, <= , >, >= or when the subquery is used as an expression.") : a[0] ?? DBNull.Value, false);
+            c.CreateAggregate<object, object>("t_last", null, (last, v) => v, false);   // the value of the last row
             F(c, "t_rand", a => Random.Shared.NextDouble(), false);
             F(c, "t_div", a => N(a[0]) || N(a[1]) ? DBNull.Value : EngineTypes.Num(a[1]) == 0 ? throw new DivideByZeroException("Divide by zero error encountered.")
                 : a[0] is long x && a[1] is long y && I(a[2]) == 1 ? (object)(x / y) : (double)EngineTypes.Num(a[0]) / (double)EngineTypes.Num(a[1]));
+        }
+
+        /// <summary>Case-insensitive (ASCII letters, as SQLite's NOCASE) comparison that ignores trailing spaces.</summary>
+        public static int CompareCi(string a, string b)
+        {
+            int la = a.Length, lb = b.Length;
+            while (la > 0 && a[la - 1] == ' ') la--;
+            while (lb > 0 && b[lb - 1] == ' ') lb--;
+            for (int i = 0; i < la && i < lb; i++)
+            {
+                char x = a[i], y = b[i];
+                if (x >= 'A' && x <= 'Z') x = (char)(x + 32);
+                if (y >= 'A' && y <= 'Z') y = (char)(y + 32);
+                if (x != y) return x - y;
+            }
+            return la - lb;
         }
 
         static string Cut(string s, int len) => len > 0 && s.Length > len ? s.Substring(0, len) : s;

@@ -238,6 +238,7 @@ namespace SqlServerStandIn
         static string ProcName(string raw)
         {
             var n = raw.Trim();
+            if (n.Any(char.IsWhiteSpace)) return n;   // not a name (a statement sent as one): "Could not find stored procedure" with it whole
             int semi = n.IndexOf(';');
             if (semi > 0) n = n.Substring(0, semi);
             n = n.Replace("[", "").Replace("]", "");
@@ -390,7 +391,7 @@ namespace SqlServerStandIn
             if (spec.ExecutableEntity is ExecutableStringList sl)
             {
                 var text = string.Concat(sl.Strings.Select(s => Convert.ToString(Eval(s, f))));
-                var f2 = new Frame();
+                var f2 = new Frame { IsProc = true };   // its #temp tables end with it, as on SQL Server
                 try { RunText(text, f2); }
                 catch (ReturnSignal) { }
                 finally { DropTables(f2); }

@@ -236,6 +236,7 @@ CREATE TEMP VIEW information_schema_routines AS SELECT name AS ROUTINE_NAME, CAS
             if ((x = Regex.Match(msg, @"^(?:table|view|index) (.+) already exists$")).Success) return new EngineException(2714, "There is already an object named '" + x.Groups[1].Value.Trim('"') + "' in the database.");
             if (msg.StartsWith("Conversion failed")) return new EngineException(241, msg);
             if (msg.StartsWith("Divide by zero")) return new EngineException(8134, msg);
+            if (msg.StartsWith("Subquery returned more than 1 value")) return new EngineException(512, msg);
             if (msg.Contains("database is locked")) return new EngineException(1205, "Transaction was deadlocked on lock resources with another process and has been chosen as the deadlock victim. Rerun the transaction.", 13);
             return new EngineException(50000, msg);
         }
@@ -515,7 +516,10 @@ CREATE TEMP VIEW information_schema_routines AS SELECT name AS ROUTINE_NAME, CAS
                     rowLimit = Convert.ToInt32(EngineTypes.Num(Eval(sr.NumberRows, f)));
                     return;
                 case SetCommandStatement _: case SetIdentityInsertStatement _: case SetTransactionIsolationLevelStatement _:
-                case GrantStatement _: case DenyStatement _: case RevokeStatement _: case CreateTriggerStatement _:
+                case GrantStatement _: case DenyStatement _: case RevokeStatement _:
+                    return;
+                case CreateTriggerStatement tg:
+                    Console.Error.WriteLine("Warning (" + db + "): trigger " + tg.Name.BaseIdentifier.Value + " ignored: the stand-in does not run triggers.");
                     return;
                 case UseStatement us:
                     if (!eng.Exists(us.DatabaseName.Value)) throw new EngineException(911, "Database '" + us.DatabaseName.Value + "' does not exist. Make sure that the name is entered correctly.");

@@ -147,7 +147,12 @@ namespace SqlServerStandIn
                 case CoalesceExpression co: return "coalesce(" + string.Join(", ", co.Expressions.Select(Expr)) + ")";
                 case NullIfExpression ni: return "nullif(" + Expr(ni.FirstExpression) + ", " + Expr(ni.SecondExpression) + ")";
                 case IIfCall ii: return "CASE WHEN " + Bool(ii.Predicate) + " THEN " + Expr(ii.ThenExpression) + " ELSE " + Expr(ii.ElseExpression) + " END";
-                case ScalarSubquery sq: return "(" + Query(sq.QueryExpression).Sql + ")";
+                case ScalarSubquery sq:
+                    {
+                        // a value, from at most one row (error 512 otherwise, where SQLite would take the first)
+                        var sql = Query(sq.QueryExpression).Sql;
+                        return "t_single((" + sql + "), (SELECT count(*) FROM (" + sql + ")))";
+                    }
                 case ParameterlessCall pc:
                     return pc.ParameterlessCallType == ParameterlessCallType.CurrentTimestamp ? "t_getdate()" : "'dbo'";
                 case DefaultLiteral _: return "NULL";
@@ -440,8 +445,8 @@ namespace SqlServerStandIn
                         var op = CompareOp(sp.ComparisonType);
                         var x = Expr(sp.Expression);
                         return sp.SubqueryComparisonPredicateType == SubqueryComparisonPredicateType.All
-                            ? "NOT EXISTS (SELECT 1 FROM (" + inner + ") AS __s(__v) WHERE NOT (" + x + " " + op + " __v))"
-                            : "EXISTS (SELECT 1 FROM (" + inner + ") AS __s(__v) WHERE " + x + " " + op + " __v)";
+                            ? "NOT EXISTS (SELECT 1 FROM " + Renamed(inner, new[] { "__v" }) + " AS __s WHERE NOT (" + x + " " + op + " __v))"
+                            : "EXISTS (SELECT 1 FROM " + Renamed(inner, new[] { "__v" }) + " AS __s WHERE " + x + " " + op + " __v)";
                     }
             }
             throw NotSupported(b);
@@ -466,6 +471,10 @@ namespace SqlServerStandIn
         #endregion
 
         #region queries
+        /// <summary>A query as a derived table whose columns get the names given ("AS t(a, b)", which SQLite does not have).</summary>
+        static string Renamed(string sql, IEnumerable<string> names) =>
+            "(WITH __r(" + string.Join(", ", names.Select(Q)) + ") AS (" + sql + ") SELECT * FROM __r)";
+
         /// <summary>A SELECT statement with its common table expressions.</summary>
         public QueryOut Select(SelectStatement s)
         {
@@ -532,6 +541,7 @@ namespace SqlServerStandIn
         QueryOut Spec(QuerySpecification qs)
         {
             var r = new QueryOut();
+            var acc = new Dictionary<int, (string Part, string Total)>();
             Push();
             try
             {
@@ -563,11 +573,18 @@ namespace SqlServerStandIn
                                 items.Add(Expr(e));
                                 if (!F.Vars.ContainsKey(sv.Variable.Name)) throw new EngineException(137, "Must declare the scalar variable \"" + sv.Variable.Name + "\".");
                                 r.Names.Add(""); r.Types.Add(Type(e)); r.Assign.Add(sv.Variable.Name);
+                                // @v = @v + x [+ y ...]: accumulated over the rows, in their order
+                                if (WithoutSelf(e, sv.Variable.Name) is ScalarExpression part && (subst == null || !subst.ContainsKey(sv.Variable.Name)))
+                                {
+                                    var str = EngineTypes.IsStr(F.Vars[sv.Variable.Name].Type) || EngineTypes.IsStr(Type(part));
+                                    acc.Add(items.Count - 1, (Expr(part), "(" + Var(sv.Variable.Name) + (str ? " || group_concat(__a{0}, ''))" : " + sum(__a{0}))")));
+                                }
                                 break;
                             }
                         default: throw NotSupported(el);
                     }
                 }
+                CheckGrouped(qs);
                 var sb = "SELECT " + (qs.UniqueRowFilter == UniqueRowFilter.Distinct ? "DISTINCT " : "") + string.Join(", ", items) + from;
                 if (qs.WhereClause != null) sb += " WHERE " + Bool(qs.WhereClause.SearchCondition);
                 if (qs.GroupByClause != null)
@@ -575,9 +592,98 @@ namespace SqlServerStandIn
                         g is ExpressionGroupingSpecification eg ? Expr(eg.Expression) : throw NotSupported(g)));
                 if (qs.HavingClause != null) sb += " HAVING " + Bool(qs.HavingClause.SearchCondition);
                 r.Sql = sb + OrderBy(qs.OrderByClause);
+                if (acc.Count > 0 && qs.FromClause != null)
+                {
+                    // the rows' values first (in their order), then each variable's total over them
+                    var inner = "SELECT " + string.Join(", ", items.Select((x, i) => (acc.TryGetValue(i, out var a) ? a.Part : x) + " AS __a" + i))
+                        + r.Sql.Substring(("SELECT " + (qs.UniqueRowFilter == UniqueRowFilter.Distinct ? "DISTINCT " : "") + string.Join(", ", items)).Length)
+                        + " LIMIT " + (qs.TopRowFilter != null ? Expr(qs.TopRowFilter.Expression) : "-1");   // a LIMIT keeps SQLite from dropping the ORDER BY
+                    r.Sql = "SELECT * FROM (SELECT " + string.Join(", ", items.Select((x, i) => acc.TryGetValue(i, out var a) ? string.Format(a.Total, i) : "t_last(__a" + i + ")"))
+                        + ", count(*) AS __n FROM (" + inner + ")) WHERE __n > 0";
+                }
                 return r;
             }
             finally { Pop(); }
+        }
+
+        #region GROUP BY
+        static readonly HashSet<string> Aggregates = new HashSet<string>(StringComparer.OrdinalIgnoreCase)
+            { "count", "count_big", "sum", "avg", "min", "max", "stdev", "stdevp", "var", "varp", "string_agg", "checksum_agg", "grouping" };
+
+        static string Text(TSqlFragment f) => f.ScriptTokenStream == null || f.FirstTokenIndex < 0 ? Guid.NewGuid().ToString() :
+            string.Concat(Enumerable.Range(f.FirstTokenIndex, f.LastTokenIndex - f.FirstTokenIndex + 1).Select(i => f.ScriptTokenStream[i])
+                .Where(t => t.TokenType != TSqlTokenType.WhiteSpace).Select(t => t.Text.ToLowerInvariant()));
+
+        /// <summary>The operands of an expression (not those of subqueries, whose columns are checked in their own query).</summary>
+        static IEnumerable<ScalarExpression> Operands(ScalarExpression e)
+        {
+            switch (e)
+            {
+                case FunctionCall f: return f.Parameters;
+                case LeftFunctionCall l: return l.Parameters;
+                case RightFunctionCall r: return r.Parameters;
+                case BinaryExpression b: return new[] { b.FirstExpression, b.SecondExpression };
+                case ParenthesisExpression p: return new[] { p.Expression };
+                case UnaryExpression u: return new[] { u.Expression };
+                case CastCall c: return new[] { c.Parameter };
+                case ConvertCall c: return new[] { c.Parameter };
+                case SearchedCaseExpression c: return c.WhenClauses.Select(w => w.ThenExpression).Concat(new[] { c.ElseExpression });
+                case SimpleCaseExpression c: return new[] { c.InputExpression, c.ElseExpression }.Concat(c.WhenClauses.SelectMany(w => new[] { w.WhenExpression, w.ThenExpression }));
+                case CoalesceExpression c: return c.Expressions;
+                case NullIfExpression n: return new[] { n.FirstExpression, n.SecondExpression };
+            }
+            return Enumerable.Empty<ScalarExpression>();
+        }
+
+        static bool IsAggregate(ScalarExpression e) => e is FunctionCall f && f.OverClause == null && Aggregates.Contains(f.FunctionName.Value);
+
+        static bool HasAggregate(ScalarExpression e) => e != null && (IsAggregate(e) || Operands(e).Any(HasAggregate));
+
+        /// <summary>
+        /// SQL Server's rule for a grouped query: a column of the query's own tables used in the select list outside an
+        /// aggregate must be grouped on (error 8120; SQLite would take one row's value).
+        /// </summary>
+        void CheckGrouped(QuerySpecification qs)
+        {
+            var items = qs.SelectElements.OfType<SelectScalarExpression>().Select(x => x.Expression).ToList();
+            if (qs.GroupByClause == null && !items.Any(HasAggregate)) return;
+            var groups = qs.GroupByClause?.GroupingSpecifications.OfType<ExpressionGroupingSpecification>().Select(g => g.Expression).ToList() ?? new List<ScalarExpression>();
+            var names = new HashSet<string>(groups.OfType<ColumnReferenceExpression>().Where(c => c.MultiPartIdentifier != null)
+                .Select(c => c.MultiPartIdentifier.Identifiers.Last().Value), StringComparer.OrdinalIgnoreCase);
+            var texts = new HashSet<string>(groups.Select(Text));
+            void Check(ScalarExpression e)
+            {
+                if (e == null || IsAggregate(e) || e is FunctionCall w && w.OverClause != null || texts.Contains(Text(e))) return;
+                if (e is ColumnReferenceExpression c && c.MultiPartIdentifier != null && !names.Contains(c.MultiPartIdentifier.Identifiers.Last().Value) && Local(c.MultiPartIdentifier))
+                    throw new EngineException(8120, "Column '" + string.Join(".", c.MultiPartIdentifier.Identifiers.Select(i => i.Value))
+                        + "' is invalid in the select list because it is not contained in either an aggregate function or the GROUP BY clause.");
+                foreach (var o in Operands(e)) Check(o);
+            }
+            foreach (var e in items) Check(e);
+        }
+
+        /// <summary>Whether a column belongs to one of this query's own tables (not an outer query's).</summary>
+        bool Local(MultiPartIdentifier id)
+        {
+            var ids = id.Identifiers;
+            string col = ids[ids.Count - 1].Value, q = ids.Count >= 2 ? ids[ids.Count - 2].Value : null;
+            foreach (var s in scopes[scopes.Count - 1])
+            {
+                if (q != null && !Eq(q, s.Alias ?? s.Table) && !Eq(q, s.Table)) continue;
+                var cols = s.Cols ?? (s.Table != null ? S.Columns(s.Table) : null);
+                if (cols != null && cols.ContainsKey(col)) return true;
+            }
+            return false;
+        }
+        #endregion
+
+        /// <summary>x + y of "@v + x + y", or null when the expression does not start by adding to @v.</summary>
+        static ScalarExpression WithoutSelf(ScalarExpression e, string v)
+        {
+            if (!(e is BinaryExpression b) || b.BinaryExpressionType != BinaryExpressionType.Add) return null;
+            if (b.FirstExpression is VariableReference self && Eq(self.Name, v)) return b.SecondExpression;
+            var rest = WithoutSelf(b.FirstExpression, v);
+            return rest == null ? null : new BinaryExpression { FirstExpression = rest, SecondExpression = b.SecondExpression, BinaryExpressionType = BinaryExpressionType.Add };
         }
 
         public static BinaryExpressionType Compound(AssignmentKind k)
@@ -641,7 +747,7 @@ namespace SqlServerStandIn
                         var qo = Query(d.QueryExpression);
                         var alias = d.Alias.Value;
                         AddSource(alias, null, ColsOf(qo, d.Columns));
-                        return "(" + qo.Sql + ") AS " + Q(alias) + (d.Columns.Count > 0 ? "(" + string.Join(", ", d.Columns.Select(c => Q(c.Value))) + ")" : "");
+                        return (d.Columns.Count > 0 ? Renamed(qo.Sql, d.Columns.Select(c => c.Value)) : "(" + qo.Sql + ")") + " AS " + Q(alias);
                     }
                 case SchemaObjectFunctionTableReference fr:
                     {
@@ -702,26 +808,38 @@ namespace SqlServerStandIn
                         return "INSERT INTO " + Q(table) + " (" + string.Join(", ", keep.Select(i => Q(cl[i]))) + ") VALUES " + string.Join(", ", rowsSql);
                     }
                 case SelectInsertSource ss:
-                    return "INSERT INTO " + Q(table) + " (" + string.Join(", ", cols.Select(Q)) + ") " + Query(ss.Select).Sql;
+                    return "INSERT INTO " + Q(table) + " (" + string.Join(", ", cols.Select(Q)) + ") " + StoreAll(Query(ss.Select), cols, tcols);
             }
             throw NotSupported(ins.InsertSource);
         }
 
         /// <summary>A value stored into a column of SQL type t (dates normalised).</summary>
-        string Store(string t, ScalarExpression e)
+        string Store(string t, ScalarExpression e) =>
+            e is NullLiteral || (e is IntegerLiteral && EngineTypes.IsNum(t)) ? Expr(e) : Store(t, Expr(e), Type(e));
+
+        /// <summary>SQL x of type st stored into a column of SQL type t.</summary>
+        static string Store(string t, string x, string st)
         {
-            var x = Expr(e);
-            if (EngineTypes.IsDate(t) && !EngineTypes.IsDate(Type(e))) return "t_date(" + x + ")";
-            if (EngineTypes.Base(t) == "bit" && EngineTypes.IsStr(Type(e))) return "t_tobit(" + x + ")";
+            if (EngineTypes.IsDate(t) && !EngineTypes.IsDate(st)) return "t_date(" + x + ")";
+            if (EngineTypes.Base(t) == "bit" && EngineTypes.IsStr(st)) return "t_tobit(" + x + ")";
             // '' or '12' into an int column: 0, 12; varbinary: its big-endian value
-            if (EngineTypes.IsInt(t) && (EngineTypes.IsStr(Type(e)) || EngineTypes.Clr(Type(e), out _) == typeof(byte[]))) return "t_toint(" + x + ")";
+            if (EngineTypes.IsInt(t) && (EngineTypes.IsStr(st) || EngineTypes.Clr(st, out _) == typeof(byte[]))) return "t_toint(" + x + ")";
             // a decimal column keeps its scale (the sum 0.1 + 0.2 is stored as 0.30, equal to the literal 0.3)
-            if (EngineTypes.IsNum(t) && !EngineTypes.IsInt(t) && EngineTypes.Base(t) != "float" && EngineTypes.Base(t) != "real" && !(e is NullLiteral) && !(e is IntegerLiteral))
+            if (EngineTypes.IsNum(t) && !EngineTypes.IsInt(t) && EngineTypes.Base(t) != "float" && EngineTypes.Base(t) != "real")
             {
                 EngineTypes.Clr(t, out int scale);
                 return "t_todec(" + x + ", " + scale + ")";
             }
             return x;
+        }
+
+        /// <summary>INSERT ... SELECT: the selected values converted as the columns store them.</summary>
+        string StoreAll(QueryOut qo, List<string> cols, Dictionary<string, string> tcols)
+        {
+            if (qo.Names.Count != cols.Count || qo.Names.Contains("*")) return qo.Sql;
+            var vals = cols.Select((c, i) => Store(tcols[c], "__s.c" + i, qo.Types[i])).ToList();
+            if (vals.Select((v, i) => v == "__s.c" + i).All(same => same)) return qo.Sql;
+            return "WITH __s(" + string.Join(", ", cols.Select((c, i) => "c" + i)) + ") AS (" + qo.Sql + ") SELECT " + string.Join(", ", vals) + " FROM __s";
         }
 
         /// <summary>Flattens an inner-join tree into its tables and ON conditions.</summary>
