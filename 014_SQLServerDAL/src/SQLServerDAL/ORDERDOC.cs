@@ -722,14 +722,7 @@ namespace SQLServerDAL
         /// </summary>
         public string GetNewOrderID()
         {
-            int m = 0;
-            SqlParameter[] parameters = {
-                                            SqlHelper.MakeInParam("@m", SqlDbType.VarChar, 20, "400101"),
-                                            SqlHelper.MakeInParam("@RES", SqlDbType.VarChar, 20, m)
-                        };
-            parameters[1].Direction = ParameterDirection.Output;
-            SqlHelper.RunProcedure(SqlHelper.LocalSqlServer, "GETDM", parameters);
-            return parameters[1].Value.ToString();
+            return new FUNCTIONS().GetDM("400101");
         }
 
         /// <summary>

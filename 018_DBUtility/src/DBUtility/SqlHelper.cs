@@ -383,7 +383,7 @@ namespace DBUtility
 
             string source = distinct ? "(SELECT DISTINCT " + fields + " FROM " + tblName + where + ") AS T" : tblName + where;
             string select = distinct ? "T.*" : fields;
-            count = GetInt(GetSingle(connectionString, "SELECT COUNT(1) FROM " + (distinct ? source : tblName + where), null));
+            count = GetInt(GetSingle(connectionString, "SELECT COUNT(1) FROM " + source, null));
             pageCount = (count + pageSize - 1) / pageSize;
 
             strSql = "SELECT * FROM (SELECT " + select + ", ROW_NUMBER() OVER (ORDER BY " + order + ") AS PageList_RowNumber FROM " + source + ") AS P"
