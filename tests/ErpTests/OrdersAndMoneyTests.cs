@@ -47,14 +47,19 @@ public class OrdersAndMoneyTests : IClassFixture<ShopDatabaseFixture>
     }
 
     /// <summary>
-    /// 商品：标准售价100，库存10件
+    /// 商品：标准售价100，库存行由业务层新增(数量从0起)
     /// </summary>
     private static string Product()
     {
         string p = Code("OMP");
         Sql("insert into SHANGPIN(SPDM,SPMC,BZSJ) values('" + p + "','衬衫',100)");
-        Sql("insert into SPKCB(CKDM,KWDM,SPDM,GG1DM,GG2DM,SL) values('CK','KW','" + p + "','C1','S1',10)");
+        new BLL.SPKCB().Add(new Model.SPKCB { CKDM = "CK", KWDM = "KW", SPDM = p, GG1DM = "C1", GG2DM = "S1" });
         return p;
+    }
+
+    private static decimal Stock(string product, string column)
+    {
+        return Convert.ToDecimal(Scalar("select " + column + " from SPKCB where SPDM='" + product + "'"));
     }
 
     /// <summary>
@@ -169,6 +174,11 @@ public class OrdersAndMoneyTests : IClassFixture<ShopDatabaseFixture>
         Assert.True(details.P_Order_DeleteProductMX(orderId, "2"));
         Assert.Equal(3, Read(orderId).ORDER_QTY);
         Assert.False(details.P_Order_DeleteProductMX(orderId, "2"));
+        string user = Code("OMU");
+        new BLL.USERS().Add(new Model.USERS { USERS_CODE = user, USERS_NAME = "客服", USERS_PASSWORD = "pw" });
+        Model.ORDERDETAIL added = new Model.ORDERDETAIL { OD_CMDCODE = product, OD_COLORCODE = "C1", OD_SIZECODE = "S1", OD_QTY = 2 };
+        Assert.True(details.UpdateOrderDetailAndOrderMain(false, orderId, "", new List<Model.ORDERDETAIL> { added }, new List<Model.ORDERDETAIL>(), user, "CK", "KW", "T1"));
+        Assert.Equal(2m, Stock(product, "SL3"));
     }
 
     [Fact]
@@ -200,7 +210,21 @@ public class OrdersAndMoneyTests : IClassFixture<ShopDatabaseFixture>
         Model.ORDERDOC order = Read(orderId);
         Assert.Equal(1, order.ORDER_SEND);
         Assert.Equal(1, order.ORDER_CLEAR);
-        Assert.Equal(8m, Convert.ToDecimal(Scalar("select SL from SPKCB where SPDM='" + product + "'")));
+        Assert.Equal(-2m, Stock(product, "SL"));
+        Assert.Equal(310m, Convert.ToDecimal(Scalar("select DQJE_1 from V_VIP_ACCOUNT where DM='" + customer + "'")));
+    }
+
+    [Fact]
+    public void UsableStockOccupiesWhatTheDeliveryNoteLacks()
+    {
+        string product = Product();
+        string orderId = Order(Customer(0), product);
+        string invoiceId = Code("OMS");
+        Model.SENDDOCDETAIL line = new Model.SENDDOCDETAIL { SDD_ID = invoiceId, SDD_DETAILID = "1", SDD_ORDERID = orderId, SDD_CMDCODE = product, SDD_COLORCODE = "C1", SDD_SIZECODE = "S1", SDD_QTY = 1 };
+        new BLL.SENDDOCDETAIL().Add(line);
+        new BLL.SENDDOCDETAIL().Update(line);
+        Assert.Equal(1, new BLL.SENDDOC().UpdateUsableStock(invoiceId));
+        Assert.Equal(1m, Stock(product, "SL3"));
     }
 
     [Fact]
@@ -248,7 +272,7 @@ public class OrdersAndMoneyTests : IClassFixture<ShopDatabaseFixture>
         Assert.True(returns.P_ReturnOrder_Audit("CK", "KW", "CP", returnId, "cangku", "SF001"));
         Assert.False(returns.P_ReturnOrder_Audit("CK", "KW", "CP", returnId, "cangku", "SF001"));
         Assert.False(new BLL.RETURNDOC().IsExistNonAuditReturnDoc(orderId));
-        Assert.Equal(11m, Convert.ToDecimal(Scalar("select SL from SPKCB where SPDM='" + product + "'")));
+        Assert.Equal(1m, Stock(product, "SL"));
     }
 
     [Fact]
@@ -495,13 +519,12 @@ public class OrdersAndMoneyTests : IClassFixture<ShopDatabaseFixture>
     public void IncomeTaxByBracket()
     {
         BLL.PersonalIncomeTax tax = new BLL.PersonalIncomeTax();
-        Model.PersonalIncomeTax bracket = new Model.PersonalIncomeTax();
-        bracket.LowerLimit = 100000000;
-        bracket.UpperLimit = 200000000;
-        bracket.Rate = 0.1m;
-        bracket.DeductibleAmount = 100;
-        bracket.StandardDeduction = 3500;
-        tax.Add(bracket);
-        Assert.Equal(4999900m, tax.CalculatePersonalIncomeTax(150000000));
+        tax.Add(new Model.PersonalIncomeTax { LowerLimit = 3500, UpperLimit = 5000, Rate = 0.03m, DeductibleAmount = 0, StandardDeduction = 3500 });
+        tax.Add(new Model.PersonalIncomeTax { LowerLimit = 5000, UpperLimit = 8000, Rate = 0.1m, DeductibleAmount = 105, StandardDeduction = 3500 });
+        tax.Add(new Model.PersonalIncomeTax { LowerLimit = 8000, UpperLimit = 12500, Rate = 0.2m, DeductibleAmount = 555, StandardDeduction = 3500 });
+        Assert.Equal(0m, tax.CalculatePersonalIncomeTax(3000));
+        Assert.Equal(15m, tax.CalculatePersonalIncomeTax(4000));
+        Assert.Equal(145m, tax.CalculatePersonalIncomeTax(6000));
+        Assert.Equal(745m, tax.CalculatePersonalIncomeTax(10000));
     }
 }

@@ -237,7 +237,7 @@ namespace BLL
                             str.Append(order.ORDER_CUSTOMERCODE);
                             str.Append("'|");
 
-                            str.Append("update V_VIP_ACCOUNT set DQJE_1=DQJE_1+");
+                            str.Append("update V_VIP_ACCOUNT set DQJE_1=DQJE_1-");
                             str.Append(order.ORDER_TAMT);
                             str.Append(" where DM='");
                             str.Append(order.ORDER_CUSTOMERCODE);

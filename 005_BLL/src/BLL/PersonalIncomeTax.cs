@@ -220,7 +220,7 @@ namespace BLL
             {
                 if (personalIncome >= personalIncomeTaxModel.LowerLimit && personalIncome < personalIncomeTaxModel.UpperLimit)
                 {
-                    result = (personalIncome - personalIncomeTaxModel.LowerLimit) * personalIncomeTaxModel.Rate - personalIncomeTaxModel.DeductibleAmount;
+                    result = (personalIncome - firstPersonalIncomeTaxModel.StandardDeduction) * personalIncomeTaxModel.Rate - personalIncomeTaxModel.DeductibleAmount;
                 }
             }
             return result;

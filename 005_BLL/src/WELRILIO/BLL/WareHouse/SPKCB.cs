@@ -64,7 +64,20 @@ namespace BLL
     /// </summary>
     public bool Update(List<Model.SPKCB> l)
     {
-      return true;
+      bool all = true;
+      foreach (Model.SPKCB model in l)
+      {
+        bool result = dal.Update(model);
+        if (Caches.EnableCache && result)
+          RemoveModelCache(model.CKDM);
+        all = all && result;
+      }
+      if (Caches.EnableCache)
+      {
+        RemoveListCache();
+        RemoveCountCache();
+      }
+      return all;
     }
     /// <summary>
     /// 删除一条数据
