@@ -78,7 +78,9 @@ public class ShopTests
     public void CheckCodeIsAnImageOfFourCharacters()
     {
         Browser b = new Browser();
-        Assert.Equal("GIF8", System.Text.Encoding.ASCII.GetString(b.GetBytes("CheckCode.aspx?flag=1"), 0, 4));
+        byte[] gif = b.GetBytes("CheckCode.aspx?flag=1");
+        Assert.Equal("GIF8", System.Text.Encoding.ASCII.GetString(gif, 0, 4));
+        Assert.Equal((byte)';', gif[gif.Length - 1]);
         Assert.Equal(4, b.ReadCheckCode("5").Length);
     }
 
@@ -89,8 +91,10 @@ public class ShopTests
         Assert.Equal("1", b.Post("AjaxData/ValidateUserName.ashx", Fields("username", "demo")));
         b.Submit("UserRegister.aspx", "txtUserName", "newbie", "txtEmail", "newbie@example.com", "txtPassword", "secret12", "txtPassword2", "secret13", "btnRegister", "注册");
         Assert.Contains("两次输入的密码不同", b.Html);
+        b.Submit("UserRegister.aspx", "txtUserName", "newbie", "txtEmail", "newbie@example.com", "txtPassword", "abc", "txtPassword2", "abc", "btnRegister", "注册");
+        Assert.Contains("密码错误：长度必须在6-20之间", b.Html);
         string email;
-        b = NewMember(out email);
+        b = NewMember(out email, "abcdefghij0123456789");
         Assert.Contains("用户中心", b.Get("user/UserIndex.aspx"));
         b.Get("UserLogin.aspx?Action=LogOut");
         b.Get("user/UserIndex.aspx");
@@ -163,6 +167,8 @@ public class ShopTests
         Assert.Equal(SUCCESS, b.Post("AjaxData/SubitUserComment.ashx", Fields("goodsId", "3", "rank", "5", "Title", "很舒服", "CommentContent", "纯棉很透气")));
         b.Submit("user/PublishComment.aspx?GoodsId=3&GoodsName=T", "hiddenInfo", "喜欢", "title", "再买一件", "txtCont", "颜色正", "__EVENTTARGET", "linkbutton1");
         Assert.Equal(Browser.Site + "user/MyOrderProductList.aspx", b.Location);
+        Assert.Contains("纯棉很透气", b.Post("AjaxData/UserCommentHandler.ashx", Fields("goodsId", "3")));
+        Assert.Contains("再买一件", b.Get("user/UserIndex.aspx"));
     }
 
     [Fact]
@@ -184,8 +190,11 @@ public class ShopTests
     {
         string email;
         Browser b = NewMember(out email);
-        b.Submit("user/UserInfo.aspx", "txtNickName", "小张", "ddlyear", "1990", "ddlMonth", "05", "ddldata", "06", "txtQQ", "12345", "__EVENTTARGET", "linkBtnEdit");
-        Assert.Contains("value=\"小张\"", b.Get("user/UserInfo.aspx"));
+        b.Submit("user/UserInfo.aspx", "txtNickName", "小张", "stCountry", "1", "stProvince", "3", "stCity", "4", "stRegion", "9", "__EVENTTARGET", "linkBtnEdit");
+        Assert.Contains("修改成功", b.Html);
+        b.Get("user/UserInfo.aspx");
+        Assert.Contains("value=\"小张\"", b.Html);
+        foreach (string place in new[] { "中国", "广东省", "深圳市", "南山区" }) Assert.Matches("selected=\"selected\"[^>]*>" + place + "<", b.Html);
         b.Submit("user/ChangePassord.aspx", "txtoldPwd", "", "txtNewPwd1", "abcdef12", "txtNewPwd2", "abcdef12", "__EVENTTARGET", "linbtnEditPwd");
         Assert.Contains("请输入旧的密码", b.Html);
         b.Submit("user/ChangePassord.aspx", "txtoldPwd", "secret12", "txtNewPwd1", "abcdef12", "txtNewPwd2", "abcdef12", "__EVENTTARGET", "linbtnEditPwd");

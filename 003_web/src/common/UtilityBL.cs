@@ -30,7 +30,7 @@ namespace b2cWebBLL
         /// 密码格式
         public static bool CheckPassword(string password)
         {
-            return Regex.IsMatch(password, @"^[\w]{3,18}$", RegexOptions.IgnoreCase);
+            return Regex.IsMatch(password, @"^[\w]{6,20}$", RegexOptions.IgnoreCase);
         }
 
     }

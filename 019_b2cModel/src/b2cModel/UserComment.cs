@@ -47,7 +47,7 @@ namespace b2cModel
         /// <summary>
         /// 显示标志
         /// </summary>
-        public int ShowFlag { get; set; }
+        public int ShowFlag { get; set; } = 1;
 
         /// <summary>
         /// 评论时间

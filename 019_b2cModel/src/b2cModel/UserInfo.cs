@@ -50,7 +50,7 @@ namespace b2cModel
         /// <summary>
         /// 生日
         /// </summary>
-        public DateTime Birthday { get; set; }
+        public DateTime Birthday { get; set; } = new DateTime(1900, 1, 1);
 
         /// <summary>
         /// 国家ID

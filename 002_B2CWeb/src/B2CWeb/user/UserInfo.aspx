@@ -1,6 +1,8 @@
 <%@ Page Language="C#" AutoEventWireup="true" CodeBehind="UserInfo.aspx.cs" Inherits="b2cWeb.user.UserInfo" %>
 <%@ Register Src="~/UserControl/top.ascx" TagName="top" TagPrefix="uc" %>
 <%@ Register Src="~/UserControl/UserLeft.ascx" TagName="UserLeft" TagPrefix="uc" %>
+<%@ Import Namespace="b2cWebBLL" %>
+<%@ Import Namespace="b2cModel" %>
 <!DOCTYPE html>
 <html>
 <head><meta charset="utf-8" /><title>个人资料 - 示例商城</title></head>
@@ -19,12 +21,21 @@
         l.Items.Add(new ListItem("--", "0"));
         for (int i = a; i <= b; i++) l.Items.Add(i.ToString(l == ddlyear ? "0" : "00"));
     }
-    //省、市、区保留当前的编号
+    //各国的省、市、区，选中保存的国家、省、市、区
     protected override void OnPreRender(EventArgs e)
     {
-        stProvince.Items.Clear(); stProvince.Items.Add(provinceid.ToString());
-        stCity.Items.Clear(); stCity.Items.Add(cityid.ToString());
-        stRegion.Items.Clear(); stRegion.Items.Add(regionid.ToString());
+        foreach (HtmlSelect s in new[] { stProvince, stCity, stRegion }) { s.Items.Clear(); s.Items.Add(new ListItem("------", "0")); }
+        foreach (ListItem c in stCountry.Items)
+            foreach (Province p in new ProvinceBL().GetProvinceList(int.Parse(c.Value)))
+            {
+                stProvince.Items.Add(new ListItem(p.ProvinceName, p.ProvinceId.ToString()));
+                foreach (City t in new CityBL().GetCityList(p.ProvinceId))
+                {
+                    stCity.Items.Add(new ListItem(t.CityName, t.CityId.ToString()));
+                    foreach (Region r in new RegionBL().GetRegionByCity(t.CityId)) stRegion.Items.Add(new ListItem(r.RegionName, r.RegionId.ToString()));
+                }
+            }
+        stCountry.Value = countryid.ToString(); stProvince.Value = provinceid.ToString(); stCity.Value = cityid.ToString(); stRegion.Value = regionid.ToString();
         base.OnPreRender(e);
     }
 </script>
@@ -35,8 +46,8 @@
 <tr><td>真实姓名</td><td><asp:TextBox ID="txtRealName" runat="server" /></td></tr>
 <tr><td>性别</td><td><asp:RadioButton ID="radman" runat="server" GroupName="sex" Text="男" /><asp:RadioButton ID="radwoman" runat="server" GroupName="sex" Text="女" /></td></tr>
 <tr><td>出生日期</td><td><asp:DropDownList ID="ddlyear" runat="server" OnInit="FillDate" />年<asp:DropDownList ID="ddlMonth" runat="server" OnInit="FillDate" />月<asp:DropDownList ID="ddldata" runat="server" OnInit="FillDate" />日</td></tr>
-<tr><td>国家</td><td><select id="stCountry" runat="server"></select></td></tr>
-<tr><td>省/市/区编号</td><td><select id="stProvince" runat="server"></select><select id="stCity" runat="server"></select><select id="stRegion" runat="server"></select></td></tr>
+<tr><td>国家</td><td><select id="stCountry" runat="server"><option value="0">------</option></select></td></tr>
+<tr><td>省/市/区</td><td><select id="stProvince" runat="server"></select><select id="stCity" runat="server"></select><select id="stRegion" runat="server"></select></td></tr>
 <tr><td>地址</td><td><asp:TextBox ID="txtAddress" runat="server" /></td></tr>
 <tr><td>邮编</td><td><input type="text" id="txtPostCode" runat="server" /></td></tr>
 <tr><td>身份证号</td><td><asp:TextBox ID="txtIDCard" runat="server" /></td></tr>

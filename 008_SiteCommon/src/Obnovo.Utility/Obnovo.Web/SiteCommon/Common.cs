@@ -201,6 +201,7 @@ namespace SiteCommon
                 response.ClearContent();
                 response.ContentType = "image/Gif";
                 response.BinaryWrite(ms.ToArray());
+                response.End();
             }
         }
 
