@@ -38,14 +38,14 @@ namespace b2cWeb.AjaxData
                         sb.Append("{\"CategoryId\":" + _list[i].CategoryId);
                         sb.Append(",\"Level\":" + _list[i].Level);
                         sb.Append(",\"ParentId\":" + _list[i].ParentId);
-                        sb.Append(",\"CategoryName\":\"" + _list[i].CategoryName + "\"}");
+                        sb.Append(",\"CategoryName\":\"" + HttpUtility.JavaScriptStringEncode(_list[i].CategoryName) + "\"}");
                     }
                     else
                     {
                         sb.Append(",{\"CategoryId\":" + _list[i].CategoryId);
                         sb.Append(",\"Level\":" + _list[i].Level);
                         sb.Append(",\"ParentId\":" + _list[i].ParentId);
-                        sb.Append(",\"CategoryName\":\"" + _list[i].CategoryName + "\"}");
+                        sb.Append(",\"CategoryName\":\"" + HttpUtility.JavaScriptStringEncode(_list[i].CategoryName) + "\"}");
 
                     }
                 }
