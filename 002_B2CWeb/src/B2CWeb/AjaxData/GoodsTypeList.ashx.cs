@@ -33,12 +33,12 @@ namespace b2cWeb.AjaxData
                     if (i == 0)
                     {
                         sb.Append("{\"TypeId\":" + listType[i].TypeId);
-                        sb.Append(",\"TypeName\":\"" + listType[i].TypeName + "\"}");
+                        sb.Append(",\"TypeName\":\"" + HttpUtility.JavaScriptStringEncode(listType[i].TypeName) + "\"}");
                     }                    
                     else
                     {
                         sb.Append(",{\"TypeId\":" + listType[i].TypeId);
-                        sb.Append(",\"TypeName\":\"" + listType[i].TypeName + "\"}");
+                        sb.Append(",\"TypeName\":\"" + HttpUtility.JavaScriptStringEncode(listType[i].TypeName) + "\"}");
                     }                  
                 }
                 sb.Append("]");
