@@ -39,12 +39,12 @@ namespace b2cWeb.AjaxData
 
                 for (int i = 0; i < orderList.Count; i++)
                 {
-                    sb.AppendLine(",{\"OrderNo\":\"" + orderList[i].OrderNo + "\"");
-                    sb.AppendLine(",\"ReceiverName\":\"" + orderList[i].ReceiverName + "\"");
-                    sb.AppendLine(",\"PaymentName\":\"" + orderList[i].MyOrderPayment.PaymentName + "\"");
+                    sb.AppendLine(",{\"OrderNo\":\"" + HttpUtility.JavaScriptStringEncode(orderList[i].OrderNo) + "\"");
+                    sb.AppendLine(",\"ReceiverName\":\"" + HttpUtility.JavaScriptStringEncode(orderList[i].ReceiverName) + "\"");
+                    sb.AppendLine(",\"PaymentName\":\"" + HttpUtility.JavaScriptStringEncode(orderList[i].MyOrderPayment.PaymentName) + "\"");
                     sb.AppendLine(",\"PaymentId\":" + orderList[i].PaymentId);
                     sb.AppendLine(",\"GoodsAmount\":\"" + orderList[i].FactAmount + "\"");
-                    sb.AppendLine(",\"StatusName\":\"" + orderList[i].MyOrderStatus.StatusName + "\"");
+                    sb.AppendLine(",\"StatusName\":\"" + HttpUtility.JavaScriptStringEncode(orderList[i].MyOrderStatus.StatusName) + "\"");
                     sb.AppendLine(",\"StatusId\":" + orderList[i].OrderStatus);
                     sb.AppendLine(",\"OrderId\":" + orderList[i].OrderId);
                     sb.AppendLine(",\"UserId\":" + orderList[i].UserId);
