@@ -182,8 +182,8 @@ namespace b2cWeb.AjaxData
                     sb.Append(",");
                     sb.Append("{");
                     sb.Append("\"GoodsId\":" + sp.GoodsId + ",");
-                    sb.Append("\"GoodsName\":\"" + sp.GoodsName + "\",");
-                    sb.Append("\"GoodsNameExt\":\"" + sp.GoodsNameExt + "\",");
+                    sb.Append("\"GoodsName\":\"" + HttpUtility.JavaScriptStringEncode(sp.GoodsName) + "\",");
+                    sb.Append("\"GoodsNameExt\":\"" + HttpUtility.JavaScriptStringEncode(sp.GoodsNameExt) + "\",");
                     sb.Append("\"GoodsNo\":\"" + sp.GoodsNo + "\",");
                     sb.Append("\"Numeric\":" + sp.Numeric + ",");
                     sb.Append("\"PresentIntegral\":" + sp.PresentIntegral + ",");
@@ -197,7 +197,7 @@ namespace b2cWeb.AjaxData
                     sb.Append("\"Amount\":" + sp.Amount + ",");
                     sb.Append("\"GiftFlag\":" + gift + ",");
                     sb.Append("\"PresentGiftNumeric\":" + sp.PresentGiftNumeric + ",");
-                    sb.Append("\"GoodsAttrDes\":\"" + sp.GoodsAttrDes + "\",");
+                    sb.Append("\"GoodsAttrDes\":\"" + HttpUtility.JavaScriptStringEncode(sp.GoodsAttrDes) + "\",");
                     sb.Append("\"GoodsIdentity\":\"" + key + "\"");
                     sb.Append("}");
                 }
@@ -285,7 +285,7 @@ namespace b2cWeb.AjaxData
                         }
                         fl = 1;
                         result.Append("{\"GoodsId\":" + gi.GoodsId + ",");
-                        result.Append("\"GoodsName\":\"" + gi.GoodsName + "\",");
+                        result.Append("\"GoodsName\":\"" + HttpUtility.JavaScriptStringEncode(gi.GoodsName) + "\",");
                         result.Append("\"GoodsNo\":\"" + gi.GoodsNo + "\",");
                         result.Append("\"Picture1\":\"" + gi.Picture1 + "\"}");
                     }
