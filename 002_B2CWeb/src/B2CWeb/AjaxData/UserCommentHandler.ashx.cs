@@ -38,7 +38,7 @@ namespace b2cWeb.AjaxData
                 sbCount.Append("[{\"RecordCount\":" + count + "}");
                 for (int i = 0; i < userComment.Count; i++)
                 {
-                    sbCount.AppendLine(",{\"UserName\":\"" + userComment[i].MyUserInfo.UserName + "\", \"AddTime\":\"" + userComment[i].AddTime + "\",\"CommentContent\":\"" + userComment[i].CommentContent + "\",\"CommentId\":\"" + userComment[i].CommentId + "\",\"Rank\":" + userComment[i].Rank+",\"Title\":\"" + userComment[i].Title + "\" }");
+                    sbCount.AppendLine(",{\"UserName\":\"" + EncodeText(userComment[i].MyUserInfo.UserName) + "\", \"AddTime\":\"" + userComment[i].AddTime + "\",\"CommentContent\":\"" + EncodeText(userComment[i].CommentContent) + "\",\"CommentId\":\"" + userComment[i].CommentId + "\",\"Rank\":" + userComment[i].Rank+",\"Title\":\"" + EncodeText(userComment[i].Title) + "\" }");
                 }
                 sbCount.Append("]");
                 sb = sbCount.ToString();
@@ -50,6 +50,11 @@ namespace b2cWeb.AjaxData
             }
             context.Response.Write(sb);
 
+        }
+
+        private static string EncodeText(string text)
+        {
+            return HttpUtility.JavaScriptStringEncode(HttpUtility.HtmlEncode(text));
         }
 
         public bool IsReusable
