@@ -23,7 +23,7 @@ namespace b2cWeb
         }
         protected void linbtnEditPwd_Click(object sender, EventArgs e)
         {
-            string checkCode = (Session["CheckCode4"]).ToString().ToLower();
+            string checkCode = Convert.ToString(Session["CheckCode4"]).ToLower();
             Label1.Visible = false;
             Regex regex1 = new Regex(@"^[a-zA-Z0-9]{6,20}$");
             Regex regex2 = new Regex(@"^\w+([-+.']\w+)*@\w+([-.]\w+)*\.\w+([-.]\w+)*$");//郵箱的驗證規則
