@@ -17,7 +17,9 @@ namespace b2cWeb
         protected void forgetPW_Click1(object sender, EventArgs e)
         {
             Label1.Visible = false;
-            checkcode = Session["CheckCode4"].ToString().ToLower();
+            object sessionCode = Session["CheckCode4"];
+            Session.Remove("CheckCode4");
+            checkcode = sessionCode == null ? null : sessionCode.ToString().ToLower();
             string valCode = txtvalCode.Text.Trim().ToLower();
             string Email = txtEmail.Text.Trim();
             if (Email!="")
