@@ -10,8 +10,12 @@ namespace b2cWeb
         public string emailUrl = "";
         protected void Page_Load(object sender, EventArgs e)
         {
-            email = Request.QueryString["email"].ToString();
+            email = Request.QueryString["email"] ?? "";
             int charIndex = email.LastIndexOf('.')-email.IndexOf('@');
+            if (charIndex < 1)
+            {
+                return;
+            }
             string webSide = email.Substring(email.IndexOf('@') + 1, charIndex - 1);
             if (webSide == "gmail" || webSide == "hotmail")
             {
