@@ -18,7 +18,7 @@ namespace b2cWeb.user
         {
             GoodsId = Common.CheckNum(Request.QueryString["GoodsId"]);
             string GoodsName = Request.QueryString["GoodsName"];
-            this.lblGoodsName.Text = GoodsName;
+            this.lblGoodsName.Text = HttpUtility.HtmlEncode(GoodsName);
         }
         protected void Comment_Click(object sender, EventArgs e)
         {
