@@ -221,14 +221,14 @@ namespace b2cWeb.user
             #endregion
             #region 联系方式
             //国家地区
-            model.CountryId = SiteCommon.Common.GetInt(stCountry.SelectedIndex);
+            model.CountryId = SiteCommon.Common.GetInt(stCountry.Value);
             //省
             model.ProvinceId = SiteCommon.Common.GetInt(Request.Form["stProvince"].ToString());
             //市
             model.CityId = SiteCommon.Common.GetInt(Request.Form["stCity"].ToString());
             //区域
             model.RegionId = SiteCommon.Common.GetInt(Request.Form["stRegion"].ToString());
-            countryid = SiteCommon.Common.GetInt(stCountry.SelectedIndex);
+            countryid = SiteCommon.Common.GetInt(stCountry.Value);
             provinceid = SiteCommon.Common.GetInt(Request.Form["stProvince"].ToString());
             cityid = SiteCommon.Common.GetInt(Request.Form["stCity"].ToString());
             regionid = SiteCommon.Common.GetInt(Request.Form["stRegion"].ToString());
