@@ -78,7 +78,7 @@ namespace b2cWebBLL
                         return msg;
                     }
                     int numeric2 = cart.Numeric * cart.PresentGiftNumeric;
-                    if (numeric2 <= count)
+                    if (numeric2 < count + numeric)
                     {
                         return "此商品没有赠送礼品或已超出赠送礼品的数量";
                     }
@@ -397,6 +397,7 @@ namespace b2cWebBLL
             if (priceJson != null && priceJson != "")
             {
                 string[] strArr = priceJson.Split('|');
+                List<int> appliedRuleIds = new List<int>();
                 foreach (string item in strArr)
                 {
                     if (item != null && item != "" && item.IndexOf(">") > 0)
@@ -405,6 +406,11 @@ namespace b2cWebBLL
                         int ruleId = Common.GetInt(item.Split('>')[1]);
                         if (type == 1) //优惠活动价
                         {
+                            if (appliedRuleIds.Contains(ruleId))
+                            {
+                                continue;
+                            }
+                            appliedRuleIds.Add(ruleId);
                             ActivityGoodsFavourInfoBL bl = new ActivityGoodsFavourInfoBL(goodsId_, ruleId);
                             if (bl.Discount != 1)
                             {
