@@ -205,7 +205,7 @@ namespace b2cWebBLL
             }
             if (order.ReceiverMobile.Trim() != "")
             {
-                pattern = @"^(13|15)[\d]{9}$";
+                pattern = @"^1[\d]{10}$";
                 if (!System.Text.RegularExpressions.Regex.IsMatch(order.ReceiverMobile.Trim(), pattern))
                 {
                     return "移动电话号码格式错误";
