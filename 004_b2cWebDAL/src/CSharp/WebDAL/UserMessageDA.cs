@@ -73,7 +73,7 @@ namespace b2cWebDAL
             string where = "and ShowFlag=1";
             if (goodsId!=0)
             {
-                where = "and U.goodsId="+goodsId;
+                where += " and U.goodsId="+goodsId;
             }
             string strDesc = "U.MessageId";
             string order = "desc";
@@ -153,6 +153,8 @@ namespace b2cWebDAL
              string strRtn = SqlManager.MySqlHelper.ExecReaderSql(strSQL, out dr);
             if (strRtn.Equals(def.SUCCESS))
              {
+                 try
+                 {
                  while (dr.Read())
                  {
                      UserMessage um = new UserMessage();
@@ -164,6 +166,11 @@ namespace b2cWebDAL
                      um.UserIP = SiteCommon.Common.GetString(dr["UserIP"]);
                      myList.Add(um);
                      
+                 }
+                 }
+                 finally
+                 {
+                     dr.Close();
                  }
              }
              else
