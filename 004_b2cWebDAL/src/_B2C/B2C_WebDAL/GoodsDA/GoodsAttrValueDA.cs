@@ -60,6 +60,12 @@ namespace b2cWebDAL
                 if (int.TryParse(id.Trim(), out idValue)) safeIds.Add(idValue.ToString());
             }
 
+            if (safeIds.Count == 0)
+            {
+                attrValueList = new List<GoodsAttrValue>();
+                return b2cCommon.def.SUCCESS;
+            }
+
             string strSql = "select AV.*, A.AttrName from GoodsAttrValue AV inner join GoodsAttribute A on AV.AttrId = A.AttrId where AV.AttrValueId in (" + string.Join(",", safeIds) + ")";
             string ret = SqlManager.MySqlHelper.ExecDatasetSql(strSql, out ds);
             if (ret == b2cCommon.def.SUCCESS)
