@@ -157,6 +157,7 @@ namespace b2cWebDAL
                     userComment.UserIP = Common.GetString(sdr["UserIP"]);
                     myList.Add(userComment);
                 }
+                sdr.Close();
             }
             else
             { return mystr; }
@@ -184,6 +185,7 @@ namespace b2cWebDAL
                     myCommentList.Add(userComment);
 
                 }
+                sdr.Close();
             }
             return str;
         }
