@@ -273,14 +273,14 @@ namespace BLL
             strsql.Append("C_NewDisc,C_AssureAmt,C_WebSiteUrl"); 
             strsql.Append(") VALUES('"); strsql.Append(id); strsql.Append("','1','");
             strsql.Append(SqlText(customerCode)); strsql.Append("','");
-            strsql.Append(SqlText(oldLevel)); strsql.Append("',");
-            strsql.Append(oldDiscount); strsql.Append(",'");
+            strsql.Append(SqlText(oldLevel)); strsql.Append("','");
+            strsql.Append(SqlText(oldDiscount)); strsql.Append("','");
             strsql.Append(SqlText(oldTypeCode)); strsql.Append("','");
             strsql.Append(SqlText(oldTypeName)); strsql.Append("','");
             strsql.Append(SqlText(newTypeCode)); strsql.Append("','");
-            strsql.Append(SqlText(newTypeName)); strsql.Append("',");
-            strsql.Append(newDiscount); strsql.Append(",");
-            strsql.Append(assureAmt); strsql.Append(",'");
+            strsql.Append(SqlText(newTypeName)); strsql.Append("','");
+            strsql.Append(SqlText(newDiscount)); strsql.Append("','");
+            strsql.Append(SqlText(assureAmt)); strsql.Append("','");
             strsql.Append(SqlText(webSiteUrl)); strsql.Append("')|");
             
             
@@ -423,7 +423,7 @@ namespace BLL
 
         private static string SqlText(object value)
         {
-            return Convert.ToString(value).Replace("'", "''");
+            return Convert.ToString(value).Replace("'", "''").Replace("|", "'+CHAR(124)+'");
         }
 
         #endregion
