@@ -30,7 +30,7 @@ namespace BLL
             vipmodel = bll_vip.GetModel(customerName);
             List<string> _i = new List<string>();
             _i.Add("INSERT INTO IntegralWasteBook(IntergalId,IntergalType ,IntergalRange ,IntergalDateTime,IntergalExtendAttribute1,IntergalExtendAttribute3,IntergalExtendAttribute7,IntergalName) "
-                    + "values ('" + Guid.NewGuid().ToString() + "','" + Convert.ToString(1) + "'," + InergalAmount + ",'" + dtnow.ToString() + "','" + customerName + "','" + InergalTypeEnum.购物积分 + "'," + vipmodel.DQJF.ToString() + ",'" + from + "' )");//消费积分
+                    + "values ('" + Guid.NewGuid().ToString() + "','" + Convert.ToString(1) + "'," + InergalAmount + ",'" + dtnow.ToString() + "','" + SiteCommon.Common.SqlReplace(customerName) + "','" + InergalTypeEnum.购物积分 + "'," + vipmodel.DQJF.ToString() + ",'" + SiteCommon.Common.SqlReplace(from) + "' )");//消费积分
 
             //  实体分润(注册奖金)
             V_CUSTOMER_AUTO bll_cu = new V_CUSTOMER_AUTO();
@@ -47,7 +47,7 @@ namespace BLL
 
                     TimeSpan spTime = orderdate - model.BYZD14;
 
-                    if (spTime.Hours > 0)
+                    if (spTime.TotalHours > 0)
                     {
                         boo = false;
                     }
@@ -160,7 +160,7 @@ namespace BLL
                                             DateTime dt = model.CreatDateTime.AddMonths(levelSetModel.Attribute5);
 
                                             TimeSpan sp = orderdate - dt;
-                                            if (sp.Hours > 0)
+                                            if (sp.TotalHours > 0)
                                             {
                                                 boo = false;
                                             }
@@ -176,7 +176,7 @@ namespace BLL
                                         if (per > 0)
                                         {
                                             _i.Add("INSERT INTO IntegralWasteBook(IntergalId,IntergalType ,IntergalRange ,IntergalDateTime,IntergalExtendAttribute1,IntergalExtendAttribute3,IntergalExtendAttribute7,IntergalName) "
-                                 + "values ('" + Guid.NewGuid().ToString() + "','" + Convert.ToString(1) + "'," + (InergalAmount * per / 100) + ",'" + dtnow.ToString() + "','" + RecommendCode + "','" + InergalTypeEnum.购物积分 + "'," + vipmodel.DQJF.ToString() + ",'" + from + "' )");//购物积分
+                                 + "values ('" + Guid.NewGuid().ToString() + "','" + Convert.ToString(1) + "'," + (InergalAmount * per / 100) + ",'" + dtnow.ToString() + "','" + SiteCommon.Common.SqlReplace(RecommendCode) + "','" + InergalTypeEnum.购物积分 + "'," + vipmodel.DQJF.ToString() + ",'" + SiteCommon.Common.SqlReplace(from) + "' )");//购物积分
                                         }
                                     }
                                 }
@@ -243,7 +243,7 @@ namespace BLL
             {
                 str = new List<string>();
                 str.Add("INSERT INTO IntegralWasteBook(IntergalId,IntergalType ,IntergalRange ,IntergalDateTime,IntergalExtendAttribute1,IntergalExtendAttribute3,IntergalExtendAttribute7,IntergalName) "
-            + "values ('" + Guid.NewGuid().ToString() + "','" + (int)intertype + "'," + InergalAmount + ",'" + time + "','" + customerName + "','" + intertype.ToString() + "'," + Account.DQJF.ToString() + ",'" + from + "' )");
+            + "values ('" + Guid.NewGuid().ToString() + "','" + (int)intertype + "'," + InergalAmount + ",'" + time + "','" + SiteCommon.Common.SqlReplace(customerName) + "','" + intertype.ToString() + "'," + Account.DQJF.ToString() + ",'" + SiteCommon.Common.SqlReplace(from) + "' )");
 
             }
 
@@ -301,7 +301,7 @@ namespace BLL
                         if (sysparam.SP_PARAM6 == 1)
                         {
                             str.Add("INSERT INTO IntegralWasteBook(IntergalId,IntergalType ,IntergalRange ,IntergalDateTime,IntergalExtendAttribute1,IntergalExtendAttribute3,IntergalExtendAttribute7,IntergalName) "
-                    + "values ('" + Guid.NewGuid().ToString() + "','" + (int)intertype + "'," + InergalAmount + ",'" + time + "','" + customerName + "','" + intertype.ToString() + "'," + Account.DQJF.ToString() + ",'" + from + "' )");
+                    + "values ('" + Guid.NewGuid().ToString() + "','" + (int)intertype + "'," + InergalAmount + ",'" + time + "','" + SiteCommon.Common.SqlReplace(customerName) + "','" + intertype.ToString() + "'," + Account.DQJF.ToString() + ",'" + SiteCommon.Common.SqlReplace(from) + "' )");
                         }
 
 
@@ -317,11 +317,11 @@ namespace BLL
 
                         if (model.CustomerLevel.Trim() != "")
                         {
-                            str.Add("Update V_Customer_Auto set CustomerLevel='" + model.CustomerLevel + "|" + from + "'" + zd14 + " where VC_CODE='" + from + "'");
+                            str.Add("Update V_Customer_Auto set CustomerLevel='" + SiteCommon.Common.SqlReplace(model.CustomerLevel) + "|" + SiteCommon.Common.SqlReplace(from) + "'" + zd14 + " where VC_CODE='" + SiteCommon.Common.SqlReplace(from) + "'");
                         }
                         else
                         {
-                            str.Add("Update V_Customer_Auto set CustomerLevel='" + customerName + "|" + from + "'" + zd14 + " where VC_CODE='" + from + "'");
+                            str.Add("Update V_Customer_Auto set CustomerLevel='" + SiteCommon.Common.SqlReplace(customerName) + "|" + SiteCommon.Common.SqlReplace(from) + "'" + zd14 + " where VC_CODE='" + SiteCommon.Common.SqlReplace(from) + "'");
                         }
 
                     }
@@ -356,7 +356,7 @@ namespace BLL
             {
                 str = new List<string>();
                 str.Add("INSERT INTO IntegralWasteBook(IntergalId,IntergalType ,IntergalRange ,IntergalDateTime,IntergalExtendAttribute1,IntergalExtendAttribute3,IntergalExtendAttribute7,IntergalName) "
-            + "values ('" + Guid.NewGuid().ToString() + "','" + (int)intertype + "'," + InergalAmount + ",'" + time + "','" + customerName + "','" + intertype.ToString() + "'," + Account.DQJF.ToString() + ",'" + from + "' )");
+            + "values ('" + Guid.NewGuid().ToString() + "','" + (int)intertype + "'," + InergalAmount + ",'" + time + "','" + SiteCommon.Common.SqlReplace(customerName) + "','" + intertype.ToString() + "'," + Account.DQJF.ToString() + ",'" + SiteCommon.Common.SqlReplace(from) + "' )");
             }
             return str;
         }
@@ -397,7 +397,7 @@ namespace BLL
 
                     TimeSpan spTime = orderdate - model.BYZD14;
 
-                    if (spTime.Hours > 0)
+                    if (spTime.TotalHours > 0)
                     {
                         boo = false;
                     }
@@ -509,7 +509,7 @@ namespace BLL
                                             DateTime dt = model.CreatDateTime.AddMonths(levelSetModel.Attribute5);
 
                                             TimeSpan sp = orderdate - dt;
-                                            if (sp.Hours > 0)
+                                            if (sp.TotalHours > 0)
                                             {
                                                 boo = false;
                                             }
@@ -522,8 +522,8 @@ namespace BLL
 
                                     if (boo)
                                     {
-                                        _i.Add("INSERT INTO BankRollDayToDayAccount (BDDA_QISHU, BDDA_USERCODE, BDDA_BankRoll, BDDA_ShareDate, BDDA_BillID) values ('" + qishu
-                                      + "','" + RecommendCode + "'," + (InergalAmount * per / 100) + ",'" + dtnow.ToString() + "','" + from + "' )");//佣金
+                                        _i.Add("INSERT INTO BankRollDayToDayAccount (BDDA_QISHU, BDDA_USERCODE, BDDA_BankRoll, BDDA_ShareDate, BDDA_BillID) values ('" + SiteCommon.Common.SqlReplace(qishu)
+                                      + "','" + SiteCommon.Common.SqlReplace(RecommendCode) + "'," + (InergalAmount * per / 100) + ",'" + dtnow.ToString() + "','" + SiteCommon.Common.SqlReplace(from) + "' )");//佣金
 
                                     }
                                 }
