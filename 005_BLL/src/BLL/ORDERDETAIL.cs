@@ -104,6 +104,17 @@ namespace BLL
         {
             return dal.GetOrderDetail(where);
         }
+        private static string SqlText(string value)
+        {
+            return value == null ? null : value.Replace("'", "''").Replace("|", "'+CHAR(124)+'");
+        }
+        private static string SqlQuotedIdList(string idList)
+        {
+            string[] ids = idList.TrimEnd(',').Split(',');
+            for (int i = 0; i < ids.Length; i++)
+                ids[i] = "'" + SqlText(ids[i].Trim().Trim('\'')) + "'";
+            return string.Join(",", ids);
+        }
         /// <summary>
         /// 修改订单，提交事务
         /// </summary>
@@ -114,6 +125,8 @@ namespace BLL
         public bool UpdateOrderDetailAndOrderMain(bool isCreateNewOrder, string orderId, string deletedOrderDetailsId, List<Model.ORDERDETAIL> newOrderDetails, List<Model.ORDERDETAIL> toUpdateOrderDetails, string userCode, string ckdm, string kwdm, string tranerCode)
         {
             //组合sql语句
+            if (!string.IsNullOrEmpty(deletedOrderDetailsId))
+                deletedOrderDetailsId = SqlQuotedIdList(deletedOrderDetailsId);
             if (isCreateNewOrder)
             {
                 #region 新建订单
@@ -140,7 +153,7 @@ namespace BLL
                             builder.Append(", OD_SAMT=");
                             builder.Append(orderDetail.OD_SAMT);
                             builder.Append(", OD_NOTE='");
-                            builder.Append(orderDetail.OD_NOTE);
+                            builder.Append(SqlText(orderDetail.OD_NOTE));
                             builder.Append("', OD_ITG=");
                             builder.Append(orderDetail.OD_ITG);
                             builder.Append(", OD_WEIGHT=");
@@ -450,7 +463,7 @@ namespace BLL
                             builder.Append(", OD_SAMT=");
                             builder.Append(orderDetail.OD_SAMT);
                             builder.Append(", OD_NOTE='");
-                            builder.Append(orderDetail.OD_NOTE);
+                            builder.Append(SqlText(orderDetail.OD_NOTE));
                             builder.Append("', OD_ITG=");
                             builder.Append(orderDetail.OD_ITG);
                             builder.Append(", OD_WEIGHT=");
@@ -677,7 +690,7 @@ namespace BLL
                     foreach (Model.ORDERDETAIL orderDetail in toUpdateOrderDetails)
                     {
                         builder.Append(" update ORDERDETAIL set OD_NOTE='");
-                        builder.Append(orderDetail.OD_NOTE);
+                        builder.Append(SqlText(orderDetail.OD_NOTE));
                         builder.Append("' where OD_ID='");
                         builder.Append(orderId);
                         builder.Append("' and OD_DETAILID='");
@@ -714,7 +727,7 @@ namespace BLL
                             builder.Append(", OD_SAMT=");
                             builder.Append(orderDetail.OD_SAMT);
                             builder.Append(", OD_NOTE='");
-                            builder.Append(orderDetail.OD_NOTE);
+                            builder.Append(SqlText(orderDetail.OD_NOTE));
                             builder.Append("', OD_ITG=");
                             builder.Append(orderDetail.OD_ITG);
                             builder.Append(", OD_WEIGHT=");
@@ -829,7 +842,7 @@ namespace BLL
                         {
                             foreach (Model.ORDERDETAIL orderDetail in listDeleteOrderDetail)
                             {
-                                builder.Append(" update SPKCB set SL3=SL3+" + orderDetail.OD_QTY);
+                                builder.Append(" update SPKCB set SL3=SL3-" + orderDetail.OD_QTY);
                                 builder.Append(" where CKDM='");
                                 builder.Append(ckdm);
                                 builder.Append("' and KWDM='");
@@ -841,7 +854,7 @@ namespace BLL
                                 builder.Append("' and GG2DM='");
                                 builder.Append(orderDetail.OD_SIZECODE);
                                 builder.Append("'|");
-                                AMT += orderDetail.OD_AAMT;
+                                AMT -= orderDetail.OD_AAMT;
                             }
                         }
 
@@ -884,7 +897,7 @@ namespace BLL
                             builder.Append(", OD_SAMT=");
                             builder.Append(orderDetail.OD_SAMT);
                             builder.Append(", OD_NOTE='");
-                            builder.Append(orderDetail.OD_NOTE);
+                            builder.Append(SqlText(orderDetail.OD_NOTE));
                             builder.Append("', OD_ITG=");
                             builder.Append(orderDetail.OD_ITG);
                             builder.Append(", OD_WEIGHT=");
@@ -980,7 +993,7 @@ namespace BLL
                     foreach (Model.ORDERDETAIL orderDetail in toUpdateOrderDetails)
                     {
                         builder.Append(" update ORDERDETAIL set OD_NOTE='");
-                        builder.Append(orderDetail.OD_NOTE);
+                        builder.Append(SqlText(orderDetail.OD_NOTE));
                         builder.Append("' where OD_ID='");
                         builder.Append(orderId);
                         builder.Append("' and OD_DETAILID='");
@@ -1115,6 +1128,9 @@ namespace BLL
         public bool UpdateOrderDetailAndOrderMain(bool isCreateNewOrder, string orderId, string deletedOrderDetailsId, List<Model.ORDERDETAIL> newOrderDetails, List<Model.ORDERDETAIL> toUpdateOrderDetails, string userCode, string ckdm, string kwdm, string tranerCode, string tranerBillCode)
         {
             //组合sql语句
+            tranerBillCode = SqlText(tranerBillCode);
+            if (!string.IsNullOrEmpty(deletedOrderDetailsId))
+                deletedOrderDetailsId = SqlQuotedIdList(deletedOrderDetailsId);
             if (isCreateNewOrder)
             {
                 #region 新建订单
@@ -1141,7 +1157,7 @@ namespace BLL
                             builder.Append(", OD_SAMT=");
                             builder.Append(orderDetail.OD_SAMT);
                             builder.Append(", OD_NOTE='");
-                            builder.Append(orderDetail.OD_NOTE);
+                            builder.Append(SqlText(orderDetail.OD_NOTE));
                             builder.Append("', OD_ITG=");
                             builder.Append(orderDetail.OD_ITG);
                             builder.Append(", OD_WEIGHT=");
@@ -1451,7 +1467,7 @@ namespace BLL
                             builder.Append(", OD_SAMT=");
                             builder.Append(orderDetail.OD_SAMT);
                             builder.Append(", OD_NOTE='");
-                            builder.Append(orderDetail.OD_NOTE);
+                            builder.Append(SqlText(orderDetail.OD_NOTE));
                             builder.Append("', OD_ITG=");
                             builder.Append(orderDetail.OD_ITG);
                             builder.Append(", OD_WEIGHT=");
@@ -1680,7 +1696,7 @@ namespace BLL
                     foreach (Model.ORDERDETAIL orderDetail in toUpdateOrderDetails)
                     {
                         builder.Append(" update ORDERDETAIL set OD_NOTE='");
-                        builder.Append(orderDetail.OD_NOTE);
+                        builder.Append(SqlText(orderDetail.OD_NOTE));
                         builder.Append("' where OD_ID='");
                         builder.Append(orderId);
                         builder.Append("' and OD_DETAILID='");
@@ -1716,7 +1732,7 @@ namespace BLL
                             builder.Append(", OD_SAMT=");
                             builder.Append(orderDetail.OD_SAMT);
                             builder.Append(", OD_NOTE='");
-                            builder.Append(orderDetail.OD_NOTE);
+                            builder.Append(SqlText(orderDetail.OD_NOTE));
                             builder.Append("', OD_ITG=");
                             builder.Append(orderDetail.OD_ITG);
                             builder.Append(", OD_WEIGHT=");
@@ -1830,7 +1846,7 @@ namespace BLL
                         {
                             foreach (Model.ORDERDETAIL orderDetail in listDeleteOrderDetail)
                             {
-                                builder.Append(" update SPKCB set SL3=SL3+" + orderDetail.OD_QTY);
+                                builder.Append(" update SPKCB set SL3=SL3-" + orderDetail.OD_QTY);
                                 builder.Append(" where CKDM='");
                                 builder.Append(ckdm);
                                 builder.Append("' and KWDM='");
@@ -1842,7 +1858,7 @@ namespace BLL
                                 builder.Append("' and GG2DM='");
                                 builder.Append(orderDetail.OD_SIZECODE);
                                 builder.Append("'|");
-                                AMT += orderDetail.OD_AAMT;
+                                AMT -= orderDetail.OD_AAMT;
                             }
                         }
 
@@ -1882,7 +1898,7 @@ namespace BLL
                             builder.Append(", OD_SAMT=");
                             builder.Append(orderDetail.OD_SAMT);
                             builder.Append(", OD_NOTE='");
-                            builder.Append(orderDetail.OD_NOTE);
+                            builder.Append(SqlText(orderDetail.OD_NOTE));
                             builder.Append("', OD_ITG=");
                             builder.Append(orderDetail.OD_ITG);
                             builder.Append(", OD_WEIGHT=");
@@ -1976,7 +1992,7 @@ namespace BLL
                     foreach (Model.ORDERDETAIL orderDetail in toUpdateOrderDetails)
                     {
                         builder.Append(" update ORDERDETAIL set OD_NOTE='");
-                        builder.Append(orderDetail.OD_NOTE);
+                        builder.Append(SqlText(orderDetail.OD_NOTE));
                         builder.Append("' where OD_ID='");
                         builder.Append(orderId);
                         builder.Append("' and OD_DETAILID='");
