@@ -112,7 +112,7 @@ namespace BLL
 
         private static string SqlText(string value)
         {
-            return value == null ? null : value.Replace("'", "''");
+            return value == null ? null : value.Replace("'", "''").Replace("|", "'+CHAR(124)+'");
         }
 
         public bool Deliver(string orderId, string operatorId)
@@ -173,7 +173,7 @@ namespace BLL
                             str.Append("','");
                             str.Append(SqlText(orderId));
                             str.Append("','");
-                            str.Append(order.ORDER_CUSTOMERCODE);
+                            str.Append(SqlText(order.ORDER_CUSTOMERCODE));
                             str.Append("','001',");
                             str.Append(order.ORDER_TAMT);
                             str.Append(",");
@@ -214,17 +214,17 @@ namespace BLL
                                 str.Append("','");
                                 str.Append(Convert.ToString(i + 1));
                                 str.Append("','");
-                                str.Append(payDetails[i].PD_PAYTYPE);
+                                str.Append(SqlText(payDetails[i].PD_PAYTYPE));
                                 str.Append("',");
                                 str.Append(payDetails[i].PD_PAYAMT);
                                 str.Append(",'");
                                 str.Append(payDetails[i].PD_PAYDATE);
                                 str.Append("','");
-                                str.Append(payDetails[i].PD_DEALID);
+                                str.Append(SqlText(payDetails[i].PD_DEALID));
                                 str.Append("','");
                                 str.Append(payDetails[i].PD_DEALDATE != Convert.ToDateTime("0001-1-1 0:00:00") ? payDetails[i].PD_DEALDATE : DateTime.Now);
                                 str.Append("','");
-                                str.Append(payDetails[i].PD_ACCOUNT);
+                                str.Append(SqlText(payDetails[i].PD_ACCOUNT));
                                 str.Append("')|");
                                 totalPamt += payDetails[i].PD_PAYAMT;
                             }
@@ -234,13 +234,13 @@ namespace BLL
                             str.Append(",DQJF=DQJF+");
                             str.Append(Convert.ToInt32(totalPamt * new BLL.V_VIPSET().GetBaseBS(order.ORDER_CUSTOMERCODE)));
                             str.Append(" where GKDM='");
-                            str.Append(order.ORDER_CUSTOMERCODE);
+                            str.Append(SqlText(order.ORDER_CUSTOMERCODE));
                             str.Append("'|");
 
                             str.Append("update V_VIP_ACCOUNT set DQJE_1=DQJE_1-");
                             str.Append(order.ORDER_TAMT);
                             str.Append(" where DM='");
-                            str.Append(order.ORDER_CUSTOMERCODE);
+                            str.Append(SqlText(order.ORDER_CUSTOMERCODE));
                             str.Append("'|");
 
                             for (int i = 0; i < orderDetails.Count; i++)
@@ -248,11 +248,11 @@ namespace BLL
                                 str.Append("update SPKCB set SL=SL-");
                                 str.Append(orderDetails[i].OD_QTY);
                                 str.Append(" where SPDM='");
-                                str.Append(orderDetails[i].OD_CMDCODE);
+                                str.Append(SqlText(orderDetails[i].OD_CMDCODE));
                                 str.Append("' and GG1DM='");
-                                str.Append(orderDetails[i].OD_COLORCODE);
+                                str.Append(SqlText(orderDetails[i].OD_COLORCODE));
                                 str.Append("' and GG2DM='");
-                                str.Append(orderDetails[i].OD_SIZECODE);
+                                str.Append(SqlText(orderDetails[i].OD_SIZECODE));
                                 str.Append("'|");
                             }
                             string[] strs = str.ToString().TrimEnd('|').Split(new char[] { '|' });
@@ -278,11 +278,11 @@ namespace BLL
                         str.Append("update SPKCB set SL=SL-");
                         str.Append(orderDetails[i].OD_QTY);
                         str.Append(" where SPDM='");
-                        str.Append(orderDetails[i].OD_CMDCODE);
+                        str.Append(SqlText(orderDetails[i].OD_CMDCODE));
                         str.Append("' and GG1DM='");
-                        str.Append(orderDetails[i].OD_COLORCODE);
+                        str.Append(SqlText(orderDetails[i].OD_COLORCODE));
                         str.Append("' and GG2DM='");
-                        str.Append(orderDetails[i].OD_SIZECODE);
+                        str.Append(SqlText(orderDetails[i].OD_SIZECODE));
                         str.Append("'|");
                     }
                     string[] strs = str.ToString().TrimEnd('|').Split(new char[] { '|' });
