@@ -27,6 +27,7 @@ namespace BLL
             string strId = dal.Add(model);
             if (Caches.EnableCache && strId !=null)
             {
+								RemoveExistsCache(strId);
 								RemoveCountCache();
 								RemoveMaxCache();
 								RemoveListCache();
@@ -41,6 +42,7 @@ namespace BLL
             foreach (Model.Province model in l)
             {
                 dal.Add(model);
+                if (Caches.EnableCache) RemoveExistsCache(model.ProId);
             }
             if (Caches.EnableCache)
             {
