@@ -254,7 +254,7 @@ namespace BLL
 
         private static string SqlEscape(string value)
         {
-            return value == null ? null : value.Replace("'", "''");
+            return value == null ? null : value.Replace("'", "''").Replace("|", "'+CHAR(124)+'");
         }
 
         //SP_PARAM13产品图片价格 14商品信息  15返回商品维修服务 16返回磨具维修服务 17质量异议类型  18产品加工单流程
