@@ -199,7 +199,7 @@ namespace BLL
             {
                 return true;
             }
-            return true;
+            return ds.Tables[0].Rows.Count == 0;
         }
 
         /// <summary>
@@ -231,12 +231,12 @@ namespace BLL
                 {
                     if (list[k].LCC_TYPE == "0")        //消费
                     {
-                        sql ="select intergalextendattribute1, sum(intergalrange) as zjf   from IntegralWasteBook " +
+                        sql ="select intergalextendattribute1, sum(intergalrange) as zvalue   from IntegralWasteBook " +
                         " where  DateDiff(wk, intergaldatetime, GetDate()) = 0 group by intergalextendattribute1 ";
                     }
                     else if (list[k].LCC_TYPE == "1")         //积分
                     {
-                        sql = "select intergalextendattribute1, sum(intergalrange) as zjf   from IntegralWasteBook" +
+                        sql = "select intergalextendattribute1, sum(intergalrange) as zvalue   from IntegralWasteBook" +
                         " where  DateDiff(wk, intergaldatetime, GetDate()) = 0 group by intergalextendattribute1 ";
                     }
                 }
@@ -339,7 +339,7 @@ namespace BLL
         /// </summary>
         private static string EscapeSql(string value)
         {
-            return value == null ? null : value.Replace("'", "''");
+            return value == null ? null : value.Replace("'", "''").Replace("|", "'+CHAR(124)+'");
         }
 
         /// <summary>
