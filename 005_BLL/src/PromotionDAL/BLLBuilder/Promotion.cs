@@ -26,7 +26,7 @@ namespace BLL
 		public static void BuildInitCouponSqlString(decimal amt,string orderId,string customerCode,StringBuilder strSqlToUpdateSolveRaDB,StringBuilder strSqlToUpdateErpDB)
 		{
 			decimal couponAmount = 0.00M;
-			SqlDataReader drm = GetCouponAmount(amt);
+			using (SqlDataReader drm = GetCouponAmount(amt))
             if (drm.HasRows)
             {
                 if (drm.Read())
@@ -85,7 +85,7 @@ namespace BLL
 			strSqlToUpdateSolveRaDB = new StringBuilder();
 			strSqlToUpdateErpDB = new StringBuilder();
 			decimal couponAmount = 0.00M;
-			SqlDataReader drm = GetCouponAmount(amt);
+			using (SqlDataReader drm = GetCouponAmount(amt))
             if (drm.HasRows)
             {
                 if (drm.Read())
