@@ -213,7 +213,7 @@ namespace BLL
                 return dal.GetList(youxiao) as List<Model.TRANER>;
             else
             {
-                string key = basicKey + "List_All_YX";
+                string key = basicKey + "List_All_YX_" + youxiao.ToString();
                 if (HttpRuntime.Cache[key] != null)
                     return (List<Model.TRANER>)HttpRuntime.Cache[key];
                 else
