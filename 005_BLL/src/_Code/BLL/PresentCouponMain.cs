@@ -216,7 +216,7 @@ namespace BLL
         /// </summary>
         private static string SqlText(string value)
         {
-            return value == null ? "" : value.Replace("'", "''");
+            return value == null ? "" : value.Replace("'", "''").Replace("|", "'+CHAR(124)+'");
         }
 
         /// <summary>
