@@ -41,6 +41,7 @@ namespace BLL
         {
             foreach (Model.USERS model in l)
             {
+                model.USERS_PASSWORD = FormsAuthentication.HashPasswordForStoringInConfigFile(model.USERS_PASSWORD, "MD5").ToString();
                 dal.Add(model);
             }
             if (Caches.EnableCache)
