@@ -219,7 +219,7 @@ namespace SiteCommon
             {
                 if (PageIndex > PageCount)
                     PageIndex = PageCount;
-                else
+                if (PageIndex <= 0)
                     PageIndex = 1;
             }
             e = new ChangePageArgs();
@@ -694,11 +694,12 @@ namespace SiteCommon
             {
                 int BeginRow = (pageIndex - 1) * PageSize;
                 int EndRow = BeginRow + PageSize;
+                DataTable page = pTable.Clone();
                 for (int i = BeginRow; i < EndRow && i < pTable.Rows.Count; i++)
                 {                   
-                    pTable.Rows[i].Delete();                   
+                    page.ImportRow(pTable.Rows[i]);
                 }
-                dv.RowStateFilter = DataViewRowState.Deleted;
+                dv = new DataView(page);
                 return dv;
             }
         }       
