@@ -818,7 +818,7 @@ namespace SiteCommon
 			{
 				having = " having " + having;
 			}
-			string sql = "select count(1) as RecordCount from " + tableName + condition + group + having;
+			string sql = group == "" ? "select count(1) as RecordCount from " + tableName + condition + having : "select count(1) as RecordCount from (select 1 as c from " + tableName + condition + group + having + ") T";
 			string sResult = this.ExecScalarSql(sql, out sValue);
 			if (sResult.Equals(SUCESS))
 			{
@@ -882,7 +882,7 @@ namespace SiteCommon
 
 			//RecordCount语句
 			StringBuilder builder = new StringBuilder(1000);
-			builder.Append("select count(" + keyField + ") from" + tableName + condition + group + having + ";");
+			builder.Append(group == "" ? "select count(" + keyField + ") from" + tableName + condition + having + ";" : "select count(1) from (select 1 as c from" + tableName + condition + group + having + ") T;");
 
 			//PageData语句
 			if (pageIndex == 1)
@@ -1009,7 +1009,7 @@ namespace SiteCommon
 
 			//RecordCount语句
 			System.Text.StringBuilder recordbuilder = new System.Text.StringBuilder(1000);
-			recordbuilder.Append("select count(" + keyField + ") from " + tableName + condition + group + having + ";");
+			recordbuilder.Append(group == "" ? "select count(" + keyField + ") from " + tableName + condition + having + ";" : "select count(1) from (select 1 as c from " + tableName + condition + group + having + ") T;");
 
 			//PageData语句
 			StringBuilder pagebuilder = recordbuilder;
