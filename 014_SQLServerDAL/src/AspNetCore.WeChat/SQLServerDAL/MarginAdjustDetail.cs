@@ -35,7 +35,8 @@ namespace SQLServerDAL
 					new SqlParameter("@BYZD7", SqlDbType.Decimal),
 					new SqlParameter("@BYZD8", SqlDbType.Decimal),
 					new SqlParameter("@BYZD9", SqlDbType.DateTime),
-					new SqlParameter("@BYZD10", SqlDbType.DateTime)
+					new SqlParameter("@BYZD10", SqlDbType.DateTime),
+					new SqlParameter("@MAD_AMT", SqlDbType.Decimal)
 			};
 
 			parameters[0].Value = model.MA_ID;
@@ -73,6 +74,8 @@ namespace SQLServerDAL
 				parameters[13].Value = model.BYZD10;
 			else
 				parameters[13].Value = DBNull.Value;
+
+			parameters[14].Value = model.MAD_AMT;
 
 			SqlHelper.RunProcedure(SqlHelper.LocalSqlServer, "sp_MarginAdjustDetail_ADD", parameters, out result);
 			if (result > 0)
