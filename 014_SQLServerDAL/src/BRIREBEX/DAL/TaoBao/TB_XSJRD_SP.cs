@@ -41,8 +41,12 @@ namespace SQLServerDAL.TaoBao
 					new SqlParameter("@BZ", SqlDbType.VarChar,255),
 					new SqlParameter("@PICPATH", SqlDbType.VarChar,255),
 					new SqlParameter("@field1", SqlDbType.VarChar,255),
-					new SqlParameter("@field2", SqlDbType.VarChar,255)};
+					new SqlParameter("@field2", SqlDbType.VarChar,255),
+					new SqlParameter("@PID", SqlDbType.Int),
+					new SqlParameter("@TN_ID", SqlDbType.Int)};
 			parameters[0].Direction = ParameterDirection.Output;
+			parameters[19].Value = model.PID;
+			parameters[20].Value = model.TN_ID;
 			if (model.BB_ID != null)
 				parameters[1].Value = model.BB_ID;
 			else
