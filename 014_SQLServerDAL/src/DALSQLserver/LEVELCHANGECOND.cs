@@ -152,7 +152,7 @@ namespace SQLServerDAL
                       on V_Customer.DM = V_VIPSET.GKDM left join V_VIP_ACCOUNT 
                     on V_VIPSET.DM = V_VIP_ACCOUNT.DM  left join V_CARSET 
                     on V_VIPSET.KLDM = V_CARSET.dm ";
-            sql += "  LEFT JOIN [V_CUSTOMER_AUTO] ON [V_CUSTOMER].[DM]=[V_CUSTOMER_AUTO].[VC_CODE]  WHERE [V_CUSTOMER_AUTO].[BYZD9] NOT IN ('003','004','005')";
+            sql += "  LEFT JOIN [V_CUSTOMER_AUTO] ON [V_CUSTOMER].[DM]=[V_CUSTOMER_AUTO].[VC_CODE]  WHERE ([V_CUSTOMER_AUTO].[BYZD9] IS NULL OR [V_CUSTOMER_AUTO].[BYZD9] NOT IN ('003','004','005'))";
             return DBUtility.SqlHelper.Query(DBUtility.SqlHelper.LocalSqlServer, sql);
 
         }
