@@ -44,8 +44,12 @@ namespace SQLServerDAL.TaoBao
 					new SqlParameter("@postcode", SqlDbType.VarChar,50),
 					new SqlParameter("@info", SqlDbType.VarChar,255),
 					new SqlParameter("@field1", SqlDbType.VarChar,255),
-					new SqlParameter("@field2", SqlDbType.VarChar,255)};
+					new SqlParameter("@field2", SqlDbType.VarChar,255),
+					new SqlParameter("@PID", SqlDbType.Int),
+					new SqlParameter("@TN_ID", SqlDbType.Int)};
 			parameters[0].Direction = ParameterDirection.Output;
+			parameters[20].Value = model.PID;
+			parameters[21].Value = model.TN_ID;
 			
 			if (model.tid != null)
 				parameters[1].Value = model.tid;
