@@ -74,8 +74,8 @@ namespace SQLServerDAL
             parameters[11].Value = model.BYZD4;
             parameters[12].Value = model.BYZD5;
             parameters[13].Value = model.BYZD6;
-            parameters[14].Value = model.BYZD7;
-            parameters[15].Value = model.BYZD8;
+            parameters[14].Value = model.BYZD7 != DateTime.MinValue ? (object)model.BYZD7 : DBNull.Value;
+            parameters[15].Value = model.BYZD8 != DateTime.MinValue ? (object)model.BYZD8 : DBNull.Value;
 
             int rowsAffected;
 
@@ -148,8 +148,8 @@ namespace SQLServerDAL
             parameters[13].Value = model.BYZD4;
             parameters[14].Value = model.BYZD5;
             parameters[15].Value = model.BYZD6;
-            parameters[16].Value = model.BYZD7;
-            parameters[17].Value = model.BYZD8;
+            parameters[16].Value = model.BYZD7 != DateTime.MinValue ? (object)model.BYZD7 : DBNull.Value;
+            parameters[17].Value = model.BYZD8 != DateTime.MinValue ? (object)model.BYZD8 : DBNull.Value;
 
             int rowsAffected;
 
