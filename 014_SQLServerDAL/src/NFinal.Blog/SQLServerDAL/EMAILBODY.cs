@@ -23,9 +23,9 @@ namespace SQLServerDAL
 		{
 			StringBuilder strSql=new StringBuilder();
 			strSql.Append("insert into [EMAILBODY](");
-			strSql.Append("[ActivityBody],[FindPasswordBody],[RecommendMailBody],[RegisterBody],[OrderBody],[PayBody],[DeliveryBody],[BYZD1],[BYZD2],[BYZD3],[BYZD4])");
+			strSql.Append("[ActivityBody],[FindPasswordBody],[RecommendMailBody],[RegisterBody],[OrderBody],[PayBody],[DeliveryBody],[BYZD1],[BYZD2],[BYZD3],[BYZD4],[ActivitySwitch],[FindPasswordSwitch],[RecommendMailSwitch],[RegisterSwitch],[OrderSwitch],[PaySwitch],[DeliverySwitch],[BYZD5],[BYZD6],[BYZD7],[BYZD8])");
 			strSql.Append(" values (");
-			strSql.Append("@ActivityBody,@FindPasswordBody,@RecommendMailBody,@RegisterBody,@OrderBody,@PayBody,@DeliveryBody,@BYZD1,@BYZD2,@BYZD3,@BYZD4)");
+			strSql.Append("@ActivityBody,@FindPasswordBody,@RecommendMailBody,@RegisterBody,@OrderBody,@PayBody,@DeliveryBody,@BYZD1,@BYZD2,@BYZD3,@BYZD4,@ActivitySwitch,@FindPasswordSwitch,@RecommendMailSwitch,@RegisterSwitch,@OrderSwitch,@PaySwitch,@DeliverySwitch,@BYZD5,@BYZD6,@BYZD7,@BYZD8)");
 			strSql.Append(";select @@Identity");
 			SqlParameter[] parameters = {
 					new SqlParameter("@ActivityBody", SqlDbType.Text),
@@ -38,7 +38,18 @@ namespace SQLServerDAL
 					new SqlParameter("@BYZD1", SqlDbType.Text),
 					new SqlParameter("@BYZD2", SqlDbType.Text),
 					new SqlParameter("@BYZD3", SqlDbType.Text),
-					new SqlParameter("@BYZD4", SqlDbType.Text)};
+					new SqlParameter("@BYZD4", SqlDbType.Text),
+					new SqlParameter("@ActivitySwitch", SqlDbType.Int),
+					new SqlParameter("@FindPasswordSwitch", SqlDbType.Int),
+					new SqlParameter("@RecommendMailSwitch", SqlDbType.Int),
+					new SqlParameter("@RegisterSwitch", SqlDbType.Int),
+					new SqlParameter("@OrderSwitch", SqlDbType.Int),
+					new SqlParameter("@PaySwitch", SqlDbType.Int),
+					new SqlParameter("@DeliverySwitch", SqlDbType.Int),
+					new SqlParameter("@BYZD5", SqlDbType.Int),
+					new SqlParameter("@BYZD6", SqlDbType.Int),
+					new SqlParameter("@BYZD7", SqlDbType.Int),
+					new SqlParameter("@BYZD8", SqlDbType.Int)};
 			parameters[0].Value = (object)model.ActivityBody ?? DBNull.Value;
 			parameters[1].Value = (object)model.FindPasswordBody ?? DBNull.Value;
 			parameters[2].Value = (object)model.RecommendMailBody ?? DBNull.Value;
@@ -50,6 +61,17 @@ namespace SQLServerDAL
 			parameters[8].Value = (object)model.BYZD2 ?? DBNull.Value;
 			parameters[9].Value = (object)model.BYZD3 ?? DBNull.Value;
 			parameters[10].Value = (object)model.BYZD4 ?? DBNull.Value;
+			parameters[11].Value = model.ActivitySwitch;
+			parameters[12].Value = model.FindPasswordSwitch;
+			parameters[13].Value = model.RecommendMailSwitch;
+			parameters[14].Value = model.RegisterSwitch;
+			parameters[15].Value = model.OrderSwitch;
+			parameters[16].Value = model.PaySwitch;
+			parameters[17].Value = model.DeliverySwitch;
+			parameters[18].Value = model.BYZD5;
+			parameters[19].Value = model.BYZD6;
+			parameters[20].Value = model.BYZD7;
+			parameters[21].Value = model.BYZD8;
 
 			return SqlHelper.GetInt(SqlHelper.GetSingle(SqlHelper.LocalSqlServer, strSql.ToString(),parameters));
 		}
