@@ -253,7 +253,7 @@ namespace SQLServerDAL
             string sql = "select top 6 (CASE WHEN LEN(A.[CA_NAME])>1 THEN " +
                 "A.[CA_NAME] ELSE S.SPMC END) as SPMC, S.SPDM " +
                 " from dbo.SHANGPIN  AS S left join dbo.COMMODITY_AUTO  AS A  on " +
-                "S.SPDM=A.CA_CODE order by A.CA_EVALCOUNT";
+                "S.SPDM=A.CA_CODE order by A.CA_EVALCOUNT desc";
             string result = SqlManager.MySqlHelper.ExecDatasetSql(sql, out ds);
             if (result.Equals("000000"))
             {
