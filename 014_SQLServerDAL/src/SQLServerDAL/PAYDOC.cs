@@ -272,7 +272,11 @@ namespace SQLServerDAL
 					new SqlParameter("@PD_CHECKDATE", SqlDbType.DateTime),
 					new SqlParameter("@PD_NOTE", SqlDbType.VarChar,200),
 					new SqlParameter("@PD_FIELD1", SqlDbType.VarChar,20),
-					new SqlParameter("@PD_FIELD2", SqlDbType.VarChar,20)};
+					new SqlParameter("@PD_FIELD2", SqlDbType.VarChar,20),
+					new SqlParameter("@PD_CAMT", SqlDbType.Decimal,9),
+					new SqlParameter("@PD_SUBAMT", SqlDbType.Decimal,9),
+					new SqlParameter("@PD_PAMT", SqlDbType.Decimal,9),
+					new SqlParameter("@PD_SECDEAL", SqlDbType.Int,4)};
             parameters[0].Value = model.PD_ID;
             parameters[1].Value = model.PD_DATE;
             if (model.PD_AID != null)
@@ -303,6 +307,10 @@ namespace SQLServerDAL
                 parameters[11].Value = model.PD_FIELD2;
             else
                 parameters[11].Value = DBNull.Value;
+            parameters[12].Value = model.PD_CAMT;
+            parameters[13].Value = model.PD_SUBAMT;
+            parameters[14].Value = model.PD_PAMT;
+            parameters[15].Value = model.PD_SECDEAL;
             result = DBHelper.ExecuteNonQuery(tran, "sp_PAYDOC_ADD", parameters, CommandType.StoredProcedure);
             if (result > 0)
                 return model.PD_ID;
