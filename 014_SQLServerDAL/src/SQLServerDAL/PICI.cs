@@ -191,7 +191,7 @@ namespace SQLServerDAL
             }
             else if (start.Length == 0 && end.Length > 0)
             {
-                strSql = "select * from PICI where PCH_CREATEDATE <= '" + DateTime.Parse(end).AddDays(1) + "' order by " + SqlName(sortField) + " desc";
+                strSql = "select * from PICI where PCH_CREATEDATE <= '" + SqlText(end) + "' order by " + SqlName(sortField) + " desc";
             }
             DataSet ds = SqlHelper.Query(SqlHelper.LocalSqlServer, strSql);
             List<Model.PICI> PICIList = new List<Model.PICI>();
