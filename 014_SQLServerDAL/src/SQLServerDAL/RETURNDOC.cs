@@ -401,6 +401,10 @@ namespace SQLServerDAL
             model.RD_ITGBUY = DBUtility.SqlHelper.GetInt(r["RD_ITGBUY"]);
             model.RD_SUBITG = DBUtility.SqlHelper.GetDecimal(r["RD_SUBITG"]);
             model.RD_RETURNTYPE = DBUtility.SqlHelper.GetString(r["RD_RETURNTYPE"]);
+            if (r.Table.Columns.Contains("RD_REASON"))
+                model.RD_REASON = DBUtility.SqlHelper.GetString(r["RD_REASON"]);
+            if (r.Table.Columns.Contains("RD_DUTY"))
+                model.RD_DUTY = DBUtility.SqlHelper.GetString(r["RD_DUTY"]);
 
             return model;
         }
