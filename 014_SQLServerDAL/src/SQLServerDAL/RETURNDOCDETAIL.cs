@@ -34,7 +34,15 @@ namespace SQLServerDAL
 					new SqlParameter("@RDD_FIELD2", SqlDbType.VarChar,20),
 					new SqlParameter("@RDD_ITGPRICE", SqlDbType.Decimal),
 					new SqlParameter("@RDD_RETURNITG", SqlDbType.Decimal),
-					new SqlParameter("@RDD_WEIGHT", SqlDbType.Decimal)};
+					new SqlParameter("@RDD_WEIGHT", SqlDbType.Decimal),
+					new SqlParameter("@RDD_QTY", SqlDbType.Decimal),
+					new SqlParameter("@RDD_SPRICE", SqlDbType.Decimal),
+					new SqlParameter("@RDD_DISC", SqlDbType.Decimal),
+					new SqlParameter("@RDD_APRICE", SqlDbType.Decimal),
+					new SqlParameter("@RDD_SAMT", SqlDbType.Decimal),
+					new SqlParameter("@RDD_AAMT", SqlDbType.Decimal),
+					new SqlParameter("@RDD_SPPRICE", SqlDbType.Int),
+					new SqlParameter("@RDD_ITGBUY", SqlDbType.Int)};
 			parameters[0].Value = model.RDD_ID;
 			parameters[1].Value = model.RDD_DETAILID;
 			parameters[2].Value = model.RDD_CMDCODE;
@@ -55,6 +63,14 @@ namespace SQLServerDAL
 			parameters[8].Value = model.RDD_ITGPRICE;
 			parameters[9].Value = model.RDD_RETURNITG;
 			parameters[10].Value = model.RDD_WEIGHT;
+			parameters[11].Value = model.RDD_QTY;
+			parameters[12].Value = model.RDD_SPRICE;
+			parameters[13].Value = model.RDD_DISC;
+			parameters[14].Value = model.RDD_APRICE;
+			parameters[15].Value = model.RDD_SAMT;
+			parameters[16].Value = model.RDD_AAMT;
+			parameters[17].Value = model.RDD_SPPRICE;
+			parameters[18].Value = model.RDD_ITGBUY;
 
             SqlHelper.RunProcedure(SqlHelper.LocalSqlServer, "sp_RETURNDOCDETAIL_ADD", parameters, out rowsAffected);
             if (rowsAffected > 0)
