@@ -28,7 +28,8 @@ namespace SQLServerDAL
 					new SqlParameter("@RDPD_NOTE", SqlDbType.VarChar,200),
 					new SqlParameter("@RDPD_FIELD1", SqlDbType.VarChar,20),
 				    new SqlParameter("@RDPD_FIELD2", SqlDbType.VarChar,20),
-                    new SqlParameter("@RDPD_DTCODE", SqlDbType.VarChar,20)
+                    new SqlParameter("@RDPD_DTCODE", SqlDbType.VarChar,20),
+					new SqlParameter("@RDPD_PAYAMT", SqlDbType.Decimal)
                     };
             parameters[0].Value = model.RDPD_ID;
             parameters[1].Value = model.RDPD_DETAILID;
@@ -59,6 +60,7 @@ namespace SQLServerDAL
             else
                 parameters[9].Value = DBNull.Value;
             parameters[10].Value = model.RDPD_DTCODE;
+            parameters[11].Value = model.RDPD_PAYAMT;
             int result;
             SqlHelper.RunProcedure(SqlHelper.LocalSqlServer, "sp_RETURNDOCPAYDETAIL_ADD", parameters, out result);
             bool ok = result > 0;
