@@ -729,7 +729,7 @@ namespace SQLServerDAL
 			SqlParameter[] pramater = 
 				{
 					SqlHelper.MakeInParam("@QueryStr", SqlDbType.VarChar, 4000, Filter),
-					SqlHelper.MakeInParam("@Queryorder",SqlDbType.VarChar,200,Filter),
+					SqlHelper.MakeInParam("@Queryorder",SqlDbType.VarChar,200,orderstr),
 					SqlHelper.MakeInParam("@BeginRow", SqlDbType.VarChar, 10, startIndex),
 					SqlHelper.MakeInParam("@PageSize", SqlDbType.VarChar, 20, pageSize) 
 				};
@@ -750,8 +750,8 @@ namespace SQLServerDAL
 					SqlHelper.MakeInParam("@CT_CODE", SqlDbType.Int, 4, ct_code) 
 				};
 
-			SqlDataReader reader = SqlHelper.RunProcedure(SqlHelper.LocalSqlServer, "sp_GetTypeNamePosition", pramater);
-
+			using (SqlDataReader reader = SqlHelper.RunProcedure(SqlHelper.LocalSqlServer, "sp_GetTypeNamePosition", pramater))
+			{
 			if (reader.Read())
 			{
 				path = reader["Path"].ToString();
@@ -759,6 +759,7 @@ namespace SQLServerDAL
 			else
 			{
 				path = "无此类别";
+			}
 			}
 			return path;
 		}
