@@ -749,12 +749,13 @@ namespace SQLServerDAL
             DBUtility.SqlHelper.MakeInParam("@CT_CODE",SqlDbType.Int,4,ct_code),
         };
 
-		SqlDataReader dr = DBUtility.SqlHelper.RunProcedure(DBUtility.SqlHelper.LocalSqlServer,"sp_GetTypeNamePosition",parameters);
+		using (SqlDataReader dr = DBUtility.SqlHelper.RunProcedure(DBUtility.SqlHelper.LocalSqlServer,"sp_GetTypeNamePosition",parameters)){
 		if (dr.Read()){
 			path = dr["Path"].ToString();
 		}
 		else{
 			path = "无此类别";
+		}
 		}
 		return path;
 	}
@@ -771,12 +772,13 @@ namespace SQLServerDAL
             DBUtility.SqlHelper.MakeInParam("@CT_CODE",SqlDbType.Int,4,ct_code),
         };
 
-		SqlDataReader dr = DBUtility.SqlHelper.RunProcedure(DBUtility.SqlHelper.LocalSqlServer,"sp_GetTypeNameAndCatgoryPosition",parameters);
+		using (SqlDataReader dr = DBUtility.SqlHelper.RunProcedure(DBUtility.SqlHelper.LocalSqlServer,"sp_GetTypeNameAndCatgoryPosition",parameters)){
 		if (dr.Read()){
 			path = dr["Path"].ToString();
 		}
 		else{
 			path = "无此类别";
+		}
 		}
 		return path;
 	}
