@@ -25,11 +25,13 @@ namespace SQLServerDAL
                     new SqlParameter("@CAD_CUSTOMERCODE",SqlDbType.VarChar,20),
                     new SqlParameter("@CAD_NOTE",SqlDbType.VarChar,200),
                     new SqlParameter("@CAD_FIELD1",SqlDbType.VarChar,20),
-                    new SqlParameter("@CAD_FIELD2",SqlDbType.TinyInt)};
+                    new SqlParameter("@CAD_FIELD2",SqlDbType.TinyInt),
+                    new SqlParameter("@CAD_AMT",SqlDbType.Decimal)};
 
             parameters[0].Value = model.CAD_ID;
             parameters[1].Value = model.CAD_DETAILCODE;
             parameters[2].Value = model.CAD_CUSTOMERCODE;
+            parameters[6].Value = model.CAD_AMT;
             if (model.CAD_NOTE != null)
                 parameters[3].Value = model.CAD_NOTE;
             else
