@@ -31,7 +31,7 @@ namespace SQLServerDAL
                      shangPin.SPDM = SiteCommon.Common.GetString(row["OD_CMDCODE"]);
                      shangPin.SPTM = SiteCommon.Common.GetString(row["ORDER_CREATEDATE"]);
                      shangPin.TZSY = SiteCommon.Common.GetString(row["OD_ID"]);
-					 shangPin.SPMC = SiteCommon.Common.GetString(row["OD_CMDCODE"]);
+					 shangPin.SPMC = SiteCommon.Common.GetString(row["SPMC"]);
                      shangPin.PIC = SiteCommon.Common.GetString(row["ORDER_CUSTOMERCODE"]);
                      orderGoodsList.Add(shangPin);
                  }
