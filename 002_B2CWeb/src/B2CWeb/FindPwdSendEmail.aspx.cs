@@ -14,8 +14,12 @@ namespace b2cWeb
         public string emailUrl = "";
         protected void Page_Load(object sender, EventArgs e)
         {
-            email = Request.QueryString["E_mail"].ToString();//獲取郵箱號
+            email = Request.QueryString["E_mail"] ?? "";//獲取郵箱號
             int altLength = email.LastIndexOf('.') - email.IndexOf('@');//郵箱域名首字母下標
+            if (altLength < 1)
+            {
+                return;
+            }
             string emailSubstring = email.Substring(email.IndexOf('@') + 1, altLength - 1);//截取郵箱的域名
             if (emailSubstring == "gmail" || emailSubstring == "hotmail")
             { emailUrl = "http://www." + emailSubstring + ".com"; }//郵箱登錄地址
