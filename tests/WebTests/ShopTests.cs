@@ -45,7 +45,7 @@ public class ShopTests
         foreach (string g in goodsIdentities)
             Assert.Equal(SUCCESS, b.Post("AjaxData/ShoppingCartAjax.ashx", Fields("Action", "1", "GoodsIdentity", g, "Numeric", "1")));
         Dictionary<string, string> order = Fields("type", "6", "FullName", "张三", "CountryId", "1", "ProvinceId", "1", "CityId", "1", "RegionId", "2",
-            "Address", "漕溪北路1号", "PostalCode", "200030", "Tel", "021-64000000", "MobilePhone", "13800138000", "ShippingId", "1", "PaymentId", "1",
+            "Address", "漕溪北路1号", "PostalCode", "200030", "Tel", "021-64000000", "MobilePhone", "18912345678", "ShippingId", "1", "PaymentId", "1",
             "ArriveTimeId", "0", "OrderNote", "请周末送货", "InvoiceName", "张三", "GoodsTypeId", "2", "CheckCode", b.ReadCheckCode("5"));
         string ret = b.Post("AjaxData/ShippingCheckOutAjax.ashx", order);
         Assert.StartsWith(SUCCESS + "|", ret);
@@ -164,10 +164,12 @@ public class ShopTests
         Assert.Contains("纯棉圆领T恤", b.Get("user/MyOrderProductList.aspx"));
         Assert.Contains("纯棉圆领T恤", b.Get("user/MyGoodsList.aspx"));
         Assert.Equal("未购买,不能评论!", b.Post("AjaxData/SubitUserComment.ashx", Fields("goodsId", "6", "rank", "5", "Title", "好", "CommentContent", "好")));
-        Assert.Equal(SUCCESS, b.Post("AjaxData/SubitUserComment.ashx", Fields("goodsId", "3", "rank", "5", "Title", "很舒服", "CommentContent", "纯棉很透气")));
+        Assert.Equal(SUCCESS, b.Post("AjaxData/SubitUserComment.ashx", Fields("goodsId", "3", "rank", "5", "Title", "很\"舒服\"", "CommentContent", "纯棉很透气")));
         b.Submit("user/PublishComment.aspx?GoodsId=3&GoodsName=T", "hiddenInfo", "喜欢", "title", "再买一件", "txtCont", "颜色正", "__EVENTTARGET", "linkbutton1");
         Assert.Equal(Browser.Site + "user/MyOrderProductList.aspx", b.Location);
-        Assert.Contains("纯棉很透气", b.Post("AjaxData/UserCommentHandler.ashx", Fields("goodsId", "3")));
+        string comments = b.Post("AjaxData/UserCommentHandler.ashx", Fields("goodsId", "3"));
+        Assert.Contains("纯棉很透气", comments);
+        Assert.Contains("很&quot;舒服&quot;", comments);
         Assert.Contains("再买一件", b.Get("user/UserIndex.aspx"));
     }
 
