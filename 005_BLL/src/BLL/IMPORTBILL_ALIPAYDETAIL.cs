@@ -340,7 +340,7 @@ namespace BLL
 
         private static string EscapeSql(string value)
         {
-            return value == null ? null : value.Replace("'", "''");
+            return value == null ? null : value.Replace("'", "''").Replace("|", "'+CHAR(124)+'");
         }
 
         #endregion  ExtensionMethod

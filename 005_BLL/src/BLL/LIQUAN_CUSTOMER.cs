@@ -289,7 +289,7 @@ namespace BLL
 
         private static string SqlText(object value)
         {
-            return Convert.ToString(value).Replace("'", "''");
+            return Convert.ToString(value).Replace("'", "''").Replace("|", "'+CHAR(124)+'");
         }
 
         #endregion

@@ -420,7 +420,7 @@ namespace BLL
         /// </summary>
         private static string EscapeSql(string value)
         {
-            return value == null ? value : value.Replace("'", "''");
+            return value == null ? value : value.Replace("'", "''").Replace("|", "'+CHAR(124)+'");
         }
 
         /// <summary>

@@ -177,7 +177,7 @@ namespace BLL
 
         private static string EscapeSqlValue(string value)
         {
-            return value == null ? null : value.Replace("'", "''");
+            return value == null ? null : value.Replace("'", "''").Replace("|", "'+CHAR(124)+'");
         }
 
         /// <summary>

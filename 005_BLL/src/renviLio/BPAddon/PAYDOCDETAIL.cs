@@ -294,7 +294,7 @@ namespace BLL
 
         private static string EscapeSqlLiteral(string value)
         {
-            return value == null ? null : value.Replace("'", "''");
+            return value == null ? null : value.Replace("'", "''").Replace("|", "'+CHAR(124)+'");
         }
 
         public string BuildInsertPayDocDetailSqlString(string payDocId, string orderId, DateTime orderDate, decimal orderAamt)
