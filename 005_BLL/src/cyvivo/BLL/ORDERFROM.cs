@@ -169,7 +169,7 @@ namespace BLL
 		public List<Model.ORDERFROM> GetAllList(bool yx)
 		{
 			if(!Caches.EnableCache)return dal.GetList(yx) as List<Model.ORDERFROM>;
-			string cache_key=basicKey+"List_All_YX";
+			string cache_key=basicKey+"List_All_YX_"+yx.ToString();
 			if(System.Web.HttpRuntime.Cache[cache_key]!=null)
 			return (List<Model.ORDERFROM>)System.Web.HttpRuntime.Cache[cache_key];
 			else
