@@ -1768,10 +1768,11 @@ CREATE PROCEDURE sp_CREDITADJUSTDETAIL_ADD
     @CAD_CUSTOMERCODE varchar(20),
     @CAD_NOTE varchar(200),
     @CAD_FIELD1 varchar(20),
-    @CAD_FIELD2 tinyint
+    @CAD_FIELD2 tinyint,
+    @CAD_AMT decimal(18,2) = NULL
 AS
-INSERT INTO CREDITADJUSTDETAIL (CAD_ID, CAD_DETAILCODE, CAD_CUSTOMERCODE, CAD_NOTE, CAD_FIELD1, CAD_FIELD2)
-VALUES (@CAD_ID, @CAD_DETAILCODE, @CAD_CUSTOMERCODE, @CAD_NOTE, @CAD_FIELD1, @CAD_FIELD2)
+INSERT INTO CREDITADJUSTDETAIL (CAD_ID, CAD_DETAILCODE, CAD_CUSTOMERCODE, CAD_NOTE, CAD_FIELD1, CAD_FIELD2, CAD_AMT)
+VALUES (@CAD_ID, @CAD_DETAILCODE, @CAD_CUSTOMERCODE, @CAD_NOTE, @CAD_FIELD1, @CAD_FIELD2, @CAD_AMT)
 GO
 
 CREATE PROCEDURE sp_CREDITADJUSTDETAIL_Update
@@ -4698,10 +4699,11 @@ CREATE PROCEDURE sp_MarginAdjustDetail_ADD
     @BYZD7 decimal(18,2),
     @BYZD8 decimal(18,2),
     @BYZD9 datetime,
-    @BYZD10 datetime
+    @BYZD10 datetime,
+    @MAD_AMT decimal(18,2) = NULL
 AS
-INSERT INTO MarginAdjustDetail (MA_ID, MAD_ID, MAD_CustomerID, MAD_Note, BYZD1, BYZD2, BYZD3, BYZD4, BYZD5, BYZD6, BYZD7, BYZD8, BYZD9, BYZD10)
-VALUES (@MA_ID, @MAD_ID, @MAD_CustomerID, @MAD_Note, @BYZD1, @BYZD2, @BYZD3, @BYZD4, @BYZD5, @BYZD6, @BYZD7, @BYZD8, @BYZD9, @BYZD10)
+INSERT INTO MarginAdjustDetail (MA_ID, MAD_ID, MAD_CustomerID, MAD_Note, BYZD1, BYZD2, BYZD3, BYZD4, BYZD5, BYZD6, BYZD7, BYZD8, BYZD9, BYZD10, MAD_AMT)
+VALUES (@MA_ID, @MAD_ID, @MAD_CustomerID, @MAD_Note, @BYZD1, @BYZD2, @BYZD3, @BYZD4, @BYZD5, @BYZD6, @BYZD7, @BYZD8, @BYZD9, @BYZD10, @MAD_AMT)
 GO
 
 CREATE PROCEDURE sp_MarginAdjustDetail_Update
@@ -7173,10 +7175,11 @@ CREATE PROCEDURE sp_RETURNDOCPAYDETAIL_ADD
     @RDPD_NOTE varchar(200),
     @RDPD_FIELD1 varchar(20),
     @RDPD_FIELD2 varchar(20),
-    @RDPD_DTCODE varchar(20)
+    @RDPD_DTCODE varchar(20),
+    @RDPD_PAYAMT decimal(18,2) = NULL
 AS
-INSERT INTO RETURNDOCPAYDETAIL (RDPD_ID, RDPD_DETAILID, RDPD_PAYTYPE, RDPD_PAYDATE, RDPD_DEALID, RDPD_DEALDATE, RDPD_ACCOUNT, RDPD_NOTE, RDPD_FIELD1, RDPD_FIELD2, RDPD_DTCODE)
-VALUES (@RDPD_ID, @RDPD_DETAILID, @RDPD_PAYTYPE, @RDPD_PAYDATE, @RDPD_DEALID, @RDPD_DEALDATE, @RDPD_ACCOUNT, @RDPD_NOTE, @RDPD_FIELD1, @RDPD_FIELD2, @RDPD_DTCODE)
+INSERT INTO RETURNDOCPAYDETAIL (RDPD_ID, RDPD_DETAILID, RDPD_PAYTYPE, RDPD_PAYDATE, RDPD_DEALID, RDPD_DEALDATE, RDPD_ACCOUNT, RDPD_NOTE, RDPD_FIELD1, RDPD_FIELD2, RDPD_DTCODE, RDPD_PAYAMT)
+VALUES (@RDPD_ID, @RDPD_DETAILID, @RDPD_PAYTYPE, @RDPD_PAYDATE, @RDPD_DEALID, @RDPD_DEALDATE, @RDPD_ACCOUNT, @RDPD_NOTE, @RDPD_FIELD1, @RDPD_FIELD2, @RDPD_DTCODE, @RDPD_PAYAMT)
 GO
 
 CREATE PROCEDURE sp_RETURNDOCPAYDETAIL_Update
@@ -9917,10 +9920,12 @@ CREATE PROCEDURE sp_TB_XSJRD_PS_ADD
     @postcode varchar(50),
     @info varchar(255),
     @field1 varchar(255),
-    @field2 varchar(255)
+    @field2 varchar(255),
+    @PID int = NULL,
+    @TN_ID int = NULL
 AS
-INSERT INTO TB_XSJRD_PS (tid, buyer_nick, delivery_start, delivery_end, out_sid, receiver_name, status, [type], freight_payer, seller_confirm, company_name, created, modified, telephone, mobile, postcode, info, field1, field2)
-VALUES (@tid, @buyer_nick, @delivery_start, @delivery_end, @out_sid, @receiver_name, @status, @type, @freight_payer, @seller_confirm, @company_name, @created, @modified, @telephone, @mobile, @postcode, @info, @field1, @field2)
+INSERT INTO TB_XSJRD_PS (tid, buyer_nick, delivery_start, delivery_end, out_sid, receiver_name, status, [type], freight_payer, seller_confirm, company_name, created, modified, telephone, mobile, postcode, info, field1, field2, PID, TN_ID)
+VALUES (@tid, @buyer_nick, @delivery_start, @delivery_end, @out_sid, @receiver_name, @status, @type, @freight_payer, @seller_confirm, @company_name, @created, @modified, @telephone, @mobile, @postcode, @info, @field1, @field2, @PID, @TN_ID)
 SET @MID = @@IDENTITY
 GO
 
@@ -10024,10 +10029,12 @@ CREATE PROCEDURE sp_TB_XSJRD_SP_ADD
     @BZ varchar(255),
     @PICPATH varchar(255),
     @field1 varchar(255),
-    @field2 varchar(255)
+    @field2 varchar(255),
+    @PID int = NULL,
+    @TN_ID int = NULL
 AS
-INSERT INTO TB_XSJRD_SP (BB_ID, SP_ID, SPDM, SPMC, GG1_ID, GG1DM, GG1MC, GG2_ID, GG2DM, GG2MC, SL, DJ, JE, MS, BZ, PICPATH, field1, field2)
-VALUES (@BB_ID, @SP_ID, @SPDM, @SPMC, @GG1_ID, @GG1DM, @GG1MC, @GG2_ID, @GG2DM, @GG2MC, @SL, @DJ, @JE, @MS, @BZ, @PICPATH, @field1, @field2)
+INSERT INTO TB_XSJRD_SP (BB_ID, SP_ID, SPDM, SPMC, GG1_ID, GG1DM, GG1MC, GG2_ID, GG2DM, GG2MC, SL, DJ, JE, MS, BZ, PICPATH, field1, field2, PID, TN_ID)
+VALUES (@BB_ID, @SP_ID, @SPDM, @SPMC, @GG1_ID, @GG1DM, @GG1MC, @GG2_ID, @GG2DM, @GG2MC, @SL, @DJ, @JE, @MS, @BZ, @PICPATH, @field1, @field2, @PID, @TN_ID)
 SET @MID = @@IDENTITY
 GO
 

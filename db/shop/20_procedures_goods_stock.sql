@@ -252,7 +252,7 @@ CREATE PROCEDURE sp_Product_GetAll
     @PageSize varchar(20)
 AS
 DECLARE @sql varchar(8000)
-SET @sql = 'SELECT * FROM (SELECT ROW_NUMBER() OVER (ORDER BY s.SPDM) AS RowNum, s.*,'
+SET @sql = 'SELECT * FROM (SELECT ROW_NUMBER() OVER (ORDER BY ' + ISNULL(NULLIF(LTRIM(RTRIM(@Queryorder)), ''), 's.SPDM') + ') AS RowNum, s.*,'
     + ' (SELECT TOP 1 CT_NAME FROM COMMODITY_TYPE INNER JOIN COMMODITY_CT ON CAST(CT_CODE AS varchar(20)) = CCT_COMDTYPECODE WHERE CCT_CMODCODE = s.SPDM) AS Path'
     + ' FROM SHANGPIN s WHERE 1=1 ' + ISNULL(@QueryStr, '')
     + ') t WHERE RowNum BETWEEN ' + @BeginRow + ' AND ' + @BeginRow + ' + ' + @PageSize + ' - 1 ORDER BY RowNum'
