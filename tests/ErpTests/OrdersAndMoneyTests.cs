@@ -179,6 +179,9 @@ public class OrdersAndMoneyTests : IClassFixture<ShopDatabaseFixture>
         Model.ORDERDETAIL added = new Model.ORDERDETAIL { OD_CMDCODE = product, OD_COLORCODE = "C1", OD_SIZECODE = "S1", OD_QTY = 2 };
         Assert.True(details.UpdateOrderDetailAndOrderMain(false, orderId, "", new List<Model.ORDERDETAIL> { added }, new List<Model.ORDERDETAIL>(), user, "CK", "KW", "T1"));
         Assert.Equal(2m, Stock(product, "SL3"));
+        Sql("update SPKCB set SL3=SL3+3 where SPDM='" + product + "'");
+        Assert.True(details.UpdateOrderDetailAndOrderMain(false, orderId, "'1',", new List<Model.ORDERDETAIL>(), new List<Model.ORDERDETAIL>(), user, "CK", "KW", "T1"));
+        Assert.Equal(2m, Stock(product, "SL3"));
     }
 
     [Fact]
@@ -287,6 +290,7 @@ public class OrdersAndMoneyTests : IClassFixture<ShopDatabaseFixture>
         bills.MatchingOrder(deal, "01", 190, log, "1");
         Assert.Equal(0, new BLL.PAYDETAIL().GetNotGetPayDetailsCountByOrderId(orderId));
         Assert.Equal(190m, Read(orderId).ORDER_CLEARAMT);
+        Assert.Equal(1, Convert.ToInt32(Scalar("select IBAD_DO from IMPORTBILL_ALIPAYDETAIL where IBAD_ID='" + log + "'")));
     }
 
     [Fact]
@@ -320,10 +324,11 @@ public class OrdersAndMoneyTests : IClassFixture<ShopDatabaseFixture>
         t.Columns.Add("BAD_CUSTOMERCODE");
         t.Columns.Add("BAD_AMT");
         t.Columns.Add("BAD_NOTE");
-        t.Rows.Add(customer, 50, "补偿");
+        t.Rows.Add(customer, 50, "补偿|退款");
         string id;
         Assert.True(new BLL.BALANCEADJUST().InsertNew(dst, "caiwu", out id, "001"));
         Assert.Equal(350m, new BLL.BADETAIL().GetDetails(id).Tables[0].Rows[0]["BAD_BALANCE"]);
+        Assert.Equal("补偿|退款", new BLL.BADETAIL().GetDetails(id).Tables[0].Rows[0]["BAD_NOTE"]);
     }
 
     [Fact]
