@@ -51,7 +51,7 @@ namespace SQLServerDAL
                      new SqlParameter("@PhoneMessage", SqlDbType.Int)
                      };
             parameters[0].Value = model.VC_CODE;
-            parameters[1].Value = model.VC_LASTLOGINTIME;
+            parameters[1].Value = model.VC_LASTLOGINTIME != DateTime.MinValue ? (object)model.VC_LASTLOGINTIME : System.DBNull.Value;
             if (model.VC_PWDQUESTION != null)
                 parameters[2].Value = model.VC_PWDQUESTION;
             else
@@ -100,7 +100,7 @@ namespace SQLServerDAL
                 parameters[19].Value = model.BYZD12;
             else
                 parameters[19].Value = System.DBNull.Value;
-            parameters[20].Value = model.BYZD13;
+            parameters[20].Value = model.BYZD13 != DateTime.MinValue ? (object)model.BYZD13 : System.DBNull.Value;
             if (model.BYZD14 != null && model.BYZD14 != DateTime.MinValue)
                 parameters[21].Value = model.BYZD14;
             else
@@ -193,7 +193,7 @@ namespace SQLServerDAL
                     new SqlParameter("@CREDIT_FS", SqlDbType.Decimal)
                                         };
             parameters[0].Value = model.VC_CODE;
-            parameters[1].Value = model.VC_LASTLOGINTIME;
+            parameters[1].Value = model.VC_LASTLOGINTIME != DateTime.MinValue ? (object)model.VC_LASTLOGINTIME : System.DBNull.Value;
             if (model.VC_PWDQUESTION != null)
                 parameters[2].Value = model.VC_PWDQUESTION;
             else
@@ -242,7 +242,7 @@ namespace SQLServerDAL
                 parameters[19].Value = model.BYZD12;
             else
                 parameters[19].Value = System.DBNull.Value;
-            parameters[20].Value = model.BYZD13;
+            parameters[20].Value = model.BYZD13 != DateTime.MinValue ? (object)model.BYZD13 : System.DBNull.Value;
             if (model.BYZD14 != null && model.BYZD14 != DateTime.MinValue)
                 parameters[21].Value = model.BYZD14;
             else
