@@ -40,7 +40,17 @@ namespace SQLServerDAL
 					new SqlParameter("@SDD_WEIGHT", SqlDbType.Decimal),
 					new SqlParameter("@SDD_OFFERTYPE", SqlDbType.VarChar,20),
 					new SqlParameter("@SDD_OFFERID", SqlDbType.VarChar,20),
-					new SqlParameter("@SDD_OFFERNO", SqlDbType.VarChar,20)};
+					new SqlParameter("@SDD_OFFERNO", SqlDbType.VarChar,20),
+					new SqlParameter("@SDD_QTY", SqlDbType.Decimal),
+					new SqlParameter("@SDD_SPRICE", SqlDbType.Decimal),
+					new SqlParameter("@SDD_DISC", SqlDbType.Decimal),
+					new SqlParameter("@SDD_APRICE", SqlDbType.Decimal),
+					new SqlParameter("@SDD_SAMT", SqlDbType.Decimal),
+					new SqlParameter("@SDD_AAMT", SqlDbType.Decimal),
+					new SqlParameter("@SDD_SPPRICE", SqlDbType.SmallInt),
+					new SqlParameter("@SDD_GIFT", SqlDbType.SmallInt),
+					new SqlParameter("@SDD_ITGBUY", SqlDbType.SmallInt),
+					new SqlParameter("@SDD_OFFER", SqlDbType.SmallInt)};
             parameters[0].Value = model.SDD_ID;
             parameters[1].Value = model.SDD_DETAILID;
             parameters[2].Value = model.SDD_CMDCODE;
@@ -76,6 +86,16 @@ namespace SQLServerDAL
                 parameters[16].Value = model.SDD_OFFERNO;
             else
                 parameters[16].Value = DBNull.Value;
+            parameters[17].Value = model.SDD_QTY;
+            parameters[18].Value = model.SDD_SPRICE;
+            parameters[19].Value = model.SDD_DISC;
+            parameters[20].Value = model.SDD_APRICE;
+            parameters[21].Value = model.SDD_SAMT;
+            parameters[22].Value = model.SDD_AAMT;
+            parameters[23].Value = model.SDD_SPPRICE;
+            parameters[24].Value = model.SDD_GIFT;
+            parameters[25].Value = model.SDD_ITGBUY;
+            parameters[26].Value = model.SDD_OFFER;
 
             SqlHelper.RunProcedure(SqlHelper.LocalSqlServer, "sp_SENDDOCDETAIL_ADD", parameters, out n);
             if (n > 0)

@@ -38,7 +38,10 @@ namespace SQLServerDAL
 					new SqlParameter("@BYZD7", SqlDbType.DateTime),
 					new SqlParameter("@BYZD8", SqlDbType.DateTime),
 					new SqlParameter("@BYZD9", SqlDbType.Decimal),
-					new SqlParameter("@BYZD10", SqlDbType.Decimal)};
+					new SqlParameter("@BYZD10", SqlDbType.Decimal),
+					new SqlParameter("@DD_ExpectedWithdrawAmount", SqlDbType.Decimal),
+					new SqlParameter("@DD_ActualWithdrawAmount", SqlDbType.Decimal),
+					new SqlParameter("@DD_CommissionCharge", SqlDbType.Decimal)};
             parameters[0].Value = model.Doc_ID;
             parameters[1].Value = model.DD_ID;
             parameters[2].Value = model.DD_CustomerID;
@@ -81,6 +84,9 @@ namespace SQLServerDAL
                 parameters[15].Value = DBNull.Value;
             parameters[16].Value = model.BYZD9;
             parameters[17].Value = model.BYZD10;
+            parameters[18].Value = model.DD_ExpectedWithdrawAmount;
+            parameters[19].Value = model.DD_ActualWithdrawAmount;
+            parameters[20].Value = model.DD_CommissionCharge;
 
             SqlHelper.RunProcedure(SqlHelper.LocalSqlServer, "sp_CashWithdrawDocDetails_ADD", parameters, out rows);
             if (rows > 0)

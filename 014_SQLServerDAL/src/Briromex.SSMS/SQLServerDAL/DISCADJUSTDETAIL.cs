@@ -31,12 +31,16 @@ namespace SQLServerDAL
 					new SqlParameter("@DAD_ALEVEL", SqlDbType.VarChar,20),
 					new SqlParameter("@DAD_NOTE", SqlDbType.VarChar,200),
 					new SqlParameter("@DAD_FIELD1", SqlDbType.VarChar,20),
-					new SqlParameter("@DAD_FIELD2", SqlDbType.VarChar,20)};
+					new SqlParameter("@DAD_FIELD2", SqlDbType.VarChar,20),
+					new SqlParameter("@DAD_CUSTOMERDISC", SqlDbType.Decimal),
+					new SqlParameter("@DAD_ADISC", SqlDbType.Decimal)};
 			parameters[0].Value = model.DAD_ID;
 			parameters[1].Value = model.DAD_DETAILCODE;
 			parameters[2].Value = model.DAD_CUSTOMERCODE;
 			parameters[3].Value = model.DAD_CUSTOMERLEVEL;
 			parameters[4].Value = model.DAD_ALEVEL;
+			parameters[8].Value = model.DAD_CUSTOMERDISC;
+			parameters[9].Value = model.DAD_ADISC;
 			if( model.DAD_NOTE != null )
 				parameters[5].Value = model.DAD_NOTE;
 			else

@@ -32,8 +32,12 @@ namespace SQLServerDAL.TaoBao
 					new SqlParameter("@URL", SqlDbType.VarChar,255),			
 					new SqlParameter("@BZ", SqlDbType.VarChar,255),			
 					new SqlParameter("@field1", SqlDbType.VarChar,255),
-                    new SqlParameter("@field2", SqlDbType.VarChar,255) };
+                    new SqlParameter("@field2", SqlDbType.VarChar,255),
+                    new SqlParameter("@PID", SqlDbType.Int),
+                    new SqlParameter("@TN_ID", SqlDbType.Int) };
             parameters[0].Direction = ParameterDirection.Output;
+            parameters[6].Value = model.PID;
+            parameters[7].Value = model.TN_ID;
             if (model.URL_NO != null)
                 parameters[1].Value = model.URL_NO;
             else
