@@ -327,9 +327,9 @@ namespace BLL
 
                 strsql.Append("','"); strsql.Append(SqlText(dst.Tables[0].Rows[i]["C_OldLevel"].ToString()));
 
-                strsql.Append("',"); strsql.Append(dst.Tables[0].Rows[i]["C_OldDiscount"].ToString());
+                strsql.Append("','"); strsql.Append(SqlText(dst.Tables[0].Rows[i]["C_OldDiscount"]));
 
-                strsql.Append(",'"); strsql.Append(SqlText(dst.Tables[0].Rows[i]["C_OldType"].ToString()));
+                strsql.Append("','"); strsql.Append(SqlText(dst.Tables[0].Rows[i]["C_OldType"].ToString()));
 
                 strsql.Append("','"); strsql.Append(SqlText(dst.Tables[0].Rows[i]["C_OldTypeName"].ToString()));
 
@@ -337,11 +337,11 @@ namespace BLL
 
                 strsql.Append("','"); strsql.Append(SqlText(dst.Tables[0].Rows[i]["C_NewTypeName"].ToString()));
 
-                strsql.Append("',"); strsql.Append(dst.Tables[0].Rows[i]["C_NewDisc"].ToString());
+                strsql.Append("','"); strsql.Append(SqlText(dst.Tables[0].Rows[i]["C_NewDisc"]));
 
-                strsql.Append(","); strsql.Append(dst.Tables[0].Rows[i]["C_AssureAmt"].ToString());
+                strsql.Append("','"); strsql.Append(SqlText(dst.Tables[0].Rows[i]["C_AssureAmt"]));
 
-                strsql.Append(",'"); strsql.Append(SqlText(dst.Tables[0].Rows[i]["C_WebSiteUrl"].ToString())); strsql.Append("')|");
+                strsql.Append("','"); strsql.Append(SqlText(dst.Tables[0].Rows[i]["C_WebSiteUrl"].ToString())); strsql.Append("')|");
 
             }
 
@@ -394,9 +394,9 @@ namespace BLL
 
                 strsql.Append("','"); strsql.Append(SqlText(dst.Tables[0].Rows[i]["C_OldLevel"].ToString()));
 
-                strsql.Append("',"); strsql.Append(dst.Tables[0].Rows[i]["C_OldDiscount"].ToString());
+                strsql.Append("','"); strsql.Append(SqlText(dst.Tables[0].Rows[i]["C_OldDiscount"]));
 
-                strsql.Append(",'"); strsql.Append(SqlText(dst.Tables[0].Rows[i]["C_OldType"].ToString()));
+                strsql.Append("','"); strsql.Append(SqlText(dst.Tables[0].Rows[i]["C_OldType"].ToString()));
 
                 strsql.Append("','"); strsql.Append(SqlText(dst.Tables[0].Rows[i]["C_OldTypeName"].ToString()));
 
@@ -404,11 +404,11 @@ namespace BLL
 
                 strsql.Append("','"); strsql.Append(SqlText(dst.Tables[0].Rows[i]["C_NewTypeName"].ToString()));
 
-                strsql.Append("',"); strsql.Append(dst.Tables[0].Rows[i]["C_NewDisc"].ToString());
+                strsql.Append("','"); strsql.Append(SqlText(dst.Tables[0].Rows[i]["C_NewDisc"]));
 
-                strsql.Append(","); strsql.Append(dst.Tables[0].Rows[i]["C_AssureAmt"].ToString());
+                strsql.Append("','"); strsql.Append(SqlText(dst.Tables[0].Rows[i]["C_AssureAmt"]));
 
-                strsql.Append(",'"); strsql.Append(SqlText(dst.Tables[0].Rows[i]["C_WebSiteUrl"].ToString())); strsql.Append("')|");
+                strsql.Append("','"); strsql.Append(SqlText(dst.Tables[0].Rows[i]["C_WebSiteUrl"].ToString())); strsql.Append("')|");
 
             }
 
