@@ -434,6 +434,11 @@ public class OrdersAndMoneyTests : IClassFixture<ShopDatabaseFixture>
         Assert.Equal("", new BLL.BalanceCyc().DayEnd(today, "caiwu", sysparam));
         Assert.Equal(19m, Convert.ToDecimal(Scalar("select BDDA_BankRoll from BankRollDayToDayAccount where BDDA_USERCODE='" + referrer + "'")));
         Assert.Empty(new BLL.BalanceCyc().GetDayEndOrderList(today).Tables[0].Select("ORDER_ID='" + orderId + "'"));
+        string second = Order(customer, Product());
+        Assert.True(new BLL.ORDERDOC().Deliver(second, "fahuo"));
+        sysparam.SP_PARAM14 = "0";
+        Assert.Equal("", new BLL.BalanceCyc().DayEnd(today, "caiwu", sysparam));
+        Assert.Equal(38m, Convert.ToDecimal(Scalar("select sum(BDDA_BankRoll) from BankRollDayToDayAccount where BDDA_USERCODE='" + referrer + "'")));
     }
 
     [Fact]

@@ -122,6 +122,12 @@ public class ShopTests
         b.ReadCheckCode("4");
         b.Submit(link, "txtEmail", email, "txtNewPwd1", "newpass12", "txtNewPwd2", "newpass12", "txtCode", "xxxx", "__EVENTTARGET", "linbtnEditPwd");
         Assert.Contains("请确认验证码的正确性", b.Html);
+        string aged = link.Substring(link.IndexOf('=') + 1);
+        for (int i = 0; i < 3; i++) aged = MJ.UTILITY.SimpleDESLIB.Decrypt(aged);
+        aged = string.Join("|", aged.Split('|'), 0, 3) + "|" + DateTime.Now.AddDays(-2).ToString("yyyyMMddHHmmss");
+        for (int i = 0; i < 3; i++) aged = MJ.UTILITY.SimpleDESLIB.Encrypt(aged);
+        b.Submit("ChangePasswordAtForget.aspx?UserToken=" + aged, "txtEmail", email, "txtNewPwd1", "newpass12", "txtNewPwd2", "newpass12", "txtCode", b.ReadCheckCode("4"), "__EVENTTARGET", "linbtnEditPwd");
+        Assert.Contains("用户令牌已失效", b.Html);
         b.Submit(link, "txtEmail", email, "txtNewPwd1", "newpass12", "txtNewPwd2", "newpass12", "txtCode", b.ReadCheckCode("4"), "__EVENTTARGET", "linbtnEditPwd");
         Assert.Equal(Browser.Site + "ChangerPwdAtForgetSuccess.aspx", b.Location);
         b.Submit("UserLogin.aspx", "txtEmail", email, "txtPassword", "newpass12", "btnLogin", "登录");
@@ -157,6 +163,8 @@ public class ShopTests
         Assert.Contains("漕溪北路1号", b.Get("user/MyOrderInfo.aspx?orderId=" + orderId));
         Assert.Equal("此订单尚未发货，不能确认收货", b.Post("AjaxData/UserReceivingFeedback.ashx",
             Fields("orderId", orderId, "userId", userId, "orderNo", orderNo, "backTime", "2026-01-01 10:00:00", "backMessage", "已收到")));
+        Assert.Equal("此订单不存在", b.Post("AjaxData/UserReceivingFeedback.ashx",
+            Fields("orderId", "1", "userId", "1", "orderNo", "100000", "backTime", "2026-01-01 10:00:00", "backMessage", "已收到")));
         Browser demo = new Browser();
         demo.Submit("UserLogin.aspx", "txtEmail", "demo@lanlenex.com", "txtPassword", "123456", "btnLogin", "登录");
         Assert.Equal(SUCCESS, demo.Post("AjaxData/UserReceivingFeedback.ashx",

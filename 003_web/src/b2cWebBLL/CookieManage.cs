@@ -136,8 +136,8 @@ namespace b2cWebBLL
         {
             try
             {
-                ExpiryDays = -1;
                 HttpContext.Current.Response.Cookies.Remove(_name);
+                ExpiryDays = -1;
             }
             catch
             {

@@ -110,7 +110,7 @@ namespace BLL
                                 {
                                     String RecommendCode = SingleCustomerArray[(Len - 1 - i - 1)];//拿佣金的人
                                     vipmodel = bll_vip.GetModel(RecommendCode);
-                                    Decimal per = 0;
+                                    Decimal per = sysparam.SP_PARAM14 == "1" ? 0 : levelSetModel.RecommendInergalSeparate;
                                     //检查人员状态
                                     if (sysparam.SP_PARAM14 == "1")
                                     {
@@ -458,7 +458,7 @@ namespace BLL
                                 if ((Len - 1 - i - 1) > -1)
                                 {
                                     String RecommendCode = SingleCustomerArray[(Len - 1 - i - 1)];//拿佣金的人
-                                    Decimal per = 0;
+                                    Decimal per = sysparam.SP_PARAM14 == "1" ? 0 : levelSetModel.RecommendCostSeparate;
 
                                     //检查人员状态
                                     if (sysparam.SP_PARAM14 == "1")

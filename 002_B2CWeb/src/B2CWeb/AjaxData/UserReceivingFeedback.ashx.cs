@@ -19,7 +19,7 @@ namespace b2cWeb.AjaxData
         {
             OrderReceivingFeedback userReceive = new OrderReceivingFeedback();
             userReceive.OrderId = Convert.ToInt32(context.Request.Form["orderId"]); 
-            userReceive.UserId = Convert.ToInt32(context.Request.Form["userId"]);
+            userReceive.UserId = UserLoginBL.Instance.UserId;
             userReceive.OrderNo = context.Request.Form["orderNo"];
             userReceive.BackTime = DateTime.Parse( context.Request.Form["backTime"]);
             userReceive.BackMessage = context.Request.Form["backMessage"];

@@ -34,7 +34,7 @@ namespace b2cWebBLL
         /// 修改密码
         /// </summary>
         /// <param name="userEmail">用户邮箱</param>
-        /// <param name="userToken">操作密钥,Email和Timestamp的加密</param>
+        /// <param name="userToken">操作密钥,Email和Timestamp的加密,一天内有效</param>
         /// <param name="newPassword">新的密码</param>
         public string ChangePassword(string userEmail, string userToken, string newPassword)
         {
@@ -62,14 +62,14 @@ namespace b2cWebBLL
         }
 
         /// <summary>
-        /// 根据邮箱和注册时间哦产生操作令牌
+        /// 根据邮箱、注册时间和产生时间产生操作令牌(一天内有效)
         /// </summary>
         /// <param name="email"></param>
         /// <param name="regTime"></param>
         /// <returns></returns>
         private string GetUserToken(string email,DateTime regTime)
         {
-            string token = b2cCommon.Function.GetRandNum().ToString() + "|" + email+"|" + regTime.ToString("yyyyMMddHHmmss");
+            string token = b2cCommon.Function.GetRandNum().ToString() + "|" + email+"|" + regTime.ToString("yyyyMMddHHmmss") + "|" + DateTime.Now.ToString("yyyyMMddHHmmss");
             token = SimpleDESLIB.Encrypt(token);
             token = SimpleDESLIB.Encrypt(token);
             token = SimpleDESLIB.Encrypt(token);
@@ -95,6 +95,10 @@ namespace b2cWebBLL
                 userToken =SimpleDESLIB.Decrypt(userToken);
                 email = userToken.Split('|')[1];
                 regTimeStamp = userToken.Split('|')[2];
+                if (DateTime.ParseExact(userToken.Split('|')[3], "yyyyMMddHHmmss", null).AddDays(1) < DateTime.Now)
+                {
+                    return "用户令牌已失效";
+                }
                 return b2cCommon.def.SUCCESS;
             }
             catch
