@@ -110,7 +110,7 @@ namespace BLL
                                 {
                                     String RecommendCode = SingleCustomerArray[(Len - 1 - i - 1)];//拿佣金的人
                                     vipmodel = bll_vip.GetModel(RecommendCode);
-                                    Decimal per = sysparam.SP_PARAM14 == "1" ? 0 : levelSetModel.RecommendInergalSeparate;
+                                    Decimal per = 0;
                                     //检查人员状态
                                     if (sysparam.SP_PARAM14 == "1")
                                     {
@@ -149,6 +149,10 @@ namespace BLL
                                                     break;
                                             }
                                         }
+                                    }
+                                    else
+                                    {
+                                        per = levelSetModel.RecommendInergalSeparate;
                                     }
 
                                     if (sysparam.SP_PARAM16 == "1")
@@ -458,7 +462,7 @@ namespace BLL
                                 if ((Len - 1 - i - 1) > -1)
                                 {
                                     String RecommendCode = SingleCustomerArray[(Len - 1 - i - 1)];//拿佣金的人
-                                    Decimal per = sysparam.SP_PARAM14 == "1" ? 0 : levelSetModel.RecommendCostSeparate;
+                                    Decimal per = 0;
 
                                     //检查人员状态
                                     if (sysparam.SP_PARAM14 == "1")
@@ -498,6 +502,10 @@ namespace BLL
                                                     break;
                                             }
                                         }
+                                    }
+                                    else
+                                    {
+                                        per = levelSetModel.RecommendCostSeparate;
                                     }
 
                                     if (sysparam.SP_PARAM16 == "1")
